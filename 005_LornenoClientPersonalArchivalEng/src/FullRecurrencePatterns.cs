@@ -1,0 +1,257 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+using System.Collections;
+
+namespace Lorneno.Client.PersonalArchivalEngine.Base
+{
+    /// <summary>
+    /// Summary description for FullRecurrencePatterns.
+    /// </summary>
+    /// 
+    [Serializable]
+    public class FullRecurrencePatterns : CollectionBase
+    {
+        /// <summary>
+        /// Excluded from serialization, so this flag only tracks a save attempt in progress in this
+        /// instance.
+        /// </summary>
+        [NonSerialized]
+        private bool _bIsSaveRetrying = false;
+
+        #region Public Methods
+
+        public void Load(Hashtable htFullRecurrencePatterns)
+        {
+        }
+
+        /// <summary>
+        /// Returns the list stored at path. If the file does not exist, it creates one holding an
+        /// empty list and returns that empty list.
+        /// </summary>
+        public FullRecurrencePatterns Load(string path)
+        {
+            try
+            {
+                FileInfo objFileInfo = new FileInfo(path);
+                FullRecurrencePatterns objFullRecurrencePatterns = new FullRecurrencePatterns();
+
+                if (objFileInfo.Exists == true)
+                {
+                    //read object from file
+                    FileStream fs = new FileStream(path, System.IO.FileMode.Open);
+
+                    // The serializer is built for the collection type, so the file root is the
+                    // whole FullRecurrencePatterns list.
+                    XmlSerializer s = new XmlSerializer(typeof(FullRecurrencePatterns));
+
+                    objFullRecurrencePatterns = (FullRecurrencePatterns)s.Deserialize(fs);
+
+                    fs.Close();
+                }
+                else
+                {
+                    //write blank data
+                    XmlTextWriter fs = new XmlTextWriter(path, System.Text.Encoding.Unicode);
+
+                    XmlSerializer s = new XmlSerializer(typeof(FullRecurrencePatterns));
+
+                    // Writes an empty list so later loads of the same path find a readable file.
+                    s.Serialize(fs, objFullRecurrencePatterns);
+
+                    fs.Flush();
+                    fs.Close();
+                }
+
+                // The returned list is a new instance. This instance's own contents are left
+                // unchanged.
+                return objFullRecurrencePatterns;
+            }
+            catch (IOException err)
+            {
+                throw err;
+            }
+            catch (Exception err)
+            {
+                throw err;
+            }
+        }
+
+        public Hashtable Export()
+        {
+            Hashtable htFullRecurrencePatterns = new Hashtable();
+
+            return htFullRecurrencePatterns;
+        }
+
+        /// <summary>
+        /// Errors from the underlying list are written to the console and not rethrown, so the
+        /// caller gets no sign of failure.
+        /// </summary>
+        public void Add(FullRecurrencePattern objFullRecurrencePattern)
+        {
+            try
+            {
+                this.List.Add(objFullRecurrencePattern);
+            }
+            catch (Exception err)
+            {
+                Console.WriteLine(err.Message);
+            }
+        }
+
+        public void Insert(int index, FullRecurrencePattern objFullRecurrencePattern)
+        {
+            try
+            {
+                this.List.Insert(index, objFullRecurrencePattern);
+            }
+            catch (Exception err)
+            {
+                Console.WriteLine(err.Message);
+            }
+        }
+
+        /// <summary>
+        /// Patterns are matched by FullRecurrencePatternID, not by reference. If no pattern has
+        /// that ID, the list is unchanged.
+        /// </summary>
+        public void Remove(FullRecurrencePattern objFullRecurrencePattern)
+        {
+            try
+            {
+                FullRecurrencePattern objTmpFullRecurrencePattern = new FullRecurrencePattern();
+                bool boolIsFound = false;
+                int sign = 0;
+
+                //find index
+                for (int i = 0; i <= this.Count - 1; i++)
+                {
+                    if (((FullRecurrencePattern)this.List[i]).FullRecurrencePatternID == objFullRecurrencePattern.FullRecurrencePatternID)
+                    {
+                        sign = i;
+                        boolIsFound = true;
+                    }
+                }
+
+                // sign starts at 0, so nothing may be removed unless a match set boolIsFound.
+                if (boolIsFound == true)
+                {
+                    this.List.RemoveAt(sign);
+                }
+            }
+            catch (Exception err)
+            {
+                throw err;
+            }
+        }
+
+        public int GetCount()
+        {
+            return this.List.Count;
+        }
+
+        public void Append(FullRecurrencePatterns objFullRecurrencePatternsSource)
+        {
+        }
+
+        /// <summary>
+        /// Overwrites the file at path with the whole list, written as UTF-16 XML.
+        /// </summary>
+        public void Save(string path)
+        {
+            try
+            {
+                XmlTextWriter fs = new XmlTextWriter(path, System.Text.Encoding.Unicode);
+
+                XmlSerializer s = new XmlSerializer(typeof(FullRecurrencePatterns));
+
+                s.Serialize(fs, this);
+
+                fs.Flush();
+                fs.Close();
+            }
+            catch (IOException err)
+            {
+                //Now trying to save again
+                if (_bIsSaveRetrying == false)
+                {
+                    // Setting the flag before the nested Save call means an IOException raised
+                    // inside that call does not start another retry, so at most one retry is made.
+                    _bIsSaveRetrying = true;
+                    try
+                    {
+                        this.Save(path);
+                    }
+                    finally
+                    {
+                        // Cleared in finally so that a later, separate Save can retry again.
+                        _bIsSaveRetrying = false;
+                    }
+                }
+
+                throw err;
+            }
+            catch (Exception err)
+            {
+                throw err;
+            }
+
+        }
+        #endregion
+
+        #region Properties
+        public object Current
+        {
+            get
+            {
+                return InnerList.GetEnumerator().Current;
+                ;
+
+            }
+        }
+        #endregion
+
+        #region Indexers
+        public FullRecurrencePattern this[int Index]
+        {
+            get
+            {
+                return (FullRecurrencePattern)this.List[Index];
+            }
+            set
+            {
+                this.List[Index] = value;
+            }
+        }
+
+        // Returns null if the ID not found.
+        public FullRecurrencePattern this[string ID]
+        {
+            // Linear search by FullRecurrencePatternID that returns the first match.
+            get
+            {
+                foreach (FullRecurrencePattern s in this)
+                {
+                    if (s.FullRecurrencePatternID == ID)
+                        return s;
+                }
+
+                return null;
+            }
+            set
+            {
+                // Every pattern with a matching ID is replaced. If none matches, nothing is added.
+                for (int i = 0; i <= this.List.Count - 1; i++)
+                {
+                    if (((FullRecurrencePattern)this.List[i]).FullRecurrencePatternID == ID)
+                    {
+                        this.List[i] = value;
+                    }
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Lorneno.Server;
+using Lorneno.Common;
+using Lorneno.Windows.Controls;
+using Lorneno.Client.Base;
+using Lorneno.Client.Resources;
+using GotXtraCC;
+using System.Net; 
+using System.Configuration;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+namespace Lorneno.Client.WinUI
+{
+	public partial class ConfigureLorneno : Lorneno.Windows.Forms.LonghornForm
+	{
+		
+		#region global variables
+		private System.Windows.Forms.ImageList iml;
+		private System.Windows.Forms.ToolTip ttp;
+		private ButtonListBar barMain;
+		private Lorneno.Windows.Controls.ColorButton lnkArchiveOffline;
+		private Lorneno.Windows.Controls.ColorButton colorButton1;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Panel pnlTop;
+		private System.Windows.Forms.Panel pnlBottom;
+		private System.Windows.Forms.Panel pnlMain;
+		private System.Windows.Forms.GroupBox gbLornenoSchedule;
+		private System.Windows.Forms.Panel panel4;
+		private System.Windows.Forms.ComboBox cmbLornenoScheduler;
+		private System.Windows.Forms.Label lblLornenoScheduler;
+		private System.Windows.Forms.Panel panel5;
+		private System.Windows.Forms.ComboBox cmParkingScheduler;
+		private System.Windows.Forms.Label lblParkingScheduler;
+		private System.Windows.Forms.CheckBox chkRequirePassword;
+		private System.Windows.Forms.CheckBox chkAutoSignIn;
+		private System.Windows.Forms.GroupBox gbWatchLocations;
+		private System.Windows.Forms.GroupBox gbFileTypes;
+		private System.Windows.Forms.TextBox txtLornenoCustomFileType;
+		private System.Windows.Forms.Label lblLornenoCustomFileType;
+		private System.Windows.Forms.GroupBox gbProxyDetails;
+		private Lorneno.Client.WinUI.Controls.FileTypeSelection ctlPCEFileTypes;
+		private System.Windows.Forms.GroupBox gbLornenoDeepWatchLocations;
+		private System.Windows.Forms.ListBox lstLornenoDeep;
+		private System.Windows.Forms.Label lblDeepwatchLocationMessage;
+		private System.Windows.Forms.LinkLabel lnkLornenoRemoveDeepLocation;
+		private System.Windows.Forms.LinkLabel lnkLornenoAddDeepFolderLocation;		
+		private System.Windows.Forms.GroupBox gbLornenoShallowWatchLocations;
+		private System.Windows.Forms.ListBox lstLornenoShallow;
+		private System.Windows.Forms.Label lblShallowwatchLocationMessage;
+		private System.Windows.Forms.LinkLabel lnkLornenoRemoveShallowLocation;
+		private System.Windows.Forms.LinkLabel lnkLornenoAddShallowFileLocation;
+		private System.Windows.Forms.LinkLabel lnkLornenoAddShallowFolderLocation;
+		private System.Windows.Forms.GroupBox gbLornenoExcludedWatchLocations;
+		private System.Windows.Forms.LinkLabel lnkLornenoAddExcludedFolderLocation;
+		private System.Windows.Forms.LinkLabel lnkLornenoRemoveExcludedLocation;
+		private System.Windows.Forms.ListBox lstLornenoExclude;
+		private System.Windows.Forms.Label lblExcludedwatchLocationmessage;
+		private System.Windows.Forms.TextBox txtDomainName;
+		private System.Windows.Forms.Label lblDomainName;
+		private System.Windows.Forms.Label lblPassword;
+		private System.Windows.Forms.Label lblUserName;
+		private System.Windows.Forms.TextBox txtPassword;
+		private System.Windows.Forms.TextBox txtUserName;
+		private System.Windows.Forms.TextBox txtProxyServerName;
+		private System.Windows.Forms.Label lblProxyServerName;
+		private System.Windows.Forms.CheckBox chkAuthentication;
+		private System.Windows.Forms.Label lblServerPort;
+		private System.Windows.Forms.CheckBox chkProxySettings;
+		private System.Windows.Forms.TextBox txtServerPort;
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components;
+		private ButtonListBarItem btnLornenoSchedule;
+		private ButtonListBarItem btnWatchLocations;
+		private ButtonListBarItem btnFileTypes;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Panel pnlCalculator;
+		private System.Windows.Forms.Label lblCalculator;
+		private System.Windows.Forms.OpenFileDialog dlgFileOpen;
+		private XtraProgressBar pgbCalculator;
+		private System.Windows.Forms.Label lblMain;
+		private System.Windows.Forms.Label lblSpaceIndicator;
+		private System.Windows.Forms.GroupBox gbSpaceIndicator;
+		private Lorneno.Windows.Controls.ColorButton btnSave;
+		private Lorneno.Windows.Controls.ColorButton btnCancel;
+		private Lorneno.Windows.Controls.ColorButton btnCalculateSpace;
+		private System.Windows.Forms.Label lblCurrentSpaceOccupied;
+		private System.Windows.Forms.Label lblSpaceOccupiedAfterSelection;
+		private Lorneno.Client.BusinessObjects.ConfigurationManager objConfigMgr; 
+		private Lorneno.Client.Base.WatchLocations _DeepWLs;
+		private Lorneno.Client.Base.WatchLocations _ShallowWLs;
+		private Lorneno.Client.Base.WatchLocations _ExcludedWLs;
+		private Lorneno.Client.Base.Filters _Filters;
+		private Lorneno.Client.Base.Filters _AllowedFiltersToAdd;
+		private Lorneno.Client.Base.Filters _AllowedFiltersToRemovePermanent;
+		private Lorneno.Client.Base.Filters _AllowedFiltersToRemoveTemporary;
+		private Lorneno.Client.Base.WatchLocations _WatchLocationsToAdd;
+		private Lorneno.Client.Base.WatchLocations _WatchLocationsToRemove;
+		private Lorneno.Client.Base.WatchLocations _ExcludedWatchLocationsToAdd;
+		private Lorneno.Client.Base.WatchLocations _ExcludedWatchLocationsToRemove;
+		private Lorneno.Client.Base.ConfigProxyInformation _objProxy;
+		private System.Net.WebRequest wr;
+		private string strAdminToolsDir;
+		private string strFontsDir;
+		private string strAdminToolsDirVista;
+
+		/// <summary>
+		/// Starts at zero and false with each new window.
+		/// </summary>
+		private int _ArbussingTimer =0;
+		private bool _IsPCESettingsChanged=false;
+		/// <summary>
+		/// These collections are created with the form, so they are never null, even before any
+		/// settings are loaded into them.
+		/// </summary>
+		Lorneno.Client.Base.WatchLocations objDeepWatchLocations=new Lorneno.Client.Base.WatchLocations();		
+		Lorneno.Client.Base.WatchLocations objShallowWatchLocations=new Lorneno.Client.Base.WatchLocations();		
+		Lorneno.Client.Base.Filters objInclusionFilters=new Lorneno.Client.Base.Filters();		
+		ArrayList objPCEExcludedFileTypes=new ArrayList();
+
+		private ColorButton btnReset;
+		private ColorButton btnLornenoAddCustomFileType;
+		private ColorButton btnRestoreDefaultFileType;
+		private ButtonListBarItem btnProxyDetails;
+		#endregion global variables
+
+		public ConfigureLorneno()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+			// This must run after InitializeComponent, because it sets properties on buttons that
+			// the designer code creates; called earlier, every button field is still null.
+			SetCOntrolFont();
+		}
+
+		/// <summary>
+		/// Gives the six action buttons the configured default font and centred text, overriding
+		/// whatever the designer set. Only these buttons are changed; labels, lists and group boxes
+		/// keep their designer fonts.
+		/// </summary>
+		private void SetCOntrolFont()
+		{
+			// Both settings come from the application's appSettings section; a missing font family
+			// is not checked here and leaves the choice of face to the Font constructor.
+			string strFontFamily = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
+			string strMainFontSize=ConfigurationSettings.AppSettings["DefaultApplicationFontSize"] ;
+			// The setting is parsed with the current culture, so a value like "8.25" depends on
+			// the machine's decimal separator; a missing setting yields 0, and a size of 0 or less
+			// makes the Font constructor throw, so the window fails to open.
+			float fFontSize=(float)Convert.ToDouble(strMainFontSize);	
+			// One Font instance is shared by all six buttons and is not added to components, so
+			// Dispose does not release it here.
+			Font FontDef = new Font(strFontFamily, fFontSize, FontStyle.Regular);
+			btnSave.Font=FontDef;
+			btnCancel.Font=FontDef;
+			btnCalculateSpace.Font=FontDef;
+			btnReset.Font=FontDef;
+			btnLornenoAddCustomFileType.Font=FontDef;
+			btnRestoreDefaultFileType.Font=FontDef;
+
+			// Alignment is set apart from the font so that every button shows its caption centred
+			// whatever its designer alignment was.
+			btnSave.TextAlignment=TextAlign.Center;
+			btnCancel.TextAlignment=TextAlign.Center;
+			btnCalculateSpace.TextAlignment=TextAlign.Center;
+			btnReset.TextAlignment=TextAlign.Center;
+			btnLornenoAddCustomFileType.TextAlignment=TextAlign.Center;
+			btnRestoreDefaultFileType.TextAlignment=TextAlign.Center;
+		
+		}
+
+		
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			// Managed components are released only on an explicit Dispose; when called from the
+			// finalizer, only the base class cleanup runs.
+			if( disposing )
+			{
+				// components stays null if the designer added no component that needs a container.
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			// Always called last, whichever path is taken, so the base form releases its own
+			// resources.
+			base.Dispose( disposing );
+		}
+
+	
+	}//end of class
+}
