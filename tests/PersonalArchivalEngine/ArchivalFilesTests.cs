@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using Lorneno.Client.PersonalArchivalEngine.Base;
+using Lorneno.Common;
+using Xunit;
+
+namespace Lorneno.Tests.PersonalArchivalEngine
+{
+    public class ArchivalFilesTests
+    {
+        static ArchivalFile File(string id, ArchivalFileState state, long size)
+        {
+            return new ArchivalFile { ArchivalFileID = id, Name = id + ".doc", ClientLocation = @"C:\Docs\" + id + ".doc", FileState = state, FileSize = size };
+        }
+
+        static ArchivalFiles Set(params ArchivalFile[] files)
+        {
+            var set = new ArchivalFiles();
+            foreach (var f in files) set.Add(f);
+            return set;
+        }
+
+        [Fact]
+        public void TheIndexKeepsSizeTotalsPerStateAndRaisesItsEvents()
+        {
+            var files = new ArchivalFiles();
+            var events = new List<string>();
+            long[] sizes = null;
+            files.OnAdd += (s, e) => events.Add("add");
+            files.OnUpdate += (s, e) => events.Add("update");
+            files.OnDelete += (s, e) => events.Add("delete");
+            files.OnSizeChange += (s, total, archived, unarchived, modified) => sizes = new[] { total, archived, unarchived, modified };
+
+            var archivedAt = new DateTime(2026, 1, 2, 3, 4, 5);
+            var a = File("a", ArchivalFileState.Archived, 100);
+            a.LastArchived = archivedAt;
+            files.Add(a);
+            files.Add(File("b", ArchivalFileState.Modified, 20));
+            files.Add(File("c", ArchivalFileState.UnArchived, 30));
+            Assert.Equal(new long[] { 150, 100, 30, 20 }, sizes);
+            Assert.Equal(archivedAt, files.LastFileArchivedTime);
+
+            files["c"] = File("c", ArchivalFileState.Archived, 45);
+            Assert.Equal(new long[] { 165, 145, 0, 20 }, sizes);
+
+            files.Remove(files["b"]);
+            Assert.Equal(new long[] { 145, 145, 0, 0 }, sizes);
+            Assert.Equal(new[] { "add", "add", "add", "update", "delete" }, events);
+            Assert.Equal(2, files.Count);
+            Assert.Null(files["b"]);
+        }
+    }
+}
