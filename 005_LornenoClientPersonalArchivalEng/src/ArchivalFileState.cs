@@ -25,7 +25,29 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         Archived = 3,
         Modified = 4,
         Deleted = 5,// When a user deletes an archived file it goes into this state
-        IsDirty = 6// This item has become stale, data for this item should be refreshed from db.
+        IsDirty = 6,// This item has become stale, data for this item should be refreshed from db.
+        /// <summary>
+        /// Asks for the files that can be archived, in queries over the archival list.
+        /// </summary>
+        Valid = 7,
+        /// <summary>
+        /// Conflict states of a file being restored: a file at its location has the same content,
+        /// a different content, is a system file, or is open and modified.
+        /// </summary>
+        ExistsSame = 8,
+        ExistsDifferent = 9,
+        SystemFile = 10,
+        OpenFileModified = 11,
+        /// <summary>
+        /// The upper-case names that the find-files screen uses for the same states.
+        /// </summary>
+        NONE = None,
+        UNARCHIVED = UnArchived,
+        ARCHIVING = Archiving,
+        ARCHIVED = Archived,
+        MODIFIED = Modified,
+        DELETED = Deleted,
+        ISDIRTY = IsDirty
 	}
 
 	#endregion

@@ -20,7 +20,11 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         /// <summary>
         /// Represents the Incremental archival process.
         /// </summary>
-        Incremental=2
+        Incremental=2,
+        /// <summary>
+        /// The name the reminder screen uses for the normal (full) archival.
+        /// </summary>
+        Full = Normal
     }
 
 	#endregion

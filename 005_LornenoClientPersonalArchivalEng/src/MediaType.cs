@@ -28,6 +28,19 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         /// <summary>
         /// Media is Flash disk
         /// </summary>
-        USB
+        USB,
+        /// <summary>
+        /// The names the destination, removable-media and confirmation screens use for the same
+        /// media: a cancelled choice, a local or connected disk, a network share, a CD or DVD
+        /// writer, a removable disk.
+        /// </summary>
+        UNDEFINED = None,
+        LocalMedia = HardDisk,
+        Connected = HardDisk,
+        NetworkPath = NetworkShare,
+        Network = NetworkShare,
+        CDRW = CD,
+        DVDRW = DVD,
+        Removable = USB
     }
 }

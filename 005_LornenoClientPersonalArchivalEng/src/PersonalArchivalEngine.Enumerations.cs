@@ -19,7 +19,13 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         /// <summary>
         /// Running archival in daily basis
         /// </summary>
-        Daily = 1
+        Daily = 1,
+        /// <summary>
+        /// The names the archive settings screen saves and reads the same patterns under.
+        /// </summary>
+        HoursAfterFull = Hourly,
+        DaysAfterFull = Daily,
+        Day = Daily
     }
 
     /// <summary>
@@ -50,7 +56,14 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         /// <summary>
         /// Running archival manually
         /// </summary>
-        Manual = 5
+        Manual = 5,
+        /// <summary>
+        /// The names the archive settings screen reads the saved Daily, Weekly and Monthly
+        /// patterns under.
+        /// </summary>
+        Day = Daily,
+        DaysOfWeek = Weekly,
+        DayOfMonth = Monthly
     }
     /// <summary>
     /// Represents the full backup and incremental backup
@@ -65,7 +78,12 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         Full = 0,
   
    
-        Incremental = 1
+        Incremental = 1,
+        /// <summary>
+        /// The names the reminder screen uses for the same two reminders.
+        /// </summary>
+        FullArchivalReminder = Full,
+        IncrementalArchivalReminder = Incremental
     }
 
 	#endregion

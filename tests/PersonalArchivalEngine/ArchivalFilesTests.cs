@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Lorneno.Client.PersonalArchivalEngine.Base;
-using Lorneno.Common;
 using Xunit;
 
 namespace Lorneno.Tests.PersonalArchivalEngine
@@ -11,13 +10,6 @@ namespace Lorneno.Tests.PersonalArchivalEngine
         static ArchivalFile File(string id, ArchivalFileState state, long size)
         {
             return new ArchivalFile { ArchivalFileID = id, Name = id + ".doc", ClientLocation = @"C:\Docs\" + id + ".doc", FileState = state, FileSize = size };
-        }
-
-        static ArchivalFiles Set(params ArchivalFile[] files)
-        {
-            var set = new ArchivalFiles();
-            foreach (var f in files) set.Add(f);
-            return set;
         }
 
         [Fact]
