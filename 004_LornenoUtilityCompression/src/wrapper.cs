@@ -47,6 +47,7 @@ namespace Lorneno.Utility.Compression
 	{
 		ArchiveSuccessful,
 		ArchiveSpaceExceeded,
-		ArchiveSpaceLeft
+		ArchiveSpaceLeft,
+		InProgress
 	}
 }
