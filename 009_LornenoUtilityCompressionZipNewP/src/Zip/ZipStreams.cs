@@ -94,17 +94,26 @@ namespace Lorneno.Utility.Compression.ZipNewProvider.Zip
 	}
 
 	/// <summary>
-	/// A zip archive read entry by entry from a stream (SharpZipLib's ZipInputStream).
+	/// A zip archive read entry by entry from a stream (SharpZipLib's ZipInputStream). Once the
+	/// last entry has been read, GetNextEntry keeps answering null.
 	/// </summary>
 	public class ZipInputStream : ICSharpCode.SharpZipLib.Zip.ZipInputStream
 	{
+		private bool _bAllRead;
+
 		public ZipInputStream(Stream baseInputStream) : base(baseInputStream)
 		{
 		}
 
 		public new ZipEntry GetNextEntry()
 		{
-			return ZipEntry.From(base.GetNextEntry());
+			if (_bAllRead)
+			{
+				return null;
+			}
+			ZipEntry objEntry = ZipEntry.From(base.GetNextEntry());
+			_bAllRead = objEntry == null;
+			return objEntry;
 		}
 	}
 
