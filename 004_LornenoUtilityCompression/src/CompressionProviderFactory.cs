@@ -19,8 +19,7 @@ namespace Lorneno.Utility.Compression
 
 		/// <summary>
 		/// The key is "$Default$" for the default provider, a provider name, or the
-		/// "name|version|algorithm" of a compression header. A header whose name is not configured
-		/// is served by a provider configured with the same version and algorithm.
+		/// "name|version|algorithm" of a compression header, served by the provider of that name.
 		/// </summary>
 		public CompressionProvider CreateCompressionProvider(string strKey)
 		{
@@ -29,25 +28,11 @@ namespace Lorneno.Utility.Compression
 			{
 				strName = _objView.GetCompressionSettings().DefaultCompressionProvider;
 			}
-			CompressionProviderData objData = null;
-			string[] arrParts = strName == null ? new string[0] : strName.Split('|');
-			if (arrParts.Length == 3)
+			else if (strKey != null && strKey.IndexOf('|') != -1)
 			{
-				strName = arrParts[0];
-				objData = _objView.GetCompressionSettings().CompressionProvider[strName];
-				for (int i = 0; objData == null && i < _objView.GetCompressionSettings().CompressionProvider.Count; i++)
-				{
-					CompressionProviderData objCandidate = _objView.GetCompressionSettings().CompressionProvider[i];
-					if (objCandidate.VersionNumber == arrParts[1] && objCandidate.AlgorithmNumber == arrParts[2])
-					{
-						objData = objCandidate;
-					}
-				}
+				strName = strKey.Substring(0, strKey.IndexOf('|'));
 			}
-			if (objData == null)
-			{
-				objData = _objView.GetCompressionProviderData(strName);
-			}
+			CompressionProviderData objData = _objView.GetCompressionProviderData(strName);
 
 			Type objType = Type.GetType(objData.TypeName, false);
 			if (objType == null || !typeof(CompressionProvider).IsAssignableFrom(objType))

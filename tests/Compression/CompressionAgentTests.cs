@@ -87,6 +87,7 @@ namespace Lorneno.Tests.Compression
         {
             var name = Assert.Throws<CompressionException>(() => new CompressionAgent("Zip|1.0|1"));
             Assert.Equal("149", name.ErrorCode);
+            Assert.Equal("144", Assert.Throws<CompressionException>(() => new CompressionAgent("NoSuchProvider")).ErrorCode);
             using (var agent = new CompressionAgent("Zip"))
             {
                 byte[] result;
