@@ -114,6 +114,33 @@ namespace Lorneno.Tests.Compression
         }
 
         [Fact]
+        public void StopTakesBackTheEntryBeingWrittenAndTheArchiveGoesOn()
+        {
+            byte[] a = CompressionAgentTests.Sample(20000), b = Random(20000), c = CompressionAgentTests.Sample(9000);
+            string archivePath = Path.Combine(dir, "stopped.zip"), all = Path.Combine(dir, "all");
+            Directory.CreateDirectory(all);
+            ICompressionArchive archive = Provider("Zip");
+            string done = null;
+            bool stopped = false;
+            archive.OnArchiveFileCompressed += (sender, file) => { done = file.FileName; archive.StopArchiveCompression(); };
+            archive.OnArchiveCompressionStop += (sender, e) => stopped = true;
+
+            archive.CreateArchive(archivePath, 1000000);
+            string fileA = File("a.txt", a), fileB = File("b.bin", b);
+            Hashtable left = archive.CompressFiles(Table(fileA, "a", fileB, "b"));
+            Assert.True(stopped);
+            Assert.Equal(new[] { done == fileA ? fileB : fileA }, left.Keys.Cast<string>());
+            string kept = done == fileA ? "a" : "b";
+            Assert.Empty(archive.CompressFiles(Table(File("c.txt", c), "c")));
+            archive.CloseArchive();
+
+            Assert.Equal(new[] { kept, "c" }, archive.GetArchiveFileIds(archivePath).Keys.Cast<string>().OrderBy(k => k));
+            Assert.Empty(archive.DeCompressFiles(archivePath, all));
+            Assert.Equal(kept == "a" ? a : b, System.IO.File.ReadAllBytes(Path.Combine(all, kept)));
+            Assert.Equal(c, System.IO.File.ReadAllBytes(Path.Combine(all, "c")));
+        }
+
+        [Fact]
         public void ArchivePathErrorsAndALevelOutOfRangeHaveTheirCodes()
         {
             ICompressionArchive archive = Provider("Zip");
