@@ -46,7 +46,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Configuration
 		}
 
 		/// <summary>
-		/// The object held in the named section, or null when the file has no such section.
+		/// The object held in the named section, or null when there is no such section or no file.
 		/// </summary>
 		public object GetConfiguration(string sectionName)
 		{
@@ -61,7 +61,10 @@ namespace Microsoft.Practices.EnterpriseLibrary.Configuration
 			if (document == null)
 			{
 				document = new XmlDocument();
-				document.Load(configurationFile);
+				if (configurationFile != null && System.IO.File.Exists(configurationFile))
+				{
+					document.Load(configurationFile);
+				}
 			}
 			object section = null;
 			XmlElement serializerSection = document.SelectSingleNode("/configuration/" + sectionName + "/xmlSerializerSection") as XmlElement;
