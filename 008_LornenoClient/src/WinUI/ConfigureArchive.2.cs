@@ -12,7 +12,7 @@ namespace Lorneno.Client.WinUI
 	using Lorneno.Windows.Controls ;
 	using Lorneno.Client.WinUI.Common;
 	using Lorneno.Client.WinUI.Controls;
-	using Lorneno.Client.WinUI.Resources;
+	using Lorneno.Client.Resources;
 	using Lorneno.Client.BusinessObjects;
 
 	using Microsoft.ApplicationBlocks.Updater;
