@@ -34,7 +34,7 @@ namespace Lorneno.Client.Resources
         public static string ARBUSAGENT_LORNENO_SUMMARY { get { return "Summary of the files backed up online"; } }
         public static string ARBUSAGENT_RETRIEVAL_SUMMARY { get { return "Summary of the files retrieved from the server"; } }
         public static string ARBUSAGENT_SYNC_SUMMARY { get { return "Summary of the files synchronized from the server"; } }
-        public static string ARBUSKEYWORDS_NO_EDIT { get { return "Your changes have not been saved. Do you want to close without saving?"; } }
+        public static string ARBUSKEYWORDS_NO_EDIT { get { return "Your changes will not be saved. Do you want to close?"; } }
         public static string ARBUSQUICKSHARE_ADD_DESCRIPTION { get { return "Add a description"; } }
         public static string ARBUSQUICKSHARE_ADD_KEYWORDS { get { return "Add keywords"; } }
         public static string ARBUSQUICKSHARE_ERR_CONNECTING { get { return "Could not connect to the Lorneno server to share the files."; } }
@@ -93,7 +93,7 @@ namespace Lorneno.Client.Resources
         public static string CUSTOMIZESETTINGS_ARCHIVE_NOEXCLUSIONLOCSELECTED { get { return "Select an excluded location to remove."; } }
         public static string CUSTOMIZESETTINGS_ARCHIVE_NOSHALLOWLOCSELECTED { get { return "Select a shallow watch location to remove."; } }
         public static string CUSTOMIZESETTINGS_CANNOT_REMOVE_EXCLUDED_WATCH { get { return "This excluded location cannot be removed."; } }
-        public static string CUSTOMIZESETTINGS_DAY_NOT_SELECTED { get { return "No day is selected for the weekly archive. Do you want to keep the current schedule?"; } }
+        public static string CUSTOMIZESETTINGS_DAY_NOT_SELECTED { get { return "No day is selected for the weekly archive. Do you want to save the schedule anyway?"; } }
         public static string CUSTOMIZESETTINGS_DEEPWATCH { get { return "deep watch location"; } }
         public static string CUSTOMIZESETTINGS_DESTINATION_ALREADY_EXCLUDED_WATCHED { get { return "The archive location is already excluded from watching."; } }
         public static string CUSTOMIZESETTINGS_DESTINATION_SAME_SOURCE { get { return "The archive location cannot be a watched folder."; } }
@@ -247,7 +247,7 @@ namespace Lorneno.Client.Resources
         public static string LOGINPANEL_EMPTY_EMAILID { get { return "- Enter your email ID."; } }
         public static string LOGINPANEL_EMPTY_PASSWORD { get { return "- Enter your password."; } }
         public static string LOGINPANEL_INCORRECT_EMAILID { get { return "- The email ID is not valid."; } }
-        public static string LOGINPANEL_QUESTION { get { return "Do you want to stop logging in to {0}?"; } }
+        public static string LOGINPANEL_QUESTION { get { return "Could not log in to {0}. Do you want to go on without logging in? Click No to exit."; } }
         public static string LornenoPublish_InvalidContentLorneno { get { return "Confirm that the content you publish is allowed by the terms of use."; } }
         public static string LornenoPublish_NoFileSelected { get { return "Select at least one file to publish."; } }
         public static string LornenoPublish_PublishComplete { get { return "The files have been published."; } }
@@ -295,7 +295,7 @@ namespace Lorneno.Client.Resources
         public static string RemovableMedia_NoBurnersFound { get { return "No CD or DVD writer was found on this computer."; } }
         public static string UPDATER_APPLYNEWUPDATES_QUESTION { get { return "A new version of Lorneno has been downloaded. Do you want to install it now?"; } }
         public static string WARN_INVALID_EMAILID { get { return "The email ID is not valid."; } }
-        public static string WARN_NOT_LOGGEDIN { get { return "You are not logged in to {0}. Log in and try again."; } }
+        public static string WARN_NOT_LOGGEDIN { get { return "You are not logged in. Log in and try again."; } }
         public static string WARN_SAME_RETRIEVAL_LOC_END { get { return "Choose a different location for each file."; } }
         public static string WARN_SAME_RETRIEVAL_LOC_START { get { return "These files would be retrieved to the same location:"; } }
         public static string WEBCALL_SoapHeader_Error { get { return "The server rejected the request. Log in again and try once more."; } }
