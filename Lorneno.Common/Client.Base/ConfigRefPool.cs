@@ -3,7 +3,8 @@ using System;
 namespace Lorneno.Client.Base
 {
     /// <summary>
-    /// The reference-pool section of Config.xml: how many references are kept on this machine.
+    /// The reference-pool section of Config.xml: how much of the backed-up data, in percent, the
+    /// reference pool on this machine may hold.
     /// </summary>
     [Serializable]
     public class ConfigRefPool
