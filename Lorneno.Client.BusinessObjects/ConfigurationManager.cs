@@ -228,8 +228,16 @@ namespace Lorneno.Client.BusinessObjects
             _objConfiguration.Application = objConfigApplication;
         }
 
+        /// <summary>
+        /// Only flags the file holds as false end a first run: a Config.xml without the section
+        /// gets one with both flags true.
+        /// </summary>
         public ConfigFirstTimeRunInfo GetApplicationFirstTimeRunInfo()
         {
+            if (_objConfiguration.FirstTimeRunInfo == null)
+            {
+                _objConfiguration.FirstTimeRunInfo = new ConfigFirstTimeRunInfo();
+            }
             return _objConfiguration.FirstTimeRunInfo;
         }
 

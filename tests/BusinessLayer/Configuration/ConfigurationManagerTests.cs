@@ -131,6 +131,7 @@ namespace Lorneno.Tests.BusinessLayer.Configuration
             ConfigurationManager manager = ConfigurationManager.CreateConfiguration(configPath);
 
             Assert.Null(manager.GetReservedConfiguration());
+            Assert.True(manager.GetApplicationFirstTimeRunInfo().IsPCEFirstTimeRun);
             Assert.True(manager.GetApplicationConfiguration().AutoLogin);
             Assert.Empty(manager.GetWatchLocationsConfiguration());
             Assert.Empty(manager.GetExcludedWatchLocationsConfiguration());
