@@ -103,7 +103,7 @@ namespace Lorneno.Windows.Controls
 			{
 				if (bounce)
 				{
-					position = Track;
+					position = Math.Max(0, 2 * Track - position);
 					direction = -1;
 				}
 				else
@@ -111,7 +111,7 @@ namespace Lorneno.Windows.Controls
 			}
 			else if (position < 0)
 			{
-				position = 0;
+				position = Math.Min(Track, -position);
 				direction = 1;
 			}
 			Invalidate();

@@ -114,18 +114,18 @@ namespace Lorneno.Client.WinUI
                         // that also conflicts with a list reports the conflict instead.
                         if (false == Lorneno.Common.AccessRightsHelper.HasRights(sLocation, WindowsIdentity.GetCurrent(), RIGHTS.GENERIC_READ, true))
                         {
-                            Lorneno.Windows.Forms.Notifier.ShowWarningMessage(this, Lorneno.Client.Resources.UserMessages.ARCHIVALAGENT_ERR_ARCHIVAL_DESTINATION_ACCESS_DENIED, UserMessages.MSG_MSGBOX_CAPTION);
+                            Notifier.ShowWarningMessage(this, Lorneno.Client.Resources.UserMessages.ARCHIVALAGENT_ERR_ARCHIVAL_DESTINATION_ACCESS_DENIED, UserMessages.MSG_MSGBOX_CAPTION);
                             return;
                         }
                     }
                     catch (System.ComponentModel.Win32Exception exp)
                     {
-                        Lorneno.Windows.Forms.Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
+                        Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
                         return;
                     }
                     catch (Exception exp)
                     {
-                        Lorneno.Windows.Forms.Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
+                        Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
                         return;
                     }
 
@@ -152,7 +152,7 @@ namespace Lorneno.Client.WinUI
             catch (Exception exp)
             {
                 Lorneno.Common.ExceptionPublisher.Publish(exp);
-                Lorneno.Windows.Forms.Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
+                Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
             }
         }
 
@@ -199,18 +199,18 @@ namespace Lorneno.Client.WinUI
                     {
                         if (false == Lorneno.Common.AccessRightsHelper.HasRights(sLocation, WindowsIdentity.GetCurrent(), RIGHTS.GENERIC_READ, true))
                         {
-                            Lorneno.Windows.Forms.Notifier.ShowWarningMessage(this, Lorneno.Client.Resources.UserMessages.ARCHIVALAGENT_ERR_ARCHIVAL_DESTINATION_ACCESS_DENIED, UserMessages.MSG_MSGBOX_CAPTION);
+                            Notifier.ShowWarningMessage(this, Lorneno.Client.Resources.UserMessages.ARCHIVALAGENT_ERR_ARCHIVAL_DESTINATION_ACCESS_DENIED, UserMessages.MSG_MSGBOX_CAPTION);
                             return;
                         }  
                     }
                     catch (System.ComponentModel.Win32Exception exp)
                     {
-                        Lorneno.Windows.Forms.Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
+                        Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
                         return;
                     }
                     catch (Exception exp)
                     {
-                        Lorneno.Windows.Forms.Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
+                        Notifier.ShowWarningMessage(this, exp.Message, UserMessages.MSG_MSGBOX_CAPTION);
                         return;
                     }
                     //Check if selected watch location is already shallow watched
@@ -229,7 +229,7 @@ namespace Lorneno.Client.WinUI
                 Lorneno.Common.ExceptionPublisher.Publish(exp);
                 // Unlike the folder handler, the user sees a fixed message here rather than the
                 // exception text.
-                Lorneno.Windows.Forms.Notifier.ShowErrorMessage(this, string.Format(UserMessages.CUSTOMIZESETTINGS_ERR_ADD_SHALLOW, UserMessages.CUSTOMIZESETTINGS_SHALLOWWATCH,null), UserMessages.MSG_MSGBOX_CAPTION);					
+                Notifier.ShowErrorMessage(this, string.Format(UserMessages.CUSTOMIZESETTINGS_ERR_ADD_SHALLOW, UserMessages.CUSTOMIZESETTINGS_SHALLOWWATCH,null), UserMessages.MSG_MSGBOX_CAPTION);					
 			}
         }
 
@@ -343,7 +343,7 @@ namespace Lorneno.Client.WinUI
             catch (Exception exp)
             {
                 Lorneno.Common.ExceptionPublisher.Publish(exp);
-                Lorneno.Windows.Forms.Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
+                Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
             }
         }
         #endregion
@@ -388,7 +388,7 @@ namespace Lorneno.Client.WinUI
             catch (Exception exp)
             {
                 Lorneno.Common.ExceptionPublisher.Publish(exp);
-                Lorneno.Windows.Forms.Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
+                Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
             }
 		}
 		/// <summary>
@@ -439,7 +439,7 @@ namespace Lorneno.Client.WinUI
             catch (Exception exp)
             {
                 Lorneno.Common.ExceptionPublisher.Publish(exp);
-                Lorneno.Windows.Forms.Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
+                Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
             }
 		}
 		/// <summary>
@@ -498,7 +498,7 @@ namespace Lorneno.Client.WinUI
             catch (Exception exp)
             {
                 Lorneno.Common.ExceptionPublisher.Publish(exp);
-                Lorneno.Windows.Forms.Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
+                Notifier.ShowErrorMessage(this, exp.Message, Lorneno.Client.Resources.UserMessages.MSG_MSGBOX_CAPTION);
             }
 		}
 
