@@ -7,13 +7,42 @@ namespace Lorneno.Windows.Forms
 	/// <summary>
 	/// Base form of the client's screens. Its look: the client area is painted as a soft vertical
 	/// gradient from white at the top to the form's BackColor at the bottom, double-buffered so
-	/// the custom-painted controls on it do not flicker.
+	/// the custom-painted controls on it do not flicker. With ShowCaption false the window has no
+	/// title bar.
 	/// </summary>
 	public class LonghornForm : Form
 	{
+		private const int WS_CAPTION = 0x00C00000;
+		private const int WS_BORDER = 0x00800000;
+		private bool showCaption = true;
+
 		public LonghornForm()
 		{
 			SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
+		}
+
+		public bool ShowCaption
+		{
+			get { return showCaption; }
+			set
+			{
+				if (showCaption == value)
+					return;
+				showCaption = value;
+				if (IsHandleCreated)
+					RecreateHandle();
+			}
+		}
+
+		protected override CreateParams CreateParams
+		{
+			get
+			{
+				CreateParams cp = base.CreateParams;
+				if (!showCaption && (cp.Style & WS_CAPTION) != 0)
+					cp.Style = (cp.Style & ~WS_CAPTION) | WS_BORDER;
+				return cp;
+			}
 		}
 
 		protected override void OnPaintBackground(PaintEventArgs e)

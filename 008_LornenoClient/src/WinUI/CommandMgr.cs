@@ -9,7 +9,8 @@ namespace Lorneno.Client.WinUI
 	/// 
 
 	#region Delegates
-	public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+	// ItemClickEventHandler is built with ButtonListBar, which raises it (Lorneno.Windows.Controls).
+	// public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 	public delegate void NetworkSeletedIndexChangedEventHandler(object sender, NetworkSeletedIndexChangedEventArgs e);
 	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 	public delegate void PCEApplicationCommandHandler(Command cmd);

@@ -13,6 +13,7 @@ using Lorneno.Client.Base.Generics;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Client.WinUI.Controls;
+using Lorneno.Client.WinUI.Components;
 using Lorneno.Client.WinUI.Forms;
 using Lorneno.Client.Resources;
 using Microsoft.Win32;
