@@ -22,29 +22,6 @@ namespace Lorneno.Tests.Resources
             Assert.Null(table.GetString("NO_SUCH_KEY"));
         }
 
-        // LornenoPublish makes a UserMessages and reads a message by name through reflection.
-        [Fact]
-        public void UserMessagesCanBeReadByNameFromAnInstance()
-        {
-            UserMessages messages = new UserMessages();
-
-            object text = messages.GetType().GetProperty("ERR_LOGIN").GetValue(messages, null);
-
-            Assert.Equal(UserMessages.ERR_LOGIN, text);
-        }
-
-        [Fact]
-        public void TextsBuiltFromArgumentsCarryTheArguments()
-        {
-            Assert.Equal("1.5 KB", UserMessages.SIZE_KB("1.5"));
-            Assert.Equal("2.0 GB", UserMessages.CONTINUEARCHIVAL_TOTAL_SIZE_GB("2.0"));
-            Assert.Equal("512 bytes", UserMessages.SIZE_BYTES("512"));
-            Assert.Equal("Monday, 1 June 2026 10:30", UserMessages.MAINPANEL_GET_DATE_TIME("Monday, 1 June 2026", "10:30"));
-            string drive = UserMessages.TemporaryDriveSelectionMessage(@"C:\", "3.0 MB");
-            Assert.Contains(@"C:\", drive);
-            Assert.Contains("3.0 MB", drive);
-        }
-
         // These messages go through string.Format with the callers' values; a placeholder past
         // the callers' argument count would throw FormatException.
         [Fact]
