@@ -17,6 +17,7 @@ namespace Lorneno.Client.Base
         private WatcherChangeTypes _enChangeTypes;
         private NotifyFilters _enNotifyFilters;
         private FileAttributes _enAttributes;
+        private bool _bIsReCreated;
 
         public WatchInfo(WatchLocation objWatchLocation)
         {
@@ -26,6 +27,15 @@ namespace Lorneno.Client.Base
         public WatchLocation WatchLocation
         {
             get { return _objWatchLocation; }
+        }
+
+        /// <summary>
+        /// True when the watch was made again because its deleted location came back.
+        /// </summary>
+        public bool IsReCreated
+        {
+            get { return _bIsReCreated; }
+            set { _bIsReCreated = value; }
         }
 
         public Filters Filters
