@@ -39,3 +39,14 @@ namespace Lorneno.Tests.BusinessLayer.Local
         }
     }
 }
+
+namespace Lorneno.Tests.BusinessLayer.Local
+{
+    /// <summary>
+    /// The backup list and the configuration are one per process: their tests run alone.
+    /// </summary>
+    [Xunit.CollectionDefinition("LornenoList", DisableParallelization = true)]
+    public class LornenoListCollection
+    {
+    }
+}
