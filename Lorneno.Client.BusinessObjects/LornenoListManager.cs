@@ -698,6 +698,78 @@ namespace Lorneno.Client.BusinessObjects
 			return null;
 		}
 
+		/// <summary>
+		/// The files whose folder lies below filePath (any for an empty path) and whose name is
+		/// fileName (bExactName) or holds it (any for an empty name), of the given types (any for
+		/// null), whose date and size pass the comparisons: sizes are in KB (EQUALS and
+		/// GREATERTHAN take minSize, LESSTHAN maxSize), dates are local times (EQUALS takes the
+		/// day of from, GREATERTHAN from, LESSTHAN till). bIncludeRecycleList searches the
+		/// recycle list as well.
+		/// </summary>
+		public LornenoFilesEx Search(string filePath, bool bExactName, string fileName, ComparisonType dateComparison,
+			DateType dateType, DateTime from, DateTime till, ComparisonType sizeComparison, long minSize, long maxSize,
+			string[] filters, bool bIncludeRecycleList)
+		{
+			Predicate<LornenoFile> test = delegate(LornenoFile file)
+			{
+				string name = Path.GetFileName(file.ClientLocation);
+				if(filePath != null && filePath != string.Empty && !PathRules.IsUnder(Path.GetDirectoryName(file.ClientLocation), filePath))
+					return false;
+				if(fileName != null && fileName != string.Empty
+					&& (bExactName ? string.Compare(name, fileName, true) != 0 : name.ToLower().IndexOf(fileName.ToLower()) < 0))
+					return false;
+				if(!PathRules.MatchesFilters(file.ClientLocation, filters))
+					return false;
+				if(!Compare(sizeComparison, file.Size / 1024, minSize, maxSize))
+					return false;
+				if(dateType == DateType.NONE)
+					return true;
+				DateTime date = GetDate(file, dateType).ToLocalTime();
+				if(dateComparison == ComparisonType.EQUALS)
+					return date.Date == from.Date;
+				return Compare(dateComparison, date.Ticks, from.Ticks, till.Ticks);
+			};
+			LornenoFilesEx found = Select(_Files, test);
+			if(bIncludeRecycleList)
+			{
+				foreach(LornenoFile file in Select(_RecycleFiles, test))
+					found.Add(file);
+			}
+			return found;
+		}
+
+		private static bool Compare(ComparisonType comparison, long value, long lower, long upper)
+		{
+			switch(comparison)
+			{
+				case ComparisonType.EQUALS:
+					return value == lower;
+				case ComparisonType.GREATERTHAN:
+					return value > lower;
+				case ComparisonType.LESSTHAN:
+					return value < upper;
+				case ComparisonType.BETWEEN:
+					return value >= lower && value <= upper;
+				default:
+					return true;
+			}
+		}
+
+		private static DateTime GetDate(LornenoFile file, DateType dateType)
+		{
+			switch(dateType)
+			{
+				case DateType.ARBUSSED:
+					return file.LastArbussed;
+				case DateType.CREATED:
+					return file.Created;
+				case DateType.ACCESSED:
+					return file.Accessed;
+				default:
+					return file.Modified;
+			}
+		}
+
 		public long GetTotalData()
 		{
 			return Sum(delegate(LornenoFile file) { return true; });

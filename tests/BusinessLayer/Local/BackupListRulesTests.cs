@@ -143,5 +143,28 @@ namespace Lorneno.Tests.BusinessLayer.Local
             list.DeleteLornenoFileByTypePermanently(new Filters(new[] { "doc" }));
             Assert.Empty(list.GetRecycleLornenoFilesByPath(folder).Cast<LornenoFile>());
         }
+
+        [Fact]
+        public void SearchSelectsByFolderNameTypeSizeAndDate()
+        {
+            string folder = NewFolder();
+            string small = Write(folder, "plan/Small report.doc", "x");
+            string big = Write(folder, "big report.doc", new string('x', 3000));
+            string other = Write(folder, "plan/other.xls", "y");
+            File.SetLastWriteTime(big, new DateTime(2020, 5, 17, 10, 0, 0));
+            var list = LornenoListManager.CreateLornenoListManager();
+            list.AddLornenoFiles(new[] { small, big, other }.Select(p => new LornenoFile { ClientLocation = p }).ToArray());
+            Func<LornenoFilesEx, string[]> paths = r => r.Cast<LornenoFile>().Select(f => f.ClientLocation).Where(p => p.StartsWith(folder)).OrderBy(p => p).ToArray();
+            var none = DateTime.MinValue;
+
+            Assert.Equal(new[] { big, small }, paths(list.Search("", false, "REPORT", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
+            Assert.Equal(new[] { other, small }, paths(list.Search(Path.Combine(folder, "plan"), false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
+            Assert.Empty(paths(list.Search("", true, "report.doc", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
+            Assert.Equal(new[] { other }, paths(list.Search(folder, false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, new[] { "xls" }, false)));
+            Assert.Equal(new[] { big }, paths(list.Search(folder, false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.GREATERTHAN, 1, 0, null, false)));
+            Assert.Equal(new[] { other, small }, paths(list.Search(folder, false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.LESSTHAN, 0, 1, null, false)));
+            Assert.Equal(new[] { big }, paths(list.Search(folder, false, "", ComparisonType.EQUALS, DateType.MODIFIED, new DateTime(2020, 5, 17, 23, 0, 0), none, ComparisonType.NONE, 0, 0, null, false)));
+            Assert.Equal(new[] { other, small }, paths(list.Search(folder, false, "", ComparisonType.BETWEEN, DateType.MODIFIED, DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), ComparisonType.NONE, 0, 0, null, false)));
+        }
     }
 }
