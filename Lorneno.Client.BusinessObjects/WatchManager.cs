@@ -223,6 +223,7 @@ namespace Lorneno.Client.BusinessObjects
 					return;
 				_DeletedWatches.Remove(watchInfo);
 			}
+			// The flag marks this one creation: a later AddWatch of the same settings is a plain one.
 			watchInfo.IsReCreated = true;
 			try
 			{
@@ -231,6 +232,10 @@ namespace Lorneno.Client.BusinessObjects
 			catch(Exception x)
 			{
 				RaiseWatcherError(this, new ErrorEventArgs(x));
+			}
+			finally
+			{
+				watchInfo.IsReCreated = false;
 			}
 		}
 
