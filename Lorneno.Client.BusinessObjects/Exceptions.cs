@@ -3,10 +3,11 @@ using System;
 namespace Lorneno.Client.BusinessObjects
 {
 	/// <summary>
-	/// The backup list file could not be read.
+	/// The backup list file could not be read; the screens see it as the manager failing to
+	/// start.
 	/// </summary>
 	[Serializable]
-	public class LornenoListLoadException : Exception
+	public class LornenoListLoadException : LornenoListMgrInitException
 	{
 		public LornenoListLoadException() : base("The backup list file could not be read.")
 		{

@@ -24,7 +24,7 @@ namespace Lorneno.Tests.BusinessLayer.Local
         }
 
         [Fact]
-        public void TheListIsReadBackFromItsFileAndAnUnreadableFileIsALoadError()
+        public void TheListIsReadBackFromItsFileAndFailuresToWriteOrReadItAreReported()
         {
             string folder = NewFolder();
             string a = Write(folder, "a.doc", "a");
@@ -43,10 +43,23 @@ namespace Lorneno.Tests.BusinessLayer.Local
 
             string listFile = Path.Combine(Helper.GetApplicationDataDirectory(), LornenoListManager.ListFileName);
             string saved = File.ReadAllText(listFile);
+            // The list is written through ActiveLornenoList.tmp; when that cannot be written the
+            // list file stays as it was.
+            Directory.CreateDirectory(listFile + ".tmp");
+            try
+            {
+                Assert.Throws<LornenoListSaveException>(() => reloaded.Save());
+                Assert.Equal(saved, File.ReadAllText(listFile));
+            }
+            finally
+            {
+                Directory.Delete(listFile + ".tmp");
+            }
             try
             {
                 File.WriteAllText(listFile, "<not a list");
                 Assert.Throws<LornenoListLoadException>(() => ReloadList());
+                Assert.ThrowsAny<LornenoListMgrInitException>(() => ReloadList());
             }
             finally
             {
