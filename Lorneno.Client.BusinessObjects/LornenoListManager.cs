@@ -187,13 +187,16 @@ namespace Lorneno.Client.BusinessObjects
 		/// </summary>
 		private bool Add(LornenoFile file)
 		{
+			bool isNew = file.LornenoFileID == null || file.LornenoFileID == string.Empty;
+			if(isNew)
+				file.ClientLocation = Path.GetFullPath(file.ClientLocation);
 			if(_Paths.ContainsKey(PathRules.Key(file.ClientLocation)))
 				return false;
-			if(file.LornenoFileID == null || file.LornenoFileID == string.Empty)
+			if(isNew)
 			{
 				file.LornenoFileID = Guid.NewGuid().ToString();
 				file.FileState = LornenoFileState.UNARBUSSED;
-				SetFileInformation(file);
+				file.Invalidate();
 			}
 			_RecycleFiles.Remove(file.LornenoFileID);
 			Put(file);
@@ -207,19 +210,6 @@ namespace Lorneno.Client.BusinessObjects
 				_Paths.Remove(PathRules.Key(old.ClientLocation));
 			_Files[file.LornenoFileID] = file;
 			_Paths[PathRules.Key(file.ClientLocation)] = file;
-		}
-
-		private static void SetFileInformation(LornenoFile file)
-		{
-			if(!File.Exists(file.ClientLocation))
-				return;
-			FileInfo info = new FileInfo(file.ClientLocation);
-			file.ClientLocation = info.FullName;
-			file.Name = info.Name;
-			file.Size = info.Length;
-			file.Created = info.CreationTime.ToUniversalTime();
-			file.Modified = info.LastWriteTime.ToUniversalTime();
-			file.Accessed = info.LastAccessTime.ToUniversalTime();
 		}
 
 		/// <summary>
@@ -606,7 +596,7 @@ namespace Lorneno.Client.BusinessObjects
 					if(info.Length != file.Size || info.LastWriteTime.ToUniversalTime() != file.Modified)
 					{
 						LornenoFile newFile = (LornenoFile)file.Clone();
-						SetFileInformation(newFile);
+						newFile.Invalidate();
 						changed.Add(newFile);
 					}
 				}
