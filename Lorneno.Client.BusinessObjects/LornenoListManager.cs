@@ -203,11 +203,18 @@ namespace Lorneno.Client.BusinessObjects
 			return true;
 		}
 
+		/// <summary>
+		/// Stores the entry under its ID and path; an entry of another ID at that path (a file
+		/// renamed or moved over another) leaves the list, for the recycle list when backed up.
+		/// </summary>
 		private void Put(LornenoFile file)
 		{
 			LornenoFile old = (LornenoFile)_Files[file.LornenoFileID];
 			if(old != null)
 				_Paths.Remove(PathRules.Key(old.ClientLocation));
+			LornenoFile other = (LornenoFile)_Paths[PathRules.Key(file.ClientLocation)];
+			if(other != null && other.LornenoFileID != file.LornenoFileID)
+				Recycle(other);
 			_Files[file.LornenoFileID] = file;
 			_Paths[PathRules.Key(file.ClientLocation)] = file;
 		}
@@ -230,7 +237,8 @@ namespace Lorneno.Client.BusinessObjects
 
 		/// <summary>
 		/// Replaces the entry with the file's ID. A backed-up file whose size or write time changed
-		/// becomes MODIFIED, and a later backup time raises OnLastArbussedTimeChange.
+		/// without a new backup becomes MODIFIED; a later backup time raises
+		/// OnLastArbussedTimeChange.
 		/// </summary>
 		public void UpdateLornenoFile(LornenoFile file)
 		{
@@ -294,7 +302,7 @@ namespace Lorneno.Client.BusinessObjects
 			if(old == null)
 				throw new LornenoFileUpdateException("The file " + file.ClientLocation + " is not in the backup list.");
 			if(old.FileState == LornenoFileState.ARBUSSED && file.FileState == LornenoFileState.ARBUSSED
-				&& (old.Size != file.Size || old.Modified != file.Modified))
+				&& file.LastArbussed == old.LastArbussed && (old.Size != file.Size || old.Modified != file.Modified))
 				file.FileState = LornenoFileState.MODIFIED;
 			Put(file);
 			return file.LastArbussed > old.LastArbussed ? file.LastArbussed : DateTime.MinValue;
@@ -320,9 +328,6 @@ namespace Lorneno.Client.BusinessObjects
 				lock(this)
 				{
 					_RecycleFiles.Remove(file.LornenoFileID);
-					LornenoFile other = (LornenoFile)_Paths[PathRules.Key(file.ClientLocation)];
-					if(other != null)
-						Remove(other);
 					Put(file);
 				}
 				if(OnAddLornenoFile != null)
