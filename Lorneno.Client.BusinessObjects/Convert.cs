@@ -1,7 +1,10 @@
 using System;
 using Lorneno.Client.Base;
 
-namespace Lorneno.Client.BusinessObjects
+// The agent (namespace Lorneno.Client.WinUI) calls BusinessObjects.Convert, which finds this
+// namespace first; in Lorneno.Client.BusinessObjects the class would make the plain
+// Convert.ToInt32 of the many files importing that namespace ambiguous with System.Convert.
+namespace Lorneno.Client.WinUI.BusinessObjects
 {
 	/// <summary>
 	/// Turns the agent's watch locations and filters into the configuration sections Config.xml
