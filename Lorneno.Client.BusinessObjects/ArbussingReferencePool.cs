@@ -15,7 +15,7 @@ namespace Lorneno.Client.BusinessObjects
 	/// </summary>
 	public class ArbussingReferencePool
 	{
-		public const string IndexFileName = "ReferencePool.xml";
+		private const string IndexFileName = "ReferencePool.xml";
 
 		private string _Folder;
 		private long _MaxSize;

@@ -16,7 +16,7 @@ namespace Lorneno.Client.BusinessObjects
     /// </summary>
     public class ConfigurationManager
     {
-        public const string BackupExtension = ".Bak";
+        private const string BackupExtension = ".Bak";
 
         private static ConfigurationManager _objInstance;
         private static readonly object _objInstanceSync = new object();

@@ -9,10 +9,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class LornenoListLoadException : LornenoListMgrInitException
 	{
-		public LornenoListLoadException() : base("The backup list file could not be read.")
-		{
-		}
-
 		public LornenoListLoadException(string message) : base(message)
 		{
 		}
@@ -28,10 +24,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class LornenoListSaveException : Exception
 	{
-		public LornenoListSaveException() : base("The backup list file could not be written.")
-		{
-		}
-
 		public LornenoListSaveException(string message) : base(message)
 		{
 		}
@@ -47,10 +39,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class LornenoListMgrInitException : Exception
 	{
-		public LornenoListMgrInitException() : base("The backup list manager could not be created.")
-		{
-		}
-
 		public LornenoListMgrInitException(string message) : base(message)
 		{
 		}
@@ -66,10 +54,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class LornenoFileUpdateException : Exception
 	{
-		public LornenoFileUpdateException() : base("A file to update is not in the backup list.")
-		{
-		}
-
 		public LornenoFileUpdateException(string message) : base(message)
 		{
 		}
@@ -85,10 +69,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class InvalidWatchLocationException : Exception
 	{
-		public InvalidWatchLocationException() : base("A watch location has no usable path.")
-		{
-		}
-
 		public InvalidWatchLocationException(string message) : base(message)
 		{
 		}
@@ -104,10 +84,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class WatchLocationNotFoundException : Exception
 	{
-		public WatchLocationNotFoundException() : base("A watch location does not exist on this machine.")
-		{
-		}
-
 		public WatchLocationNotFoundException(string message) : base(message)
 		{
 		}
@@ -123,10 +99,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class WatcherInitializationException : Exception
 	{
-		public WatcherInitializationException() : base("A watcher could not be started on a watch location.")
-		{
-		}
-
 		public WatcherInitializationException(string message) : base(message)
 		{
 		}
@@ -142,10 +114,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class WatcherDeletionException : Exception
 	{
-		public WatcherDeletionException() : base("A watcher could not be stopped.")
-		{
-		}
-
 		public WatcherDeletionException(string message) : base(message)
 		{
 		}
@@ -161,10 +129,6 @@ namespace Lorneno.Client.BusinessObjects
 	[Serializable]
 	public class FilePrivacyStatusProviderException : Exception
 	{
-		public FilePrivacyStatusProviderException() : base("The file privacy status file could not be read or written.")
-		{
-		}
-
 		public FilePrivacyStatusProviderException(string message) : base(message)
 		{
 		}

@@ -43,7 +43,7 @@ namespace Lorneno.Client.BusinessObjects
 		{
 			if(watchInfo == null || watchInfo.WatchLocation == null || watchInfo.WatchLocation.Path == null
 				|| watchInfo.WatchLocation.Path.Trim() == string.Empty)
-				throw new InvalidWatchLocationException();
+				throw new InvalidWatchLocationException("A watch location has no usable path.");
 			string path = watchInfo.WatchLocation.Path;
 			if(!Directory.Exists(path) && !File.Exists(path))
 				throw new WatchLocationNotFoundException("The watch location " + path + " does not exist.");

@@ -7,12 +7,14 @@ using System.Windows.Forms;
 namespace GotXtraCC
 {
 	/// <summary>
-	/// A percentage bar: BarImage (or the highlight colour) stretched over BarValue per cent of the
-	/// width, on BackImage, with the text TextBegin + value + "%" + TextEnd in TextFont across it.
+	/// A progress bar: BarImage (or BarColor1) stretched over the share of the width that BarValue
+	/// takes between BarMin and BarMax (0 to 100 unless set), on BackImage, with the text
+	/// TextBegin + per cent + "%" + TextEnd in TextFont across it.
 	/// </summary>
 	public class XtraProgressBar : Control
 	{
-		private int barValue;
+		private int barValue, barMin, barMax = 100;
+		private Color barColor1 = SystemColors.Highlight;
 		private Image backImage, barImage;
 		private BorderStyle borderStyle = BorderStyle.FixedSingle;
 		private string textBegin = string.Empty, textEnd = string.Empty;
@@ -24,8 +26,16 @@ namespace GotXtraCC
 				| ControlStyles.ResizeRedraw, true);
 		}
 
-		/// <summary>Per cent shown, kept within 0 to 100.</summary>
-		public int BarValue { get { return barValue; } set { barValue = Math.Max(0, Math.Min(100, value)); Invalidate(); } }
+		/// <summary>Value shown, kept within BarMin and BarMax.</summary>
+		public int BarValue { get { return barValue; } set { barValue = value; Invalidate(); } }
+		public int BarMin { get { return barMin; } set { barMin = value; Invalidate(); } }
+		public int BarMax { get { return barMax; } set { barMax = value; Invalidate(); } }
+		public Color BarColor1 { get { return barColor1; } set { barColor1 = value; Invalidate(); } }
+
+		private int Percent
+		{
+			get { return barMax <= barMin ? 0 : (int)(100L * (Math.Max(barMin, Math.Min(barMax, barValue)) - barMin) / (barMax - barMin)); }
+		}
 		public Image BackImage { get { return backImage; } set { backImage = value; Invalidate(); } }
 		public Image BarImage { get { return barImage; } set { barImage = value; Invalidate(); } }
 		public BorderStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
@@ -41,20 +51,22 @@ namespace GotXtraCC
 				g.DrawImage(backImage, all);
 			else
 				g.Clear(BackColor);
-			Rectangle bar = new Rectangle(0, 0, all.Width * barValue / 100, all.Height);
+			int percent = Percent;
+			Rectangle bar = new Rectangle(0, 0, all.Width * percent / 100, all.Height);
 			if (bar.Width > 0)
 			{
 				if (barImage != null)
 					g.DrawImage(barImage, bar);
 				else
-					g.FillRectangle(SystemBrushes.Highlight, bar);
+					using (Brush fill = new SolidBrush(barColor1))
+						g.FillRectangle(fill, bar);
 			}
 			using (StringFormat format = new StringFormat())
 			using (Brush text = new SolidBrush(ForeColor))
 			{
 				format.Alignment = StringAlignment.Center;
 				format.LineAlignment = StringAlignment.Center;
-				g.DrawString(textBegin + barValue + "%" + textEnd, TextFont, text, all, format);
+				g.DrawString(textBegin + percent + "%" + textEnd, TextFont, text, all, format);
 			}
 			if (borderStyle == BorderStyle.FixedSingle)
 				ControlPaint.DrawBorder(g, all, SystemColors.ControlDark, ButtonBorderStyle.Solid);

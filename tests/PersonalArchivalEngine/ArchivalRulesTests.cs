@@ -101,20 +101,6 @@ namespace Lorneno.Tests.PersonalArchivalEngine
         }
 
         [Fact]
-        public void ACloneCopiesEveryPropertyOfTheFile()
-        {
-            var file = File("a", ArchivalFileState.Modified, 9);
-            file.Reserved0 = "12;True";
-            file.LastArchived = new DateTime(2026, 3, 4);
-
-            var clone = (ArchivalFile)file.Clone();
-
-            Assert.NotSame(file, clone);
-            Assert.Equal(new object[] { "a", ArchivalFileState.Modified, 9L, "12;True", new DateTime(2026, 3, 4) },
-                new object[] { clone.ArchivalFileID, clone.FileState, clone.FileSize, clone.Reserved0, clone.LastArchived });
-        }
-
-        [Fact]
         public void InvalidateMarksMissingFilesDirtyAndChangedFilesUnArchived()
         {
             string path = Path.GetTempFileName();

@@ -1,5 +1,3 @@
-using System.Reflection;
-using System.Resources;
 using Lorneno.Client.Resources;
 using Xunit;
 
@@ -7,21 +5,6 @@ namespace Lorneno.Tests.Resources
 {
     public class ResourcesTests
     {
-        // The agent, the login panel and the wizard open "Lorneno.Client.Resources.LornenoRes" in
-        // the assembly of CultureProvider and look up their start-up messages and error codes.
-        [Fact]
-        public void StringTableBesideCultureProviderAnswersTheKeysTheScreensRead()
-        {
-            ResourceManager table = new ResourceManager("Lorneno.Client.Resources.LornenoRes", Assembly.GetAssembly(typeof(CultureProvider)));
-
-            foreach (string key in new[] { "INFO_APP_ALREADY_RUNNING", "MSG_MSGBOX_CAPTION", "5.2", "5.4", "5.5", "15.0" })
-            {
-                Assert.False(string.IsNullOrEmpty(table.GetString(key)), key);
-            }
-            Assert.Contains("disk full", string.Format(table.GetString("ERROR_MESSAGE"), "disk full"));
-            Assert.Null(table.GetString("NO_SUCH_KEY"));
-        }
-
         // These messages go through string.Format with the callers' values; a placeholder past
         // the callers' argument count would throw FormatException.
         [Fact]

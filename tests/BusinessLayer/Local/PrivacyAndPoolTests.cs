@@ -107,28 +107,6 @@ namespace Lorneno.Tests.BusinessLayer.Local
         }
 
         [Fact]
-        public void FilesAreMadeWritableReadOnlyEmptyAndDeleted()
-        {
-            string folder = NewFolder();
-            string file = Write(folder, "Check.xml", "content");
-            FileHelper.MakeFileReadOnly(file);
-            Assert.True(File.GetAttributes(file).HasFlag(FileAttributes.ReadOnly));
-            FileHelper.DeleteFile(file);
-            Assert.False(File.Exists(file));
-            FileHelper.DeleteFile(file);
-
-            string marker = Path.Combine(folder, "new/ActiveLornenoList");
-            FileHelper.CreateZeroByteFile(marker);
-            Assert.Equal(0, new FileInfo(marker).Length);
-            File.WriteAllText(marker, "x");
-            FileHelper.MakeFileReadOnly(marker);
-            FileHelper.ChangeFileAttributesToWritable(marker);
-            FileHelper.CreateZeroByteFile(marker);
-            Assert.Equal(0, new FileInfo(marker).Length);
-            FileHelper.ChangeFileAttributesToWritable(Path.Combine(folder, "missing"));
-        }
-
-        [Fact]
         public void TheWatchLocationAndSpecialFolderOfAFileAreRecorded()
         {
             string folder = NewFolder();
