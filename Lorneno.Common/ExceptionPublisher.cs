@@ -17,7 +17,7 @@ namespace Lorneno.Common
         {
             try
             {
-                using (StreamWriter writer = File.AppendText(Path.Combine(Helper.GetApplicationDataDirectory(), ExceptionFileName)))
+                using (StreamWriter writer = File.AppendText(Helper.GetExceptionFilePath()))
                 {
                     writer.WriteLine("EXCEPTION Occurred at - " + DateTime.Now.ToString() + Environment.NewLine);
                     writer.WriteLine(ex);

@@ -16,12 +16,7 @@ namespace Lorneno.Common
         /// </summary>
         public static string GetApplicationDataDirectory()
         {
-            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ApplicationFolder);
-            if (!Directory.Exists(path))
-            {
-                Directory.CreateDirectory(path);
-            }
-            return path;
+            return CreatedDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ApplicationFolder));
         }
 
         /// <summary>
