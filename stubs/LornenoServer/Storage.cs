@@ -1,8 +1,10 @@
 // Stand-in for the Lorneno server's store: the data folder of the LornenoServer stand-in. Each account is
-// a folder accounts/<member id>/ holding account.xml (login e-mail, password hash, names), and, when a
-// test's own call wrote it, membership.xml (the paid subscription: space and expiry; the stand-in writes
-// none by itself).
+// a folder accounts/<member id>/ holding account.xml (login e-mail, password hash, names), devices.xml,
+// files/<file id>/ (file.xml: where the file is on the client and its versions; <n>.bin: each version
+// as uploaded) and, when a test's own call wrote it, membership.xml (the paid subscription: space and
+// expiry; the stand-in writes none by itself).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -160,7 +162,7 @@ namespace Lorneno.Server.Stub
 			long lTotal = 0;
 			if (Directory.Exists(sFiles))
 				foreach (string sFile in Directory.GetFiles(sFiles, "*", SearchOption.AllDirectories))
-					if (!sFile.EndsWith(".xml"))
+					if (sFile.EndsWith(".bin"))
 						lTotal += new FileInfo(sFile).Length;
 			return lTotal;
 		}
