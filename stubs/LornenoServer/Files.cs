@@ -30,7 +30,8 @@ namespace Lorneno.Server.Stub
 	}
 
 	/// <summary>
-	/// A backed-up file: where it is on the client, what the user wrote about it, its versions.
+	/// A backed-up file: where it is on the client (Reserved0: the length of its watch location's path
+	/// and whether that location takes its subfolders), what the user wrote about it, its versions.
 	/// </summary>
 	public class ServerFile
 	{
@@ -39,6 +40,7 @@ namespace Lorneno.Server.Stub
 		public string Name;
 		public string Keywords;
 		public string Description;
+		public string Reserved0;
 		public long Size;
 		public DateTime Modified;
 		public List<FileVersion> Versions = new List<FileVersion>();
@@ -187,6 +189,7 @@ namespace Lorneno.Server.Stub
 				objFile.Name = objInfo.Name;
 				objFile.Keywords = objInfo.Keywords;
 				objFile.Description = objInfo.Description;
+				objFile.Reserved0 = objInfo.Reserved0;
 				objFile.Size = objInfo.Size;
 				objFile.Modified = objInfo.Modified;
 				objFile.Versions.Add(objVersion);
@@ -260,6 +263,7 @@ namespace Lorneno.Server.Stub
 					objFile.Name = objChange.Name;
 					objFile.Keywords = objChange.Keywords;
 					objFile.Description = objChange.Description;
+					objFile.Reserved0 = objChange.Reserved0;
 					Write(Path.Combine(FileFolder(sMemberID, objChange.FileID), "file.xml"), objFile);
 					nChanged++;
 				}
