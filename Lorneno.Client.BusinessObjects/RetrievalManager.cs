@@ -180,7 +180,11 @@ namespace Lorneno.Client.BusinessObjects
 				File.Delete(sRebuilt);
 			}
 
-			objFile.Invalidate();
+			// The file is the server's last version: its size and time are those the server keeps
+			// (the time read back from the disk may have lost precision).
+			objFile.Name = Path.GetFileName(objFile.ClientLocation);
+			objFile.Size = new FileInfo(objFile.ClientLocation).Length;
+			objFile.Modified = objServerFile.Modified.ToUniversalTime();
 			objFile.FileState = LornenoFileState.ARBUSSED;
 			objFile.LastArbussed = objServerFile.LastUploaded.ToUniversalTime();
 			objList.UpdateAndAddLornenoFile(objFile);
