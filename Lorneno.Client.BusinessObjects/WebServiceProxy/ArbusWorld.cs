@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace Lorneno.Client.Base.WebServiceProxy
 {
     /// <summary>
-    /// The SOAP header every call but Login and Ping carries: the member's login e-mail and
+    /// The SOAP header every call but Login carries: the member's login e-mail and
     /// password hash.
     /// </summary>
     [XmlRoot(Namespace = ArbusWorld.ServiceNamespace)]
@@ -100,12 +100,6 @@ namespace Lorneno.Client.Base.WebServiceProxy
         public ArbusWorld(string sUrl)
         {
             this.Url = sUrl;
-        }
-
-        [SoapDocumentMethod(Action + "Ping", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace)]
-        public bool Ping()
-        {
-            return (bool)Invoke("Ping", new object[0])[0];
         }
 
         [SoapDocumentMethod(Action + "Login", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace)]

@@ -1,6 +1,6 @@
 // Stand-in for the Lorneno backup web service (arbusworld.asmx): sign-in, membership, devices, the
 // member's backed-up files with their versions, the server image, deletions and renames, kept in the
-// data folder by Storage. Every call but Login and Ping carries the member's login and password hash in
+// data folder by Storage. Every call but Login carries the member's login and password hash in
 // the AuthenticationHeader; a missing or wrong one is refused with a SoapHeaderException.
 using System;
 using System.Xml;
@@ -61,12 +61,6 @@ namespace Lorneno.Server.Stub
 			if (objAccount == null || objAccount.Deactivated || (sMemberID != null && objAccount.MemberID != sMemberID))
 				throw new SoapHeaderException("The SOAP header does not name a member of this service.", new XmlQualifiedName(InvalidHeader, Namespace));
 			return objAccount;
-		}
-
-		[WebMethod]
-		public bool Ping()
-		{
-			return true;
 		}
 
 		[WebMethod]
