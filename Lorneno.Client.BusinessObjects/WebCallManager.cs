@@ -60,35 +60,50 @@ namespace Lorneno.Client.BusinessObjects
 		internal static ArbusWorld CreateBackupService()
 		{
 			ConfigurationManager objConfig = ConfigurationManager.CreateConfiguration();
-			string sUrl = null;
+			ArbusWorld objService = new ArbusWorld(GetServiceAddress(objConfig, BackupServiceName));
+			objService.Proxy = GetProxy(objConfig);
+			objService.AuthenticationHeaderValue = CreateHeader(objConfig);
+			return objService;
+		}
+
+		/// <summary>
+		/// The address of the configured web connection of that name; WebAccessException when none
+		/// is set.
+		/// </summary>
+		internal static string GetServiceAddress(ConfigurationManager objConfig, string sConnectionName)
+		{
 			ConfigWebConnection[] arrConnections = objConfig.GetWebConnectionConfiguration();
 			if (arrConnections != null)
 			{
 				foreach (ConfigWebConnection objConnection in arrConnections)
 				{
-					if (objConnection != null && objConnection.Name == BackupServiceName)
-						sUrl = objConnection.ServiceAddress;
+					if (objConnection != null && objConnection.Name == sConnectionName
+						&& objConnection.ServiceAddress != null && objConnection.ServiceAddress.Length != 0)
+						return objConnection.ServiceAddress;
 				}
 			}
-			if (sUrl == null || sUrl.Length == 0)
-				throw new WebAccessException("The address of the backup service is not configured.");
+			throw new WebAccessException("The address of the web service " + sConnectionName + " is not configured.");
+		}
 
-			ArbusWorld objService = new ArbusWorld(sUrl);
-			objService.Proxy = GetProxy(objConfig);
-			objService.AuthenticationHeaderValue = new AuthenticationHeader();
+		/// <summary>
+		/// The SOAP header naming the member the calls are made for.
+		/// </summary>
+		internal static AuthenticationHeader CreateHeader(ConfigurationManager objConfig)
+		{
+			AuthenticationHeader objHeader = new AuthenticationHeader();
 			lock (_objSync)
 			{
 				if (_objSignedIn != null)
 				{
-					objService.AuthenticationHeaderValue.LoginID = _objSignedIn.LoginID;
-					objService.AuthenticationHeaderValue.Password = _objSignedIn.Password;
-					return objService;
+					objHeader.LoginID = _objSignedIn.LoginID;
+					objHeader.Password = _objSignedIn.Password;
+					return objHeader;
 				}
 			}
 			ConfigMemberShip objMemberShip = objConfig.GetMemberShipConfiguration();
-			objService.AuthenticationHeaderValue.LoginID = objMemberShip.LoginID;
-			objService.AuthenticationHeaderValue.Password = objMemberShip.Password;
-			return objService;
+			objHeader.LoginID = objMemberShip.LoginID;
+			objHeader.Password = objMemberShip.Password;
+			return objHeader;
 		}
 
 		/// <summary>
