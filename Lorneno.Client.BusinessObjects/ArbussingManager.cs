@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Threading;
 using Lorneno.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.Base.WebServiceProxy;
@@ -73,9 +72,7 @@ namespace Lorneno.Client.BusinessObjects
 		public void LornenoNow(LornenoFilesEx objFiles, ArbussingMgrUserInputHandler objUserInput)
 		{
 			_enState = ArbussingState.Arbussing;
-			Thread objThread = new Thread(delegate() { Run(objFiles, objUserInput); });
-			objThread.IsBackground = true;
-			objThread.Start();
+			WebCallManager.RunInBackground(delegate() { Run(objFiles, objUserInput); });
 		}
 
 		private void Run(LornenoFilesEx objFiles, ArbussingMgrUserInputHandler objUserInput)

@@ -7,7 +7,7 @@ namespace Lorneno.Client.BusinessObjects
 {
 	/// <summary>
 	/// Watches whether the Lorneno web server can be reached: once enabled it pings the server at
-	/// once and then every interval (in milliseconds), and raises OnConnection or OnDisconnection
+	/// once and then an interval (in milliseconds) after each ping, and raises OnConnection or OnDisconnection
 	/// when the answer changes. The network manager (Lorneno Enterprise, a server on the local
 	/// network) pings by opening a TCP connection to the server's port; the internet manager
 	/// (Lorneno World) by an HTTP request, through the configured proxy, any HTTP answer counting
@@ -65,7 +65,7 @@ namespace Lorneno.Client.BusinessObjects
 			lock (_objSync)
 			{
 				if (_objTimer == null)
-					_objTimer = new Timer(delegate { Ping(); }, null, 0, (long)_dInterval);
+					_objTimer = new Timer(delegate { Ping(); }, null, 0, Timeout.Infinite);
 			}
 		}
 
@@ -78,6 +78,9 @@ namespace Lorneno.Client.BusinessObjects
 			SetConnected(false);
 		}
 
+		/// <summary>
+		/// One ping; the next is due an interval after this one ends.
+		/// </summary>
 		private void Ping()
 		{
 			lock (_objSync)
@@ -86,6 +89,11 @@ namespace Lorneno.Client.BusinessObjects
 					return;
 			}
 			SetConnected(_bNetwork ? CanConnect() : CanRequest());
+			lock (_objSync)
+			{
+				if (_objCurrent == this)
+					_objTimer.Change((long)_dInterval, Timeout.Infinite);
+			}
 		}
 
 		private bool CanConnect()
@@ -110,6 +118,7 @@ namespace Lorneno.Client.BusinessObjects
 			{
 				HttpWebRequest objRequest = (HttpWebRequest)WebRequest.Create(_objWebServer);
 				objRequest.Timeout = 30000;
+				objRequest.KeepAlive = false;
 				IWebProxy objProxy = WebCallManager.GetProxy(ConfigurationManager.CreateConfiguration());
 				if (objProxy != null)
 					objRequest.Proxy = objProxy;

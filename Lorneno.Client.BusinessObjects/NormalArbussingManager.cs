@@ -42,21 +42,24 @@ namespace Lorneno.Client.BusinessObjects
 			string sEncrypted = sCompressed + ".enc";
 			try
 			{
-				Compress(objFile, sCompressed);
-				Encrypt(objFile, sCompressed, sEncrypted);
+				try
+				{
+					Compress(objFile, sCompressed);
+					Encrypt(objFile, sCompressed, sEncrypted);
+				}
+				catch (Exception ex)
+				{
+					FileErrorHandler objHandler = OnFileError;
+					if (objHandler != null)
+						objHandler(null, new LornenoFileErrorEventArg(objFile, ex));
+					throw;
+				}
 				return ArbussingManager.Upload(objService, sMemberID, objFile, sEncrypted, "Full", 0, nChunkSize);
 			}
 			catch (LornenoServerException ex)
 			{
 				if (!WebCallManager.IsFault(ex, ArbussingManager.QuotaExceeded))
 					Raise(OnProcessError, new ProcessErrorEventArgs(ex));
-				throw;
-			}
-			catch (IOException ex)
-			{
-				FileErrorHandler objHandler = OnFileError;
-				if (objHandler != null)
-					objHandler(null, new LornenoFileErrorEventArg(objFile, ex));
 				throw;
 			}
 			finally

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Threading;
 using Lorneno.Client.Base;
 using Lorneno.Client.Base.WebServiceProxy;
 
@@ -35,7 +34,7 @@ namespace Lorneno.Client.BusinessObjects
 		/// </summary>
 		public void GetServerImageDS()
 		{
-			ThreadPool.QueueUserWorkItem(delegate
+			WebCallManager.RunInBackground(delegate
 			{
 				bool bByTimeStamp;
 				try

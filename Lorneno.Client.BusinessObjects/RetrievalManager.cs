@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Threading;
 using Lorneno.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.Base.WebServiceProxy;
@@ -67,9 +66,7 @@ namespace Lorneno.Client.BusinessObjects
 		public void RetrieveNow(LornenoFilesEx objFiles, bool bOverwrite)
 		{
 			_enState = RetrievalState.Retrieving;
-			Thread objThread = new Thread(delegate() { Run(objFiles, bOverwrite); });
-			objThread.IsBackground = true;
-			objThread.Start();
+			WebCallManager.RunInBackground(delegate() { Run(objFiles, bOverwrite); });
 		}
 
 		private void Run(LornenoFilesEx objFiles, bool bOverwrite)

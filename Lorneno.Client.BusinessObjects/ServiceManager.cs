@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Lorneno.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.Base.WebServiceProxy;
@@ -150,7 +149,7 @@ namespace Lorneno.Client.BusinessObjects
 		/// </summary>
 		public void GetMemberShip(Member objMember)
 		{
-			ThreadPool.QueueUserWorkItem(delegate
+			WebCallManager.RunInBackground(delegate
 			{
 				try
 				{
@@ -225,7 +224,7 @@ namespace Lorneno.Client.BusinessObjects
 
 		private void Delete(Func<ArbusWorld, int> objCall)
 		{
-			ThreadPool.QueueUserWorkItem(delegate
+			WebCallManager.RunInBackground(delegate
 			{
 				try
 				{

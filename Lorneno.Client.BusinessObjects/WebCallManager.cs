@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading;
 using System.Web.Services.Protocols;
 using Lorneno.Common;
 using Lorneno.Client.Base;
@@ -157,6 +158,17 @@ namespace Lorneno.Client.BusinessObjects
 			if (objFault == null && ex != null)
 				objFault = ex.InnerException as SoapException;
 			return objFault != null && objFault.Code != null && objFault.Code.Name == sCode;
+		}
+	
+		/// <summary>
+		/// Runs a manager's work on a thread of its own (its web calls block, and would hold a pool
+		/// thread).
+		/// </summary>
+		internal static void RunInBackground(ThreadStart objWork)
+		{
+			Thread objThread = new Thread(objWork);
+			objThread.IsBackground = true;
+			objThread.Start();
 		}
 	}
 }

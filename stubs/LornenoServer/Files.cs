@@ -234,14 +234,14 @@ namespace Lorneno.Server.Stub
 		}
 
 		/// <summary>
-		/// Removes the files whose names end in one of the extensions (without the dot, case aside).
+		/// Removes the files whose names end in one of the extensions ("doc", ".doc" or "*.doc"; case aside).
 		/// </summary>
 		public int DeleteFilesByExtension(string sMemberID, string[] arrExtensions)
 		{
 			List<string> objIDs = new List<string>();
 			foreach (ServerFile objFile in GetImage(sMemberID, DateTime.MinValue))
 				foreach (string sExtension in arrExtensions)
-					if (objFile.Name != null && objFile.Name.EndsWith("." + sExtension.TrimStart('.'), StringComparison.OrdinalIgnoreCase))
+					if (objFile.Name != null && objFile.Name.EndsWith("." + sExtension.TrimStart('*', '.'), StringComparison.OrdinalIgnoreCase))
 						objIDs.Add(objFile.FileID);
 			return DeleteFiles(sMemberID, objIDs.ToArray());
 		}

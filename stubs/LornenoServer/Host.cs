@@ -53,7 +53,10 @@ namespace Lorneno.Server.Stub
 			while (true)
 			{
 				HttpListenerContext objContext = objListener.GetContext();
-				ThreadPool.QueueUserWorkItem(delegate { Serve(objHost, sData, objContext); });
+				// A thread of its own: the request waits for the ASP.NET runtime, which works on the pool.
+				Thread objThread = new Thread(delegate() { Serve(objHost, sData, objContext); });
+				objThread.IsBackground = true;
+				objThread.Start();
 			}
 		}
 

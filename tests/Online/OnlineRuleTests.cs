@@ -83,6 +83,7 @@ namespace Lorneno.Tests.Online
                 {
                     ConnectionManager.OnConnection -= up;
                     ConnectionManager.OnDisconnection -= down;
+                    // A new manager, not enabled, stops this test's pinger.
                     ConnectionManager.CreateNetworkConnectionManager(60000, "http://127.0.0.1:1/");
                 }
             }
