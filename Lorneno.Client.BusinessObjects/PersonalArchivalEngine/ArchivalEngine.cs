@@ -88,15 +88,18 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 				if(objRow.ArchivalJobID == objJob.ArchivalJobID)
 					htRows[PathRules.Key(objRow.ClientLocation)] = objRow;
 			}
-			// path -> ID of the files to archive, and the rows they get.
+			// The files to archive: path -> ID, the rows they get, and the IDs of those changed since
+			// they were archived last.
 			Hashtable htFiles = new Hashtable();
 			ArchivalFiles objRows = new ArchivalFiles();
+			Hashtable htChanged = new Hashtable();
 			foreach(string sPath in SelectFiles(objJob.ArchivalJobID))
 			{
 				ArchivalFile objRow = (ArchivalFile)htRows[PathRules.Key(sPath)];
 				FileInfo objInfo = new FileInfo(sPath);
-				if(enType == ArchivalType.Incremental && objRow != null && objRow.FileState == ArchivalFileState.Archived
-					&& objRow.FileSize == objInfo.Length && objRow.Modified == UptoSeconds(objInfo.LastWriteTime))
+				bool bChanged = objRow == null || objRow.FileState != ArchivalFileState.Archived
+					|| objRow.FileSize != objInfo.Length || objRow.Modified != UptoSeconds(objInfo.LastWriteTime);
+				if(enType == ArchivalType.Incremental && !bChanged)
 					continue;
 				if(objRow == null)
 				{
@@ -114,6 +117,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 				objRow.Accessed = UptoSeconds(objInfo.LastAccessTime);
 				htFiles[sPath] = objRow.ArchivalFileID;
 				objRows.Add(objRow);
+				if(bChanged)
+					htChanged[objRow.ArchivalFileID] = objRow;
 			}
 			if(htFiles.Count == 0)
 				return null;
@@ -166,7 +171,12 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 				foreach(ArchivalFile objRow in objRows)
 				{
 					if(htNotArchived.ContainsKey(objRow.ClientLocation))
+					{
+						// A changed file that could not be archived is still to be archived.
+						if(htChanged.ContainsKey(objRow.ArchivalFileID))
+							objRow.FileState = ArchivalFileState.UnArchived;
 						continue;
+					}
 					objRow.FileState = ArchivalFileState.Archived;
 					objRow.CompressedSize = htCompressedSizes.ContainsKey(objRow.ArchivalFileID) ? (long)htCompressedSizes[objRow.ArchivalFileID] : 0;
 					objRow.CompressionVersion = sProvider;

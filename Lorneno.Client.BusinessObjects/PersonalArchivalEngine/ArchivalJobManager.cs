@@ -105,16 +105,19 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 		}
 
 		/// <summary>
-		/// Removes the location by its ID, or, when it has none, the job's locations with its path.
+		/// Removes the source location by its ID; a location without one removes the locations
+		/// with its path (of its job, when it names one).
 		/// </summary>
 		public void DeleteSourceLocation(Location objLocation)
 		{
 			SourceLocation objSourceLocation = objLocation as SourceLocation;
 			if(objSourceLocation != null && objSourceLocation.SourceLocationID != null)
 				Run(delegate { return _DBManager.Delete(objSourceLocation); });
-			else
+			else if(objSourceLocation != null && objSourceLocation.ArchivalJobID != null)
 				Run(delegate { return _DBManager.Execute("DELETE FROM SOURCELOCATION WHERE PATH = @p0 AND ARCHIVALJOBID = @p1",
-					objLocation.Path, objSourceLocation == null ? null : objSourceLocation.ArchivalJobID); });
+					objLocation.Path, objSourceLocation.ArchivalJobID); });
+			else
+				Run(delegate { return _DBManager.Execute("DELETE FROM SOURCELOCATION WHERE PATH = @p0", objLocation.Path); });
 		}
 
 		public void DeleteSourceLocations(SourceLocations objSourceLocations)
