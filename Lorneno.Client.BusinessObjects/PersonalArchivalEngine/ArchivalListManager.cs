@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using Lorneno.Common;
 using Lorneno.Client.Log;
@@ -245,16 +246,24 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 		}
 
 		/// <summary>
-		/// Reports the list's totals to the OnDataChange listeners.
+		/// Reports the list's totals to the OnDataChange listeners; a listener that is a control
+		/// hears them on its own thread.
 		/// </summary>
 		internal void RaiseDataChange()
 		{
 			OnDataChangeHandler handler = OnDataChange;
 			if(handler == null)
 				return;
-			long lTotal = GetArchivalFilesData(ArchivalFileState.Valid);
-			handler(this, lTotal, GetArchivalFilesData(ArchivalFileState.Archived), GetArchivalFilesData(ArchivalFileState.UnArchived),
-				GetArchivalFilesData(ArchivalFileState.Modified), GetArchivableFilesCount(ArchivalFileState.Valid));
+			object[] arrArgs = new object[] { this, GetArchivalFilesData(ArchivalFileState.Valid), GetArchivalFilesData(ArchivalFileState.Archived),
+				GetArchivalFilesData(ArchivalFileState.UnArchived), GetArchivalFilesData(ArchivalFileState.Modified), GetArchivableFilesCount(ArchivalFileState.Valid) };
+			foreach(OnDataChangeHandler listener in handler.GetInvocationList())
+			{
+				ISynchronizeInvoke objTarget = listener.Target as ISynchronizeInvoke;
+				if(objTarget != null && objTarget.InvokeRequired)
+					objTarget.Invoke(listener, arrArgs);
+				else
+					listener.DynamicInvoke(arrArgs);
+			}
 		}
 
 		#endregion
