@@ -113,6 +113,12 @@ namespace Lorneno.Tests.Online
                 Assert.Equal(1, retrieval.GetRetrievedFiles());
                 Assert.Equal(content, File.ReadAllBytes(file.ClientLocation));
                 Assert.Equal(LornenoFileState.ARBUSSED, LornenoListManager.CreateLornenoListManager().GetLornenoFile(file.LornenoFileID).FileState);
+
+                // Restored over a read-only copy that changed since.
+                File.WriteAllText(file.ClientLocation, "changed");
+                File.SetAttributes(file.ClientLocation, FileAttributes.ReadOnly);
+                Restore(file);
+                Assert.Equal(content, File.ReadAllBytes(file.ClientLocation));
             }
         }
 
@@ -167,6 +173,12 @@ namespace Lorneno.Tests.Online
                 Delete(manager => manager.DeleteServerFilesByExtension(member, new[] { "txt" }));
                 Assert.Null(server.Storage.GetFile(server.MemberID, text.LornenoFileID));
                 Assert.NotNull(server.Storage.GetFile(server.MemberID, other.LornenoFileID));
+
+                // A restore of a deleted file names it as gone from the server.
+                File.Delete(doc.ClientLocation);
+                RetrievalManager retrieval = Restore(doc);
+                Assert.Equal(doc.LornenoFileID, retrieval.GetServerDeletedFiles().Cast<LornenoFile>().Single().LornenoFileID);
+                Assert.False(File.Exists(doc.ClientLocation));
             }
         }
 
