@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
@@ -25,21 +24,6 @@ namespace Lorneno.Tests.Online
         public readonly string MemberID;
         public readonly string Login;
         private Process process;
-
-        /// <summary>
-        /// Under Mono the first web-service proxy a process makes puts System.Web's configuration
-        /// system in place of the program's; in the test host (a domain without an entry assembly)
-        /// that one no longer finds the test assembly's .config, and appSettings read afterwards come
-        /// back empty. The test host's configuration system is put back after that first proxy.
-        /// </summary>
-        static StandIn()
-        {
-            FieldInfo field = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            object system = field == null ? null : field.GetValue(null);
-            new Lorneno.Client.Base.WebServiceProxy.ArbusWorld("http://127.0.0.1/LornenoServer/arbusworld.asmx").Dispose();
-            if (system != null)
-                field.SetValue(null, system);
-        }
 
         public StandIn()
         {
