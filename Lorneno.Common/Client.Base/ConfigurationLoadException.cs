@@ -7,7 +7,7 @@ namespace Lorneno.Client.Base
     /// Config.xml could not be read or is not a configuration.
     /// </summary>
     [Serializable]
-    public class ConfigurationLoadException : Exception
+    public class ConfigurationLoadException : ConfigurationMgrInitException
     {
         public ConfigurationLoadException(string message, Exception innerException) : base(message, innerException)
         {

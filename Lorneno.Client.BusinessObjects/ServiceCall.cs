@@ -1,0 +1,41 @@
+using System;
+using System.ComponentModel;
+using System.Threading;
+
+namespace Lorneno.Client.BusinessObjects
+{
+	/// <summary>
+	/// Runs a web-service call of the publishing and collaboration managers in the background:
+	/// the work runs on a pool thread, its completion on the thread that began it when that has
+	/// a synchronization context (a screen's UI thread), else on the pool thread.
+	/// </summary>
+	internal class ServiceCall
+	{
+		internal delegate object Work();
+		internal delegate void Completion(object objResult, Exception objError);
+
+		internal static void Begin(Work objWork, Completion objDone)
+		{
+			AsyncOperation objOperation = AsyncOperationManager.CreateOperation(null);
+			ThreadPool.QueueUserWorkItem(delegate
+			{
+				object objResult = null;
+				Exception objError = null;
+				try
+				{
+					objResult = objWork();
+				}
+				catch(Exception ex)
+				{
+					objError = ex;
+				}
+				objOperation.PostOperationCompleted(delegate
+				{
+					if(objError != null)
+						Lorneno.Common.ExceptionPublisher.Publish(objError);
+					objDone(objResult, objError);
+				}, null);
+			});
+		}
+	}
+}
