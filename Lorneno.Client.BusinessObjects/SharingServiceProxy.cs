@@ -8,9 +8,11 @@ namespace Lorneno.Client.BusinessObjects
 {
 	/// <summary>
 	/// The SOAP header every publishing and collaboration call carries: the signed-in member's
-	/// login (e-mail) and password hash, as Config.xml keeps them.
+	/// login (e-mail) and password hash, as Config.xml keeps them (the services read it as their
+	/// AuthenticationHeader).
 	/// </summary>
-	public class AuthenticationHeader : SoapHeader
+	[XmlRoot("AuthenticationHeader")]
+	public class SharingAuthenticationHeader : SoapHeader
 	{
 		public string LoginID;
 		public string Password;
@@ -23,7 +25,7 @@ namespace Lorneno.Client.BusinessObjects
 	/// </summary>
 	public abstract class SharingServiceProxy : SoapHttpClientProtocol
 	{
-		public AuthenticationHeader Authentication;
+		public SharingAuthenticationHeader Authentication;
 
 		protected SharingServiceProxy(ConfigurationManager objConfigurationMgr, string sConnectionName)
 		{
@@ -47,7 +49,7 @@ namespace Lorneno.Client.BusinessObjects
 			}
 
 			ConfigMemberShip objMemberShip = objConfigurationMgr.GetMemberShipConfiguration();
-			this.Authentication = new AuthenticationHeader();
+			this.Authentication = new SharingAuthenticationHeader();
 			this.Authentication.LoginID = objMemberShip.LoginID;
 			this.Authentication.Password = objMemberShip.Password;
 		}

@@ -28,12 +28,26 @@ namespace Lorneno.Server.Stub
 		/// </summary>
 		private object Update(string sMemberID, Change objChange)
 		{
+			return Use(sMemberID, objChange, true);
+		}
+
+		/// <summary>
+		/// Runs objRead on the signed-in member's record (the member sMemberID names, when not null).
+		/// </summary>
+		private object Read(string sMemberID, Change objRead)
+		{
+			return Use(sMemberID, objRead, false);
+		}
+
+		private object Use(string sMemberID, Change objChange, bool bKeep)
+		{
 			Account objAccount = SharingSignIn.Authenticate(Authentication, sMemberID);
 			lock (Storage.Sync)
 			{
 				SharingRecord objRecord = Storage.Current.GetSharing(objAccount.MemberID);
 				object objResult = objChange(objRecord, objAccount);
-				Storage.Current.SetSharing(objAccount.MemberID, objRecord);
+				if (bKeep)
+					Storage.Current.SetSharing(objAccount.MemberID, objRecord);
 				return objResult;
 			}
 		}
@@ -162,7 +176,7 @@ namespace Lorneno.Server.Stub
 		[SoapHeader("Authentication")]
 		public LornenoShare[] GetShares(LornenoShareMember objMember, ShareType enType)
 		{
-			return (LornenoShare[])Update(objMember.LornenoShareMemberID, delegate(SharingRecord objRecord, Account objAccount)
+			return (LornenoShare[])Read(objMember.LornenoShareMemberID, delegate(SharingRecord objRecord, Account objAccount)
 			{
 				List<LornenoShare> objShares = new List<LornenoShare>();
 				foreach (ShareRecord objShare in objRecord.Shares)
@@ -228,7 +242,7 @@ namespace Lorneno.Server.Stub
 		[SoapHeader("Authentication")]
 		public LornenoShareMember[] GetMembers(LornenoShare objShare)
 		{
-			return (LornenoShareMember[])Update(null, delegate(SharingRecord objRecord, Account objAccount)
+			return (LornenoShareMember[])Read(null, delegate(SharingRecord objRecord, Account objAccount)
 			{
 				return Find(objRecord, objShare).Members.ToArray();
 			});
@@ -267,7 +281,7 @@ namespace Lorneno.Server.Stub
 		[SoapHeader("Authentication")]
 		public LornenoShareContent[] GetContents(LornenoShare objShare)
 		{
-			return (LornenoShareContent[])Update(null, delegate(SharingRecord objRecord, Account objAccount)
+			return (LornenoShareContent[])Read(null, delegate(SharingRecord objRecord, Account objAccount)
 			{
 				return Find(objRecord, objShare).Contents.ToArray();
 			});
@@ -285,7 +299,7 @@ namespace Lorneno.Server.Stub
 		[SoapHeader("Authentication")]
 		public LornenoShareMember[] RetrieveAddresses(LornenoShareMember objMember, ShareType enType, int nCount)
 		{
-			return (LornenoShareMember[])Update(objMember.LornenoShareMemberID, delegate(SharingRecord objRecord, Account objAccount)
+			return (LornenoShareMember[])Read(objMember.LornenoShareMemberID, delegate(SharingRecord objRecord, Account objAccount)
 			{
 				List<LornenoShareMember> objAddresses = new List<LornenoShareMember>();
 				foreach (SharedItem objItem in Latest(objRecord.AddressBook, enType, nCount, delegate(SharedItem i) { return (i.EmailID ?? "").ToLowerInvariant(); }))
@@ -308,7 +322,7 @@ namespace Lorneno.Server.Stub
 		[SoapHeader("Authentication")]
 		public string[] RetrieveRecentShareFiles(LornenoShareMember objMember, ShareType enType, int nCount)
 		{
-			return (string[])Update(objMember.LornenoShareMemberID, delegate(SharingRecord objRecord, Account objAccount)
+			return (string[])Read(objMember.LornenoShareMemberID, delegate(SharingRecord objRecord, Account objAccount)
 			{
 				return Latest(objRecord.SharedFiles, enType, nCount, delegate(SharedItem i) { return i.ID; }).ConvertAll(delegate(SharedItem i) { return i.ID; }).ToArray();
 			});
