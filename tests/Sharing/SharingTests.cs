@@ -6,6 +6,9 @@ using System.Web.Services.Protocols;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Server.PublishingService;
+using Account = Lorneno.Server.Stub.Account;
+using Storage = Lorneno.Server.Stub.Storage;
+using Lorneno.Tests.Online;
 using Xunit;
 
 namespace Lorneno.Tests.Sharing
@@ -15,35 +18,35 @@ namespace Lorneno.Tests.Sharing
     {
         static PublishEventArgs Call(PublishingServiceManager manager, Action begin)
         {
-            return Await.Event<PublishEventArgs>(h => manager.PublishOperationCompleted += new PublishOperationCompletedDelegate(h), begin);
+            return SharingSupport.Await<PublishEventArgs>(h => manager.PublishOperationCompleted += new PublishOperationCompletedDelegate(h), begin);
         }
 
         static ShareOperationEventArgs Shares(CollaborationServiceManager manager, Action begin)
         {
-            return Await.Event<ShareOperationEventArgs>(h => manager.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(h), begin);
+            return SharingSupport.Await<ShareOperationEventArgs>(h => manager.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(h), begin);
         }
 
         static MemberOperationEventArgs Members(CollaborationServiceManager manager, Action begin)
         {
-            return Await.Event<MemberOperationEventArgs>(h => manager.MemberOperationCompleted += new CollaborationServiceManager.MemberOperationHandler(h), begin);
+            return SharingSupport.Await<MemberOperationEventArgs>(h => manager.MemberOperationCompleted += new CollaborationServiceManager.MemberOperationHandler(h), begin);
         }
 
         static ContentOperationEventArgs Contents(CollaborationServiceManager manager, Action begin)
         {
-            return Await.Event<ContentOperationEventArgs>(h => manager.ContentOperationCompleted += new CollaborationServiceManager.ContentOperationHandler(h), begin);
+            return SharingSupport.Await<ContentOperationEventArgs>(h => manager.ContentOperationCompleted += new CollaborationServiceManager.ContentOperationHandler(h), begin);
         }
 
         static CollSvcErrorEventArgs Error(CollaborationServiceManager manager, Action begin)
         {
-            return Await.Event<CollSvcErrorEventArgs>(h => manager.OnCollaborationServiceError += new CollaborationServiceManager.CollaborationServiceErrorHandler(h), begin);
+            return SharingSupport.Await<CollSvcErrorEventArgs>(h => manager.OnCollaborationServiceError += new CollaborationServiceManager.CollaborationServiceErrorHandler(h), begin);
         }
 
-        static LornenoShareMember Initiator(SharingServer server)
+        static LornenoShareMember Initiator(StandIn server)
         {
-            return new LornenoShareMember { LornenoShareMemberID = server.MemberID, EmailID = SharingServer.Login, Name = "Ann", SecurityDescriptor = "111-111-111" };
+            return new LornenoShareMember { LornenoShareMemberID = server.MemberID, EmailID = server.Login, Name = "Ann", SecurityDescriptor = "111-111-111" };
         }
 
-        static LornenoShare NewShare(SharingServer server, string name, ShareType type)
+        static LornenoShare NewShare(StandIn server, string name, ShareType type)
         {
             return new LornenoShare { LornenoShareID = Guid.NewGuid().ToString(), Name = name, Description = "about " + name, Type = type, CreationDate = DateTime.UtcNow, IsActive = true, ModeratorID = server.MemberID, ValidityPeriod = 7, Password = "" };
         }
@@ -61,9 +64,9 @@ namespace Lorneno.Tests.Sharing
         [Fact]
         public void FilesArePublishedListedAndUnpublished()
         {
-            using (SharingServer server = new SharingServer())
+            using (StandIn server = SharingSupport.Start())
             {
-                Member member = new Member { MemberID = server.MemberID, LoginID = SharingServer.Login, FirstName = "Ann" };
+                Member member = new Member { MemberID = server.MemberID, LoginID = server.Login, FirstName = "Ann" };
                 LornenoFile report = new LornenoFile { LornenoFileID = "F-report", Name = "report.doc", Keywords = "q3 sales", Description = "the sales report" };
                 LornenoFile notes = new LornenoFile { LornenoFileID = "F-notes", Name = "notes.txt" };
                 PublishingServiceManager manager = new PublishingServiceManager();
@@ -83,7 +86,7 @@ namespace Lorneno.Tests.Sharing
         [Fact]
         public void AShareWithAMemberAndAContentIsReadBack()
         {
-            using (SharingServer server = new SharingServer())
+            using (StandIn server = SharingSupport.Start())
             {
                 CollaborationServiceManager manager = new CollaborationServiceManager();
                 LornenoShare share = NewShare(server, "Holiday", ShareType.Public);
@@ -111,7 +114,7 @@ namespace Lorneno.Tests.Sharing
         [Fact]
         public void AnEditedShareKeepsItsNewDetailsMembersAndContents()
         {
-            using (SharingServer server = new SharingServer())
+            using (StandIn server = SharingSupport.Start())
             {
                 CollaborationServiceManager manager = new CollaborationServiceManager();
                 LornenoShare share = NewShare(server, "Team", ShareType.Public);
@@ -139,13 +142,9 @@ namespace Lorneno.Tests.Sharing
         [Fact]
         public void CourieredFilesAndAddressesComeBackAsRecentShareFilesAndTheAddressBook()
         {
-            using (SharingServer server = new SharingServer())
+            using (StandIn server = SharingSupport.Start())
             {
-                string path = Path.Combine(server.Folder, "courier.doc");
-                File.WriteAllText(path, "for the courier");
-                LornenoListManager list = LornenoListManager.CreateLornenoListManager();
-                list.AddLornenoFile(path);
-                LornenoFile file = list.GetLornenoFileByPath(path);
+                LornenoFile file = StandIn.NewListFile(StandIn.NewFolder(), "courier.doc", new byte[] { 1, 2, 3 });
                 CollaborationServiceManager manager = new CollaborationServiceManager();
 
                 LornenoShare courier = NewShare(server, "Your file", ShareType.SendFile);
@@ -153,14 +152,14 @@ namespace Lorneno.Tests.Sharing
                 LornenoShare rich = NewShare(server, "Rich", ShareType.Public);
                 Shares(manager, () => manager.BeginAddShare(rich, Initiator(server), new[] { Address("eve@example.org"), Address("Carl@example.org") }, new LornenoShareContent[0]));
 
-                LornenoShareMember[] addresses = Await.Event<LornenoShareMember[]>(h => manager.AddressesRetrievalSuccess += new CollaborationServiceManager.RetrieveAddressesHandler(h),
+                LornenoShareMember[] addresses = SharingSupport.Await<LornenoShareMember[]>(h => manager.AddressesRetrievalSuccess += new CollaborationServiceManager.RetrieveAddressesHandler(h),
                     () => manager.BeginRetrieveAddresses(Initiator(server), ShareType.SendFile, 20));
                 Assert.Equal(new[] { "dora@example.org", "carl@example.org" }, addresses.Select(a => a.EmailID));
-                addresses = Await.Event<LornenoShareMember[]>(h => manager.AddressesRetrievalSuccess += new CollaborationServiceManager.RetrieveAddressesHandler(h),
+                addresses = SharingSupport.Await<LornenoShareMember[]>(h => manager.AddressesRetrievalSuccess += new CollaborationServiceManager.RetrieveAddressesHandler(h),
                     () => manager.BeginRetrieveAddresses(Initiator(server), ShareType.LornenoAll, 2));
                 Assert.Equal(new[] { "Carl@example.org", "eve@example.org" }, addresses.Select(a => a.EmailID));
 
-                LornenoFile[] files = Await.Event<LornenoFile[]>(h => manager.ShareFilesRetrievalSuccess += new CollaborationServiceManager.RetrieveRecentShareFilesHandler(h),
+                LornenoFile[] files = SharingSupport.Await<LornenoFile[]>(h => manager.ShareFilesRetrievalSuccess += new CollaborationServiceManager.RetrieveRecentShareFilesHandler(h),
                     () => manager.BeginRetrieveRecentShareFiles(Initiator(server), ShareType.SendFile, 20));
                 Assert.Equal("courier.doc", Assert.Single(files).Name);
             }
@@ -169,7 +168,7 @@ namespace Lorneno.Tests.Sharing
         [Fact]
         public void DeletingAShareUnsharesTheFilesNoOtherShareHolds()
         {
-            using (SharingServer server = new SharingServer())
+            using (StandIn server = SharingSupport.Start())
             {
                 CollaborationServiceManager manager = new CollaborationServiceManager();
                 LornenoShare first = NewShare(server, "First", ShareType.Public), second = NewShare(server, "Second", ShareType.Public);
@@ -188,30 +187,25 @@ namespace Lorneno.Tests.Sharing
         }
 
         [Fact]
-        public void AWrongPasswordOrAShareOfNoneOfTheMembersEndsInTheErrorEvents()
+        public void AShareOfNoneOfTheMembersAWrongPasswordOrTheServerDownEndInTheErrorEvents()
         {
-            using (SharingServer server = new SharingServer())
+            using (StandIn server = SharingSupport.Start())
             {
                 CollaborationServiceManager manager = new CollaborationServiceManager();
+                PublishingServiceManager publisher = new PublishingServiceManager();
+                Member member = new Member { MemberID = server.MemberID, LoginID = server.Login };
                 Assert.IsType<SoapException>(Error(manager, () => manager.BeginGetMembers(NewShare(server, "Nobody's", ShareType.Public))).Exception);
 
-                server.SignIn(SharingServer.Login, "wrong");
+                // The password changed on the server after this machine signed in.
+                string accountFile = Path.Combine(server.Storage.MemberFolder(server.MemberID), "account.xml");
+                Account account = Storage.Read<Account>(accountFile);
+                account.Password = Storage.HashPassword("changed");
+                Storage.Write(accountFile, account);
                 Assert.IsType<SoapHeaderException>(Error(manager, () => manager.BeginGetShares(Initiator(server), ShareType.LornenoAll)).Exception);
-                PublishingServiceManager publisher = new PublishingServiceManager();
-                Member member = new Member { MemberID = server.MemberID, LoginID = SharingServer.Login };
                 Assert.Equal(PublishOperationState.ERROR, Call(publisher, () => publisher.BeginPublish(member, new[] { new LornenoFile { LornenoFileID = "F-1", Name = "a.doc" } })).OperationState);
-            }
-        }
 
-        [Fact]
-        public void WithTheServerNotRunningTheCallsEndInTheErrorEvents()
-        {
-            using (SharingServer server = new SharingServer(start: false))
-            {
-                CollaborationServiceManager manager = new CollaborationServiceManager();
+                server.Stop();
                 Assert.IsType<WebException>(Error(manager, () => manager.BeginAddShare(NewShare(server, "Offline", ShareType.SendFile), Initiator(server), new LornenoShareMember[0], new LornenoShareContent[0])).Exception);
-                PublishingServiceManager publisher = new PublishingServiceManager();
-                Member member = new Member { MemberID = server.MemberID };
                 Assert.Equal(PublishOperationState.GET_PUBLISHED_CONTENT_FAILED, Call(publisher, () => publisher.BeginGetPublishedContent(member)).OperationState);
                 Assert.Equal(PublishOperationState.UNPUBLISH_FAILED, Call(publisher, () => publisher.BeginUnpublish(member, new LornenoFile[0])).OperationState);
             }
