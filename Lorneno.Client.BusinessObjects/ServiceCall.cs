@@ -7,7 +7,9 @@ namespace Lorneno.Client.BusinessObjects
 	/// <summary>
 	/// Runs a web-service call of the publishing and collaboration managers in the background:
 	/// the work runs on a pool thread, its completion on the thread that began it when that has
-	/// a synchronization context (a screen's UI thread), else on the pool thread.
+	/// a synchronization context (a screen's UI thread), else on the pool thread. Its failures
+	/// come as WebCallManager turns them out (WebAccessException, InvalidSoapHeaderException,
+	/// LornenoServerException).
 	/// </summary>
 	internal class ServiceCall
 	{
@@ -23,7 +25,7 @@ namespace Lorneno.Client.BusinessObjects
 				Exception objError = null;
 				try
 				{
-					objResult = objWork();
+					objResult = WebCallManager.Call(delegate { return objWork(); });
 				}
 				catch(Exception ex)
 				{

@@ -1,15 +1,12 @@
 using System;
-using System.Net;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using Lorneno.Client.Base;
 
 namespace Lorneno.Client.BusinessObjects
 {
 	/// <summary>
 	/// The SOAP header every publishing and collaboration call carries: the signed-in member's
-	/// login (e-mail) and password hash, as Config.xml keeps them (the services read it as their
-	/// AuthenticationHeader).
+	/// login (e-mail) and password hash (the services read it as their AuthenticationHeader).
 	/// </summary>
 	[XmlRoot("AuthenticationHeader")]
 	public class SharingAuthenticationHeader : SoapHeader
@@ -19,9 +16,9 @@ namespace Lorneno.Client.BusinessObjects
 	}
 
 	/// <summary>
-	/// What the publishing and collaboration proxies share: the address is that of the web
-	/// connection of Config.xml named after the service, the configured proxy server is used, and
-	/// the member of Config.xml's membership section signs every call.
+	/// What the publishing and collaboration proxies share: as for the backup service
+	/// (WebCallManager), the address is that of the web connection of Config.xml named after the
+	/// service, the configured proxy server is used, and the member signed in signs every call.
 	/// </summary>
 	public abstract class SharingServiceProxy : SoapHttpClientProtocol
 	{
@@ -29,29 +26,12 @@ namespace Lorneno.Client.BusinessObjects
 
 		protected SharingServiceProxy(ConfigurationManager objConfigurationMgr, string sConnectionName)
 		{
-			foreach(ConfigWebConnection objConnection in objConfigurationMgr.GetWebConnectionConfiguration())
-			{
-				if(objConnection != null && objConnection.Name == sConnectionName)
-					this.Url = objConnection.ServiceAddress;
-			}
-			if(this.Url == null || this.Url == String.Empty)
-				throw new InvalidOperationException("Config.xml has no address for the web connection " + sConnectionName + ".");
-
-			ConfigProxyInformation objProxy = objConfigurationMgr.GetProxyInformation();
-			if(objProxy != null && objProxy.ProxyMode && objProxy.ProxyServerName != null && objProxy.ProxyServerName != String.Empty)
-			{
-				WebProxy objWebProxy = new WebProxy(objProxy.ProxyServerName, int.Parse(objProxy.ServerPort));
-				if(objProxy.ProxyUserName != null && objProxy.ProxyUserName != String.Empty)
-					objWebProxy.Credentials = new NetworkCredential(objProxy.ProxyUserName, objProxy.ProxyPassword, objProxy.DomainName);
-				else
-					objWebProxy.Credentials = CredentialCache.DefaultCredentials;
-				this.Proxy = objWebProxy;
-			}
-
-			ConfigMemberShip objMemberShip = objConfigurationMgr.GetMemberShipConfiguration();
+			this.Url = WebCallManager.GetServiceAddress(objConfigurationMgr, sConnectionName);
+			this.Proxy = WebCallManager.GetProxy(objConfigurationMgr);
+			Lorneno.Client.Base.WebServiceProxy.AuthenticationHeader objHeader = WebCallManager.CreateHeader(objConfigurationMgr);
 			this.Authentication = new SharingAuthenticationHeader();
-			this.Authentication.LoginID = objMemberShip.LoginID;
-			this.Authentication.Password = objMemberShip.Password;
+			this.Authentication.LoginID = objHeader.LoginID;
+			this.Authentication.Password = objHeader.Password;
 		}
 	}
 }

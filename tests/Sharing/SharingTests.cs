@@ -1,10 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Web.Services.Protocols;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
+using Lorneno.Common;
 using Lorneno.Server.PublishingService;
 using Account = Lorneno.Server.Stub.Account;
 using Storage = Lorneno.Server.Stub.Storage;
@@ -194,18 +193,29 @@ namespace Lorneno.Tests.Sharing
                 CollaborationServiceManager manager = new CollaborationServiceManager();
                 PublishingServiceManager publisher = new PublishingServiceManager();
                 Member member = new Member { MemberID = server.MemberID, LoginID = server.Login };
-                Assert.IsType<SoapException>(Error(manager, () => manager.BeginGetMembers(NewShare(server, "Nobody's", ShareType.Public))).Exception);
+                Assert.IsType<LornenoServerException>(Error(manager, () => manager.BeginGetMembers(NewShare(server, "Nobody's", ShareType.Public))).Exception);
 
                 // The password changed on the server after this machine signed in.
                 string accountFile = Path.Combine(server.Storage.MemberFolder(server.MemberID), "account.xml");
                 Account account = Storage.Read<Account>(accountFile);
                 account.Password = Storage.HashPassword("changed");
                 Storage.Write(accountFile, account);
-                Assert.IsType<SoapHeaderException>(Error(manager, () => manager.BeginGetShares(Initiator(server), ShareType.LornenoAll)).Exception);
+                int faults = 0;
+                ErrorHandler reported = ex => faults++;
+                WebCallManager.OnFaultySoapHeaderError += reported;
+                try
+                {
+                    Assert.IsType<InvalidSoapHeaderException>(Error(manager, () => manager.BeginGetShares(Initiator(server), ShareType.LornenoAll)).Exception);
+                }
+                finally
+                {
+                    WebCallManager.OnFaultySoapHeaderError -= reported;
+                }
+                Assert.Equal(1, faults);
                 Assert.Equal(PublishOperationState.ERROR, Call(publisher, () => publisher.BeginPublish(member, new[] { new LornenoFile { LornenoFileID = "F-1", Name = "a.doc" } })).OperationState);
 
                 server.Stop();
-                Assert.IsType<WebException>(Error(manager, () => manager.BeginAddShare(NewShare(server, "Offline", ShareType.SendFile), Initiator(server), new LornenoShareMember[0], new LornenoShareContent[0])).Exception);
+                Assert.IsType<WebAccessException>(Error(manager, () => manager.BeginAddShare(NewShare(server, "Offline", ShareType.SendFile), Initiator(server), new LornenoShareMember[0], new LornenoShareContent[0])).Exception);
                 Assert.Equal(PublishOperationState.GET_PUBLISHED_CONTENT_FAILED, Call(publisher, () => publisher.BeginGetPublishedContent(member)).OperationState);
                 Assert.Equal(PublishOperationState.UNPUBLISH_FAILED, Call(publisher, () => publisher.BeginUnpublish(member, new LornenoFile[0])).OperationState);
             }
