@@ -1,13 +1,12 @@
 using System;
 using System.ComponentModel;
-using System.Threading;
 
 namespace Lorneno.Client.BusinessObjects
 {
 	/// <summary>
 	/// Runs a web-service call of the publishing and collaboration managers in the background:
-	/// the work runs on a pool thread, its completion on the thread that began it when that has
-	/// a synchronization context (a screen's UI thread), else on the pool thread. Its failures
+	/// the work runs on a thread of its own, its completion on the thread that began it when that
+	/// has a synchronization context (a screen's UI thread), else on a pool thread. Its failures
 	/// come as WebCallManager turns them out (WebAccessException, InvalidSoapHeaderException,
 	/// LornenoServerException).
 	/// </summary>
@@ -19,7 +18,7 @@ namespace Lorneno.Client.BusinessObjects
 		internal static void Begin(Work objWork, Completion objDone)
 		{
 			AsyncOperation objOperation = AsyncOperationManager.CreateOperation(null);
-			ThreadPool.QueueUserWorkItem(delegate
+			WebCallManager.RunInBackground(delegate
 			{
 				object objResult = null;
 				Exception objError = null;
