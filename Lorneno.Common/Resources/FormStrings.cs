@@ -502,12 +502,44 @@ namespace Lorneno.Client.Resources
         public static string LornenoWizard_txtServerPort { get { return ""; } }
         public static string LornenoWizard_txtService { get { return ""; } }
         public static string LornenoWizard_txtUserName { get { return ""; } }
+        public static string MainPanel_colFolder { get { return "Folder"; } }
+        public static string MainPanel_colModified { get { return "Modified"; } }
+        public static string MainPanel_colName { get { return "Name"; } }
+        public static string MainPanel_colSize { get { return "Size"; } }
         public static string MainPanel_lblHeading { get { return "Lorneno Backup"; } }
         public static string MainPanel_lnkRescan { get { return "Rescan"; } }
+        public static string MainPanel_mnuAbout { get { return "About Lorneno"; } }
+        public static string MainPanel_mnuAccountInformation { get { return "Account Information"; } }
+        public static string MainPanel_mnuArchive { get { return "Archive"; } }
+        public static string MainPanel_mnuArchiveNow { get { return "Archive Now"; } }
+        public static string MainPanel_mnuBackup { get { return "Backup"; } }
+        public static string MainPanel_mnuClose { get { return "Close"; } }
+        public static string MainPanel_mnuConfigureArchive { get { return "Archive Settings"; } }
+        public static string MainPanel_mnuFile { get { return "File"; } }
+        public static string MainPanel_mnuFindFiles { get { return "Find Files"; } }
+        public static string MainPanel_mnuHelp { get { return "Help"; } }
+        public static string MainPanel_mnuLog { get { return "Archive Log"; } }
+        public static string MainPanel_mnuManageShares { get { return "Manage Shares"; } }
+        public static string MainPanel_mnuProperties { get { return "Properties"; } }
+        public static string MainPanel_mnuPublish { get { return "Publish"; } }
+        public static string MainPanel_mnuQuickShare { get { return "Quick Share"; } }
+        public static string MainPanel_mnuRestore { get { return "Restore"; } }
+        public static string MainPanel_mnuServer { get { return "Server"; } }
+        public static string MainPanel_mnuShare { get { return "Share"; } }
+        public static string MainPanel_mnuWorkOffline { get { return "Work Offline"; } }
+        public static string MainPanel_mnuWorkOnline { get { return "Work Online"; } }
         public static string MainPanel_NoItemMessage { get { return "There are no items to show."; } }
+        public static string MainPanel_tbtnCustomize { get { return "Customize"; } }
+        public static string MainPanel_tbtnDeleteOnServer { get { return "Delete on Server"; } }
+        public static string MainPanel_tbtnLornenoNow { get { return "Back Up Now"; } }
         public static string MainPanel_tbtnRetrieve { get { return "Retrieve"; } }
         public static string MainPanel_tbtnRetrieveAll { get { return "Retrieve All"; } }
+        public static string MainPanel_tbtnSync { get { return "Sync"; } }
         public static string MainPanel_tbtnSyncAll { get { return "Sync All"; } }
+        public static string MainPanel_tpgArchive { get { return "Archived Files"; } }
+        public static string MainPanel_tpgBackup { get { return "Backup List"; } }
+        public static string MainPanel_tpgModified { get { return "Modified Files"; } }
+        public static string MainPanel_tpgParking { get { return "Parking Files"; } }
         public static string ManageShares_btnDone { get { return "Close"; } }
         public static string ManageShares_colCreationDate { get { return "Creation Date"; } }
         public static string ManageShares_colDescription { get { return "Description"; } }

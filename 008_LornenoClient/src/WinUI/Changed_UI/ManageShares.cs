@@ -91,15 +91,8 @@ namespace Lorneno.Client.WinUI.Changed_UI
         //Form load event handler
         private void ManageShares_Load(object sender, EventArgs e)
         {
-            //Hashtable to sort on custom columns
-            Hashtable sortedColumns = new Hashtable();
-            // Key 3 is the SHARE_CREATION_DATE column. Its cell holds a localized date string, so
-            // it is mapped to the "CreationDate" property to sort by the date itself rather than
-            // by the text.
-            sortedColumns.Add(3, "CreationDate");  //add Creation Date column in hashtable
-            
-            //Sort on custom columns
-            _lvwColumnSorter = new ListViewColumnSorter(0, new int[]{}, sortedColumns);
+            //Sort on the share name first; the other columns sort as text
+            _lvwColumnSorter = new ListViewColumnSorter(0, new int[]{});
             // The sorter is attached before LoadShares fills the list, so rows arrive into a list
             // that already has a sort order.
             this.lstShares.ListViewItemSorter = _lvwColumnSorter;

@@ -347,7 +347,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
 			
 			// Sorting starts on the name column. ColumnClick then toggles the direction or
 			// switches the column.
-			_lvwColumnSorter = new ListViewColumnSorter(NAME_PUBLISHED_FILE);
+			_lvwColumnSorter = new ListViewColumnSorter(NAME_PUBLISHED_FILE, new int[]{});
 			lstPublishedFiles.ListViewItemSorter = _lvwColumnSorter;
 
 			// When the user is not logged in, no request is sent and the list stays empty with the
