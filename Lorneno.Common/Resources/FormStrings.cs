@@ -5,6 +5,10 @@ namespace Lorneno.Client.Resources
     /// </summary>
     public static class FormStrings
     {
+        public static string AboutPanel_btnOK { get { return "OK"; } }
+        public static string AboutPanel_lblCopyright { get { return "Copyright (c) Lorneno. All rights reserved."; } }
+        public static string AboutPanel_lblVersion { get { return "Version {0}"; } }
+        public static string AboutPanel_Text { get { return "About Lorneno"; } }
         public static string Accessed { get { return "Accessed"; } }
         public static string AccountInformation_btnBuymoreSpace { get { return "Get more storage"; } }
         public static string AccountInformation_lblDisplayPCEFiles { get { return "Watched Files"; } }
@@ -271,6 +275,9 @@ namespace Lorneno.Client.Resources
         public static string DestinationMedia_lnkQuickArchive { get { return "Select CD/DVD Writer"; } }
         public static string DestinationMedia_Text { get { return "Archival Media"; } }
         public static string DestinationMedia_txtSelectedLocation { get { return "No location selected"; } }
+        public static string EULA_btnAccept { get { return "Accept"; } }
+        public static string EULA_btnDecline { get { return "Decline"; } }
+        public static string EULA_Text { get { return "Terms of Use"; } }
         public static string FindFiles_btnCancel { get { return "Cancel"; } }
         public static string FindFiles_btnSearch { get { return "Search"; } }
         public static string FindFiles_cmbDateOptions_Item0 { get { return "Arbussed"; } }
@@ -555,6 +562,10 @@ namespace Lorneno.Client.Resources
         public static string ManageShares_platter { get { return "Shares"; } }
         public static string ManageShares_Title { get { return "Manage Shares"; } }
         public static string Modified { get { return "Modified"; } }
+        public static string MountFiltersPanel_btnCancel { get { return "Cancel"; } }
+        public static string MountFiltersPanel_btnOK { get { return "OK"; } }
+        public static string MountFiltersPanel_lblMessage { get { return "These file types are not in your backup filters. Tick the ones to add and restore."; } }
+        public static string MountFiltersPanel_Text { get { return "File Types to Restore"; } }
         public static string MountWatchLocationPanel_btnCancel { get { return "Cancel"; } }
         public static string MountWatchLocationPanel_btnClear { get { return "Clear"; } }
         public static string MountWatchLocationPanel_btnMap { get { return "Map watch location"; } }
@@ -564,6 +575,10 @@ namespace Lorneno.Client.Resources
         public static string MountWatchLocationPanel_lblDesc { get { return "Some watch locations no longer exist on this computer. Map each one to its new location."; } }
         public static string MountWatchLocationPanel_lblHeading { get { return "Map Watch Locations"; } }
         public static string MountWatchLocationPanel_Text { get { return "Map Watch Locations"; } }
+        public static string NetworkSelect_lblDomain { get { return "Domain"; } }
+        public static string NetworkSelect_lblPassword { get { return "Password"; } }
+        public static string NetworkSelect_lblPath { get { return "Path"; } }
+        public static string NetworkSelect_lblUserName { get { return "User name"; } }
         public static string NetworkShare_btnCancel { get { return "Cancel"; } }
         public static string NetworkShare_btnOK { get { return "OK"; } }
         public static string NetworkShare_gbNetworkShare { get { return "Select a network location"; } }
@@ -655,6 +670,11 @@ namespace Lorneno.Client.Resources
         public static string QuickShare_To { get { return "To"; } }
         public static string QuickShare_TotalSize { get { return "Total Size : "; } }
         public static string QuickShare_UsedContacts { get { return "Used Contacts"; } }
+        public static string ReadOnlyConflictPanel_btnChangeSelection { get { return "Choose Files"; } }
+        public static string ReadOnlyConflictPanel_btnOverwriteAll { get { return "Overwrite All"; } }
+        public static string ReadOnlyConflictPanel_btnSkipAll { get { return "Skip All"; } }
+        public static string ReadOnlyConflictPanel_lblMessage { get { return "Some files to restore would overwrite read-only files."; } }
+        public static string ReadOnlyConflictPanel_Text { get { return "Read-only Files"; } }
         public static string RemovableMedia_btnCancel { get { return "Cancel"; } }
         public static string RemovableMedia_btnOK { get { return "OK"; } }
         public static string RemovableMedia_cbEjectMedia { get { return "Eject the CD/DVD after writing"; } }

@@ -178,6 +178,7 @@ namespace Lorneno.Client.Resources
         public static string ERROR_DETAILS { get { return "Error details:"; } }
         public static string ERROR_MSG { get { return "Message: {0}"; } }
         public static string ERROR_TYPE { get { return "Error type: {0}"; } }
+        public static string EULA_TERMS { get { return "By publishing or sharing files you confirm that you own them or may share them, that they contain nothing unlawful or offensive, and that Lorneno may store and send them to the people you choose."; } }
         public static string FINDFILES_ERR_INVALID_DATE { get { return "The start date must not be later than the end date."; } }
         public static string FINDFILES_ERR_SIZE_EMPTY { get { return "Enter a file size."; } }
         public static string FINDFILES_ERR_SIZE_INT { get { return "The file size must be a whole number."; } }

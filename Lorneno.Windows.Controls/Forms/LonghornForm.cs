@@ -15,6 +15,7 @@ namespace Lorneno.Windows.Forms
 		private const int WS_CAPTION = 0x00C00000;
 		private const int WS_BORDER = 0x00800000;
 		private bool showCaption = true;
+		private ColorBlend headerBlend;
 
 		public LonghornForm()
 		{
@@ -42,6 +43,33 @@ namespace Lorneno.Windows.Forms
 				if (!showCaption && (cp.Style & WS_CAPTION) != 0)
 					cp.Style = (cp.Style & ~WS_CAPTION) | WS_BORDER;
 				return cp;
+			}
+		}
+
+		/// <summary>
+		/// Loads the skin of the title header: a dark grey blend, lighter towards the bottom.
+		/// </summary>
+		protected void LoadSkinData()
+		{
+			headerBlend = new ColorBlend(3);
+			headerBlend.Colors = new Color[] { Color.FromArgb(62, 62, 62), Color.FromArgb(100, 100, 100), Color.FromArgb(115, 115, 115) };
+			headerBlend.Positions = new float[] { 0f, 0.4f, 1f };
+		}
+
+		/// <summary>
+		/// Fills the header panel being painted with the skin's blend (loaded on first use).
+		/// </summary>
+		protected void FilleHeader(Graphics g)
+		{
+			if (headerBlend == null)
+				LoadSkinData();
+			RectangleF r = g.VisibleClipBounds;
+			if (r.Width <= 0 || r.Height <= 0)
+				return;
+			using (LinearGradientBrush brush = new LinearGradientBrush(r, Color.Black, Color.Black, LinearGradientMode.Vertical))
+			{
+				brush.InterpolationColors = headerBlend;
+				g.FillRectangle(brush, r);
 			}
 		}
 
