@@ -195,6 +195,7 @@ namespace Lorneno.Client.Resources
         public static string CustomizeLorneno_gbProxyDetails { get { return "Advanced Options"; } }
         public static string CustomizeLorneno_gbWatchLocations { get { return "Watch Locations"; } }
         public static string CustomizeLorneno_lblMain { get { return "Configure Online Backup"; } }
+        public static string CustomizeLorneno_lblSpaceOccupiedAfterSelection { get { return "After this selection: {0} MB"; } }
         public static string CustomizeLorneno_pgbCalculator { get { return " occupied"; } }
         public static string CustomizeLorneno_Text { get { return "Configure Lorneno"; } }
         public static string CustomizeSettings_btnArchiveAddCustomFileType { get { return "Add"; } }
