@@ -330,6 +330,11 @@ namespace Lorneno.Client.Resources
         public static string LoginPanelError_btnNewUser { get { return "New User"; } }
         public static string LoginPanelError_btnRetry { get { return "Retry"; } }
         public static string LoginPanelError_Text { get { return "Incorrect Email ID or Password"; } }
+        public static string LornenoAgent_menuItem1 { get { return "Open Lorneno"; } }
+        public static string LornenoAgent_mnuAboutLorneno { get { return "About Lorneno"; } }
+        public static string LornenoAgent_mnuExit { get { return "Exit"; } }
+        public static string LornenoAgent_mnuLogoutExit { get { return "Log off and exit"; } }
+        public static string LornenoAgent_mnuSendError { get { return "Send error report"; } }
         public static string LornenoAdvancedOptions_btnReset { get { return "Clear All"; } }
         public static string LornenoAdvancedOptions_chkAuthentication { get { return "Authentication Required"; } }
         public static string LornenoAdvancedOptions_chkProxySettings { get { return "Use a proxy server to connect to the Lorneno server"; } }

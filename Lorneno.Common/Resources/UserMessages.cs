@@ -31,6 +31,11 @@ namespace Lorneno.Client.Resources
         public static string ARBUSAGENT_ERR_SERVER_FILE_NOTFOUND { get { return "The file was not found on the Lorneno server."; } }
         public static string ARBUSAGENT_ERR_WATCHER { get { return "The watch on a folder stopped because of an error."; } }
         public static string ARBUSAGENT_LOADING { get { return "Lorneno is loading..."; } }
+        public static string AGENT_STATUS_ARBUSSING { get { return "Backing up"; } }
+        public static string AGENT_STATUS_ARCHIVING { get { return "Archiving"; } }
+        public static string AGENT_STATUS_CHECKING_FOR_UPDATES { get { return "Checking for updates"; } }
+        public static string AGENT_STATUS_IDLE { get { return "Idle"; } }
+        public static string AGENT_STATUS_OFFLINE { get { return "Offline"; } }
         public static string ARBUSAGENT_LORNENO_SUMMARY { get { return "Summary of the files backed up online"; } }
         public static string ARBUSAGENT_RETRIEVAL_SUMMARY { get { return "Summary of the files retrieved from the server"; } }
         public static string ARBUSAGENT_SYNC_SUMMARY { get { return "Summary of the files synchronized from the server"; } }

@@ -16,7 +16,7 @@ namespace Lorneno.Client.WinUI
 	/// so to hide these details from the application this class CommadManager is created.
 	/// To interect with an application we instantiate an object of commad manager
 	/// </summary>
-	public class CommandManager : System.ComponentModel.Component
+	public class CommandManager : System.ComponentModel.Component, ICommandManager
 	{
 		public CommandsList commands;
 
@@ -360,7 +360,7 @@ namespace Lorneno.Client.WinUI
 			}
 		}
 
-		internal CommandExecutor GetCommandExecutor(object instance)
+		public CommandExecutor GetCommandExecutor(object instance)
 		{
 			CommandExecutor objCommandExecutor=null;
 			lock(hashCommandExecutors.SyncRoot)

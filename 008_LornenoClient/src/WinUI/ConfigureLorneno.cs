@@ -19,80 +19,11 @@ namespace Lorneno.Client.WinUI
 	{
 		
 		#region global variables
-		private System.Windows.Forms.ImageList iml;
-		private System.Windows.Forms.ToolTip ttp;
-		private ButtonListBar barMain;
 		private Lorneno.Windows.Controls.ColorButton lnkArchiveOffline;
 		private Lorneno.Windows.Controls.ColorButton colorButton1;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Panel pnlTop;
-		private System.Windows.Forms.Panel pnlBottom;
-		private System.Windows.Forms.Panel pnlMain;
-		private System.Windows.Forms.GroupBox gbLornenoSchedule;
-		private System.Windows.Forms.Panel panel4;
-		private System.Windows.Forms.ComboBox cmbLornenoScheduler;
-		private System.Windows.Forms.Label lblLornenoScheduler;
-		private System.Windows.Forms.Panel panel5;
-		private System.Windows.Forms.ComboBox cmParkingScheduler;
-		private System.Windows.Forms.Label lblParkingScheduler;
-		private System.Windows.Forms.CheckBox chkRequirePassword;
-		private System.Windows.Forms.CheckBox chkAutoSignIn;
-		private System.Windows.Forms.GroupBox gbWatchLocations;
-		private System.Windows.Forms.GroupBox gbFileTypes;
-		private System.Windows.Forms.TextBox txtLornenoCustomFileType;
-		private System.Windows.Forms.Label lblLornenoCustomFileType;
-		private System.Windows.Forms.GroupBox gbProxyDetails;
-		private Lorneno.Client.WinUI.Controls.FileTypeSelection ctlPCEFileTypes;
-		private System.Windows.Forms.GroupBox gbLornenoDeepWatchLocations;
-		private System.Windows.Forms.ListBox lstLornenoDeep;
-		private System.Windows.Forms.Label lblDeepwatchLocationMessage;
-		private System.Windows.Forms.LinkLabel lnkLornenoRemoveDeepLocation;
-		private System.Windows.Forms.LinkLabel lnkLornenoAddDeepFolderLocation;		
-		private System.Windows.Forms.GroupBox gbLornenoShallowWatchLocations;
-		private System.Windows.Forms.ListBox lstLornenoShallow;
-		private System.Windows.Forms.Label lblShallowwatchLocationMessage;
-		private System.Windows.Forms.LinkLabel lnkLornenoRemoveShallowLocation;
-		private System.Windows.Forms.LinkLabel lnkLornenoAddShallowFileLocation;
-		private System.Windows.Forms.LinkLabel lnkLornenoAddShallowFolderLocation;
-		private System.Windows.Forms.GroupBox gbLornenoExcludedWatchLocations;
-		private System.Windows.Forms.LinkLabel lnkLornenoAddExcludedFolderLocation;
-		private System.Windows.Forms.LinkLabel lnkLornenoRemoveExcludedLocation;
-		private System.Windows.Forms.ListBox lstLornenoExclude;
-		private System.Windows.Forms.Label lblExcludedwatchLocationmessage;
-		private System.Windows.Forms.TextBox txtDomainName;
-		private System.Windows.Forms.Label lblDomainName;
-		private System.Windows.Forms.Label lblPassword;
-		private System.Windows.Forms.Label lblUserName;
-		private System.Windows.Forms.TextBox txtPassword;
-		private System.Windows.Forms.TextBox txtUserName;
-		private System.Windows.Forms.TextBox txtProxyServerName;
-		private System.Windows.Forms.Label lblProxyServerName;
-		private System.Windows.Forms.CheckBox chkAuthentication;
-		private System.Windows.Forms.Label lblServerPort;
-		private System.Windows.Forms.CheckBox chkProxySettings;
-		private System.Windows.Forms.TextBox txtServerPort;
-		/// <summary>
-		/// Required designer variable.
-		/// </summary>
-		private System.ComponentModel.IContainer components;
 		private ButtonListBarItem btnLornenoSchedule;
 		private ButtonListBarItem btnWatchLocations;
 		private ButtonListBarItem btnFileTypes;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Label label5;
-		private System.Windows.Forms.Panel pnlCalculator;
-		private System.Windows.Forms.Label lblCalculator;
-		private System.Windows.Forms.OpenFileDialog dlgFileOpen;
-		private XtraProgressBar pgbCalculator;
-		private System.Windows.Forms.Label lblMain;
-		private System.Windows.Forms.Label lblSpaceIndicator;
-		private System.Windows.Forms.GroupBox gbSpaceIndicator;
-		private Lorneno.Windows.Controls.ColorButton btnSave;
-		private Lorneno.Windows.Controls.ColorButton btnCancel;
-		private Lorneno.Windows.Controls.ColorButton btnCalculateSpace;
-		private System.Windows.Forms.Label lblCurrentSpaceOccupied;
-		private System.Windows.Forms.Label lblSpaceOccupiedAfterSelection;
 		private Lorneno.Client.BusinessObjects.ConfigurationManager objConfigMgr; 
 		private Lorneno.Client.Base.WatchLocations _DeepWLs;
 		private Lorneno.Client.Base.WatchLocations _ShallowWLs;
@@ -125,9 +56,6 @@ namespace Lorneno.Client.WinUI
 		Lorneno.Client.Base.Filters objInclusionFilters=new Lorneno.Client.Base.Filters();		
 		ArrayList objPCEExcludedFileTypes=new ArrayList();
 
-		private ColorButton btnReset;
-		private ColorButton btnLornenoAddCustomFileType;
-		private ColorButton btnRestoreDefaultFileType;
 		private ButtonListBarItem btnProxyDetails;
 		#endregion global variables
 

@@ -144,7 +144,7 @@ namespace Lorneno.Client.WinUI
 			return false;
 		}
 
-		private static void PersistServiceInfo(string strInfoFile,  MBackMonitorInfo objMBackMonitorInfo )
+		internal static void PersistServiceInfo(string strInfoFile,  MBackMonitorInfo objMBackMonitorInfo )
 		{
 			FileStream objFileStream = null;
 			try

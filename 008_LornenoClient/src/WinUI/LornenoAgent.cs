@@ -123,7 +123,7 @@ namespace Lorneno.Client.WinUI
 
                 if (_mBackMonitorInfo != null)
                 {
-                    if (_mBackMonitorInfo.SessionEndReason == SessionEndReason.Logout)
+                    if (_mBackMonitorInfo.SessionEndReason == SessionEndReason.LogOff)
                     {
                         PersistShouldValidate(true);
                     }
@@ -143,7 +143,7 @@ namespace Lorneno.Client.WinUI
             {
                 // A failure to persist is only published. The field is cleared right after, so it
                 // only carries the read info into this one call.
-                Lorneno.Client.PersonalArchivalEngine.WinUI.Globals.PersistServiceInfo(sessionInforMaitonPath, _mbackMonitorInfo);
+                Globals.PersistServiceInfo(sessionInforMaitonPath, _mbackMonitorInfo);
             }
             catch (System.Exception exp)
             {

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Drawing;
 using System.Security;
 using System.Windows.Forms;
+using Lorneno.Client.PersonalArchivalEngine.WinUI;
 
 namespace Lorneno.Client.WinUI
 {

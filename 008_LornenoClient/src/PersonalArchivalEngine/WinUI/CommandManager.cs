@@ -8,6 +8,9 @@ using System.ComponentModel;
 using Lorneno.Common;
 using Lorneno.Windows.Controls;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
+using Lorneno.Client.WinUI;
+using StateManager = Lorneno.Client.PersonalArchivalEngine.BusinessObjects.StateManager;
+using StateCommandBindingInfo = Lorneno.Client.PersonalArchivalEngine.BusinessObjects.StateCommandBindingInfo;
 #endregion
 
 namespace Lorneno.Client.PersonalArchivalEngine.WinUI
@@ -16,7 +19,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 	/// Holds every named command, the executor for each UI control type, the UI instances and the
 	/// pending commands, and raises the command events as static events shared by all listeners.
 	/// </summary>
-	public class CommandManager :System.ComponentModel.Component 
+	public class CommandManager :System.ComponentModel.Component, ICommandManager
 	{
 		#region EventHandlers Declarations
 
@@ -253,7 +256,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 			}
 		}
 
-		internal CommandExecutor GetCommandExecutor(object instance
+		public CommandExecutor GetCommandExecutor(object instance
 			) 
 		{
 			CommandExecutor exec = null;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using Lorneno.Common;
 
-namespace Lorneno.Client.PersonalArchivalEngine.WinUI
+namespace Lorneno.Client.WinUI
 {
 	/// <summary>
 	/// This class is an implementation of the 'IComparer' interface.

@@ -622,7 +622,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
             // Shares are requested for the member ID from the membership configuration.
             // ShareType.LornenoAll is passed as the share type.
             shareMember.LornenoShareMemberID = objConfigMgr.GetMemberShipConfiguration().MemberID;
-            objShareMgr.BeginGetShares(shareMember, ShareType.LornenoAll);
+            objShareMgr.BeginGetShares(shareMember, Lorneno.Client.Base.ShareType.LornenoAll);
             
             // Actions stay disabled until the GetShares result or an error event arrives.
             ShowMeBusy();

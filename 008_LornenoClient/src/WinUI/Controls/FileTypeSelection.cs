@@ -13,7 +13,6 @@ using Lorneno.Common;
 
 namespace Lorneno.Client.WinUI.Controls
 {
-    public delegate void FileTypeSelectedDelegate(string sFileType, TreeNode node);
 
     public class FileTypeSelection : System.Windows.Forms.UserControl, IDisposable
     {
