@@ -5,6 +5,10 @@ namespace Lorneno.Client.Resources
     /// </summary>
     public static class FormStrings
     {
+        public static string AboutPanel_btnOK { get { return "OK"; } }
+        public static string AboutPanel_lblCopyright { get { return "Copyright (c) Lorneno. All rights reserved."; } }
+        public static string AboutPanel_lblVersion { get { return "Version {0}"; } }
+        public static string AboutPanel_Text { get { return "About Lorneno"; } }
         public static string Accessed { get { return "Accessed"; } }
         public static string AccountInformation_btnBuymoreSpace { get { return "Get more storage"; } }
         public static string AccountInformation_lblDisplayPCEFiles { get { return "Watched Files"; } }
@@ -191,6 +195,7 @@ namespace Lorneno.Client.Resources
         public static string CustomizeLorneno_gbProxyDetails { get { return "Advanced Options"; } }
         public static string CustomizeLorneno_gbWatchLocations { get { return "Watch Locations"; } }
         public static string CustomizeLorneno_lblMain { get { return "Configure Online Backup"; } }
+        public static string CustomizeLorneno_lblSpaceOccupiedAfterSelection { get { return "After this selection: {0} MB"; } }
         public static string CustomizeLorneno_pgbCalculator { get { return " occupied"; } }
         public static string CustomizeLorneno_Text { get { return "Configure Lorneno"; } }
         public static string CustomizeSettings_btnArchiveAddCustomFileType { get { return "Add"; } }
@@ -271,6 +276,9 @@ namespace Lorneno.Client.Resources
         public static string DestinationMedia_lnkQuickArchive { get { return "Select CD/DVD Writer"; } }
         public static string DestinationMedia_Text { get { return "Archival Media"; } }
         public static string DestinationMedia_txtSelectedLocation { get { return "No location selected"; } }
+        public static string EULA_btnAccept { get { return "Accept"; } }
+        public static string EULA_btnDecline { get { return "Decline"; } }
+        public static string EULA_Text { get { return "Terms of Use"; } }
         public static string FindFiles_btnCancel { get { return "Cancel"; } }
         public static string FindFiles_btnSearch { get { return "Search"; } }
         public static string FindFiles_cmbDateOptions_Item0 { get { return "Arbussed"; } }
@@ -507,12 +515,44 @@ namespace Lorneno.Client.Resources
         public static string LornenoWizard_txtServerPort { get { return ""; } }
         public static string LornenoWizard_txtService { get { return ""; } }
         public static string LornenoWizard_txtUserName { get { return ""; } }
+        public static string MainPanel_colFolder { get { return "Folder"; } }
+        public static string MainPanel_colModified { get { return "Modified"; } }
+        public static string MainPanel_colName { get { return "Name"; } }
+        public static string MainPanel_colSize { get { return "Size"; } }
         public static string MainPanel_lblHeading { get { return "Lorneno Backup"; } }
         public static string MainPanel_lnkRescan { get { return "Rescan"; } }
+        public static string MainPanel_mnuAbout { get { return "About Lorneno"; } }
+        public static string MainPanel_mnuAccountInformation { get { return "Account Information"; } }
+        public static string MainPanel_mnuArchive { get { return "Archive"; } }
+        public static string MainPanel_mnuArchiveNow { get { return "Archive Now"; } }
+        public static string MainPanel_mnuBackup { get { return "Backup"; } }
+        public static string MainPanel_mnuClose { get { return "Close"; } }
+        public static string MainPanel_mnuConfigureArchive { get { return "Archive Settings"; } }
+        public static string MainPanel_mnuFile { get { return "File"; } }
+        public static string MainPanel_mnuFindFiles { get { return "Find Files"; } }
+        public static string MainPanel_mnuHelp { get { return "Help"; } }
+        public static string MainPanel_mnuLog { get { return "Archive Log"; } }
+        public static string MainPanel_mnuManageShares { get { return "Manage Shares"; } }
+        public static string MainPanel_mnuProperties { get { return "Properties"; } }
+        public static string MainPanel_mnuPublish { get { return "Publish"; } }
+        public static string MainPanel_mnuQuickShare { get { return "Quick Share"; } }
+        public static string MainPanel_mnuRestore { get { return "Restore"; } }
+        public static string MainPanel_mnuServer { get { return "Server"; } }
+        public static string MainPanel_mnuShare { get { return "Share"; } }
+        public static string MainPanel_mnuWorkOffline { get { return "Work Offline"; } }
+        public static string MainPanel_mnuWorkOnline { get { return "Work Online"; } }
         public static string MainPanel_NoItemMessage { get { return "There are no items to show."; } }
+        public static string MainPanel_tbtnCustomize { get { return "Customize"; } }
+        public static string MainPanel_tbtnDeleteOnServer { get { return "Delete on Server"; } }
+        public static string MainPanel_tbtnLornenoNow { get { return "Back Up Now"; } }
         public static string MainPanel_tbtnRetrieve { get { return "Retrieve"; } }
         public static string MainPanel_tbtnRetrieveAll { get { return "Retrieve All"; } }
+        public static string MainPanel_tbtnSync { get { return "Sync"; } }
         public static string MainPanel_tbtnSyncAll { get { return "Sync All"; } }
+        public static string MainPanel_tpgArchive { get { return "Archived Files"; } }
+        public static string MainPanel_tpgBackup { get { return "Backup List"; } }
+        public static string MainPanel_tpgModified { get { return "Modified Files"; } }
+        public static string MainPanel_tpgParking { get { return "Parking Files"; } }
         public static string ManageShares_btnDone { get { return "Close"; } }
         public static string ManageShares_colCreationDate { get { return "Creation Date"; } }
         public static string ManageShares_colDescription { get { return "Description"; } }
@@ -528,6 +568,10 @@ namespace Lorneno.Client.Resources
         public static string ManageShares_platter { get { return "Shares"; } }
         public static string ManageShares_Title { get { return "Manage Shares"; } }
         public static string Modified { get { return "Modified"; } }
+        public static string MountFiltersPanel_btnCancel { get { return "Cancel"; } }
+        public static string MountFiltersPanel_btnOK { get { return "OK"; } }
+        public static string MountFiltersPanel_lblMessage { get { return "These file types are not in your backup filters. Tick the ones to add and restore."; } }
+        public static string MountFiltersPanel_Text { get { return "File Types to Restore"; } }
         public static string MountWatchLocationPanel_btnCancel { get { return "Cancel"; } }
         public static string MountWatchLocationPanel_btnClear { get { return "Clear"; } }
         public static string MountWatchLocationPanel_btnMap { get { return "Map watch location"; } }
@@ -537,6 +581,10 @@ namespace Lorneno.Client.Resources
         public static string MountWatchLocationPanel_lblDesc { get { return "Some watch locations no longer exist on this computer. Map each one to its new location."; } }
         public static string MountWatchLocationPanel_lblHeading { get { return "Map Watch Locations"; } }
         public static string MountWatchLocationPanel_Text { get { return "Map Watch Locations"; } }
+        public static string NetworkSelect_lblDomain { get { return "Domain"; } }
+        public static string NetworkSelect_lblPassword { get { return "Password"; } }
+        public static string NetworkSelect_lblPath { get { return "Path"; } }
+        public static string NetworkSelect_lblUserName { get { return "User name"; } }
         public static string NetworkShare_btnCancel { get { return "Cancel"; } }
         public static string NetworkShare_btnOK { get { return "OK"; } }
         public static string NetworkShare_gbNetworkShare { get { return "Select a network location"; } }
@@ -628,6 +676,11 @@ namespace Lorneno.Client.Resources
         public static string QuickShare_To { get { return "To"; } }
         public static string QuickShare_TotalSize { get { return "Total Size : "; } }
         public static string QuickShare_UsedContacts { get { return "Used Contacts"; } }
+        public static string ReadOnlyConflictPanel_btnChangeSelection { get { return "Choose Files"; } }
+        public static string ReadOnlyConflictPanel_btnOverwriteAll { get { return "Overwrite All"; } }
+        public static string ReadOnlyConflictPanel_btnSkipAll { get { return "Skip All"; } }
+        public static string ReadOnlyConflictPanel_lblMessage { get { return "Some files to restore would overwrite read-only files."; } }
+        public static string ReadOnlyConflictPanel_Text { get { return "Read-only Files"; } }
         public static string RemovableMedia_btnCancel { get { return "Cancel"; } }
         public static string RemovableMedia_btnOK { get { return "OK"; } }
         public static string RemovableMedia_cbEjectMedia { get { return "Eject the CD/DVD after writing"; } }
