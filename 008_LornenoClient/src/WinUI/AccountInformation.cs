@@ -12,19 +12,13 @@ using Lorneno.Windows.Controls;
 using Lorneno.Windows.Controls.PieChart;
 
 using Lorneno.Common;
-using Lorneno.Common.Enumerations;
-using Lorneno.Common.Exceptions;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.Common;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Client.PersonalArchivalEngine.Base;
-using Lorneno.Client.Utils;
 
 using Lorneno.Client.Resources;
 using Lorneno.Utility.Compression;
-using Lorneno.Utility.Encryption;
-using LornenoServiceLib;
 
 using Microsoft.ApplicationBlocks.Updater;
 using Microsoft.Win32;

@@ -10,7 +10,6 @@ namespace Lorneno.Client.WinUI
 	using System.Windows.Forms;
 	using System.ServiceProcess;
 	using Lorneno.Windows.Controls ;
-	using Lorneno.Client.WinUI.Common;
 	using Lorneno.Client.WinUI.Controls;
 	using Lorneno.Client.Resources;
 	using Lorneno.Client.BusinessObjects;
@@ -18,8 +17,6 @@ namespace Lorneno.Client.WinUI
 	using Microsoft.ApplicationBlocks.Updater;
 	using Microsoft.ApplicationBlocks.Updater.Downloaders;
 
-	using Lorneno.Client.PAEWinUI;
-	using Lorneno.Client.PAEWinUI.Resources ;
 
 	#endregion
 

@@ -13,11 +13,8 @@ using Lorneno.Client.BusinessObjects;
 using Lorneno.Common;
 using Lorneno.Common.Win32Interop;
 using Lorneno.Client.WinUI.Controls;
-using Lorneno.Client.BusinessRules;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.WinUI;
-using Lorneno.Interfacing.Library.v1_0;
-using Lorneno.Interfacing.Library.v1_0.Commands;
 using Lorneno.Client.Resources;
 
 namespace Lorneno.Client.WinUI

@@ -9,10 +9,7 @@ using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.Base;
 using Lorneno.Client.Resources;
-using Lorneno.Client.PersonalArchivalEngine.Client.Util;
-using Lorneno.Client.WinUI.Util;
 using System.Timers;
-using Microsoft.ServiceProcess;
 
 namespace Lorneno.Client.WinUI
 {

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Lorneno.Common;
 using Lorneno.Windows.Controls;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.Base.Constants;
-using Lorneno.Client.Base.Entities;
 using Lorneno.Client.WinUI.Controls;
 using Lorneno.Client.Resources;
 using System.ServiceProcess;

@@ -7,18 +7,12 @@ using System.ServiceProcess;
 using Lorneno.Common;
 using Lorneno.Windows.Forms;
 using Lorneno.Client.Base;
-using Lorneno.Client.Base.ConfigVariables;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.BusinessObjects.ArchiveService;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Client.WinUI.Controls;
-using Lorneno.Client.WinUI.Setup;
 using Lorneno.Interfacing.Library;
-using Lorneno.Client.WinUI.Actions;
 using Lorneno.Client.Resources;
-using Lorneno.Client.PersonalArchivalEngine.Utility;
-using Lorneno.Client.Base.Constants;
 using Lorneno.Windows.Controls;
 
 

@@ -12,9 +12,6 @@ using System.ServiceProcess;
 using Lorneno.Common;
 using Lorneno.Interfacing.Library;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.Base.Base;
-using Lorneno.Client.WinUI.Local_Classes;
-using Lorneno.Client.MyLornenoService;
 
 using Microsoft.Win32;
 

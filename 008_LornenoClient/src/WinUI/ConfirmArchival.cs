@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Configuration;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Lorneno.Dialogs;
 using Lorneno.Windows.Forms;
 using Lorneno.Windows.Controls;
 using Lorneno.Client.Resources;

@@ -9,12 +9,7 @@ using Lorneno.Common;
 
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
-using Lorneno.Client.PersonalArchivalEngine.BusinessObjects.UIWrappers;
-using Lorneno.Client.WinUICommon;
-using Lorneno.Common.LookUps;
-using Lorneno.Common.DTOs;
 using Lorneno.Client.Base;
-using Lorneno.Windows.Forms.Services;
 using Lorneno.Windows.Forms;
 using Lorneno.Client.Resources;
 

@@ -14,14 +14,12 @@ using Lorneno.Common;
 
 using Lorneno.Windows.Controls;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
-using Lorneno.Client.PersonalArchivalEngine.BusinessObjects.Utility;
 
 
 using System.Security.Principal;
 using System.ComponentModel;
 using System.Diagnostics;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.WinUI.Controls.Drive;
 
 using DriveType = Lorneno.Common.DriveType;
 

@@ -5,17 +5,11 @@ using Lorneno.Windows.Controls;
 using Lorneno.Interfacing.Library;
 using Lorneno.Client.WinUI;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.LornenoClient;
-using Lorneno.Client.ModulesInformation;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.Resources;
-using Lorneno.Client.ShareInformation;
 using Lorneno.Client.PersonalArchivalEngine.WinUI;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
-using Lorneno.Client.PersonalArchivalEngine.EngineAgent;
 
-using Lorneno.Windows.Controls.ErrorManager;
-using Lorneno.Client.PersonalArchivalEngine.Base.Exceptions;
 
 namespace Lorneno.Client.WinUI
 {

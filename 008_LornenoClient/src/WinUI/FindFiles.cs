@@ -15,8 +15,6 @@ using Lorneno.Client.Log;
 using Lorneno.Client.Base;
 using Lorneno.Common;
 using Lorneno.Client.Resources;
-using Lorneno.Client.Configuration;
-using Lorneno.Client.Utilities;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;

@@ -13,11 +13,10 @@ using System.Security.Cryptography;
 using System.Diagnostics;
 
 using Lorneno.Client.BusinessObjects;
+using ConfigurationManager = Lorneno.Client.BusinessObjects.ConfigurationManager;
 using Lorneno.Windows.Forms;
 using Lorneno.Client.Base;
-using Lorneno.Client.Skins;
 using Lorneno.Windows.Controls;
-using Lorneno.Client.Globalization;
 using Lorneno.Common;
 using Lorneno.Client.Resources;
 using System.Data.SqlClient;

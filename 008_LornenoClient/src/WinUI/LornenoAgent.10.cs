@@ -18,9 +18,7 @@ using MBKAlertLib;
 
 using Lorneno.Client.Base;
 using Lorneno.Common;
-using Lorneno.Common.Imports;
 using Lorneno.Utility.Compression;
-using Lorneno.Utility.Encryption;
 using Lorneno.Interfacing.Library;
 
 using Lorneno.Client.BusinessObjects;

@@ -15,9 +15,7 @@ using Microsoft.Win32;
 using Lorneno.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.WinUI.Properties;
 using Lorneno.Utility.Compression;
-using Lorneno.Client.Alerting.CLRWrapper;
 using Lorneno.Windows.Controls;
 
 using Lorneno.Client.Resources;
@@ -25,7 +23,6 @@ using Lorneno.Client.Resources;
 using Lorneno.Client.PersonalArchivalEngine.WinUI;
 using Lorneno.Interfacing.Library;
 using Microsoft.ApplicationBlocks.Updater;
-using Lorneno.Client.WinUI.BackupService;
 
 
 

@@ -15,8 +15,6 @@ using Lorneno.Client.PersonalArchivalEngine.WinUI;
 using Lorneno.Client.Resources;
 using Lorneno.Common;
 using Lorneno.Interfacing.Library;
-using Lorneno.Utility.Compression.Zip;
-using Lorneno.Utility.Encryption.Security;
 using Lorneno.Windows.Controls;
 
 namespace Lorneno.Client.WinUI

@@ -15,11 +15,8 @@ using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Interfacing.Library;
 using Microsoft.Win32;
-using Lorneno.Interfacing.Library.OutlookAddin;
 using Lorneno.Common;
-using Lorneno.Common.Security;
 using Microsoft.ApplicationBlocks.Updater;
-using MBKALERTSLib;
 
 
 namespace Lorneno.Client.WinUI

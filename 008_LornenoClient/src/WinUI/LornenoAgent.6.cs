@@ -5,22 +5,10 @@ using System.IO;
 using System.Windows.Forms;
 
 using Lorneno.Common;
-using Lorneno.Common.Crypt;
-using Lorneno.Utility.Common;
-using Lorneno.Utility.General;
-using Lorneno.Utility.Notification;
-using Lorneno.Utility.General.Interop;
 using Lorneno.Client.Base;
-using Lorneno.Client.Common;
-using Lorneno.Client.Security;
-using Lorneno.Client.Upgrade;
-using Lorneno.Client.Updation;
-using Lorneno.Client.Updation.Base;
 using Lorneno.Client.Resources;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.Services;
 using Lorneno.Client.WinUI;
-using Lorneno.Client.Common.Interop;
 
 namespace Lorneno.Client.WinUI
 {

@@ -11,14 +11,12 @@ using System.Runtime.Remoting.Lifetime;
 using System.Timers;
 using Microsoft.ApplicationBlocks.Updater;
 using Microsoft.ApplicationBlocks.Updater.Downloaders;
-using Zenleren.Debug;
 
 using Lorneno.Client.Base;
 using Lorneno.Client.Resources;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Windows.Controls;
 using Lorneno.Common;
-using Lorneno.Common.OSDep; 
 
 
 namespace Lorneno.Client.WinUI

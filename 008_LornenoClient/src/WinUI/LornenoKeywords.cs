@@ -9,13 +9,9 @@ using Lorneno.Client.Base;
 using Lorneno.Server;
 using Lorneno.Client.Resources;
 using Lorneno.Windows.Forms;
-using Lorneno.Client.WinBSUI;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.Configuration;
 using Lorneno.Interfacing.Library;
-using Lorneno.Client.WinHelpers;
 using Lorneno.Interfacing;
-using Lorneno.Utility.Logger;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 
 using Lorneno.Client.PersonalArchivalEngine.Base;

@@ -17,8 +17,6 @@ using ConfigurationManager = Lorneno.Client.BusinessObjects.ConfigurationManager
 using System.Reflection;
 using Lorneno.Common;
 using Lorneno.Client.Base;
-using Lorneno.Client.Utility;
-using Lorneno.Client.WinUI.Helper.UpdaterHelper;
 using System.Threading;
 
 

@@ -28,14 +28,4 @@ namespace Lorneno.Client.WinUI
 			get { return _sSelectedPath; }
 		}
 	}
-
-	/// <summary>
-	/// How an update the updater downloaded is put in place: files of the installed version, or
-	/// a new version in its own folder (the updateType of UpdaterConfiguration.config).
-	/// </summary>
-	public enum UpdateType
-	{
-		Patch,
-		NewVersion
-	}
 }

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Lorneno.Client.WinUI;
-using Lorneno.Windows.Controls.ErrorManager;
-using Lorneno.Client.PersonalArchivalEngine.Base.Exceptions;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Windows.Controls;
 namespace Lorneno.Client.WinUI

@@ -1,17 +1,11 @@
 using System;
 using System.Windows.Forms;
 using Lorneno.Client.BusinessObjects;
-using Lorneno.Client.DBAccess;
 using Lorneno.Client.Resources;
-using Lorneno.Utility.ErrorHandlerComponent;
 using Lorneno.Client.Base;
 using System.Threading;
-using Lorneno.Client.DataSynchronization;
 using Lorneno.Client.PersonalArchivalEngine;
-using Lorneno.Utility.Common;
-using Lorneno.Client.LornenoWizards;
 using Lorneno.Client.PersonalArchivalEngine.PersonalArchivalEngine_Base;
-using Lorneno.Client.PersonalArchivalEngine.PersonalArchivalEngine_BusinessObjects;
 
 namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 {

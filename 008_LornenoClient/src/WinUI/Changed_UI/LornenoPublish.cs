@@ -2,6 +2,7 @@ namespace Lorneno.Client.WinUI.Changed_UI {
 #region Using directives
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
+using ConfigurationManager = Lorneno.Client.BusinessObjects.ConfigurationManager;
 using Lorneno.Common;
 using Lorneno.Windows.Controls;
 using Microsoft.ApplicationBlocks.Updater;

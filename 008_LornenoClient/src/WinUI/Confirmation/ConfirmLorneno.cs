@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using Lorneno.Common;
-using Lorneno.Client.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Client.Resources;
