@@ -41,6 +41,12 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 		/// <summary>
 		/// Opens the archival database; the managers' Init exceptions when it cannot.
 		/// </summary>
+		/// <summary>
+		/// The folder the archive is put together in before it is written (the agent's choice
+		/// when the temporary folder's drive lacks room); the temporary folder when null.
+		/// </summary>
+		public string StagingFolder;
+
 		public ArchivalEngine()
 		{
 			_JobManager = new ArchivalJobManager();
@@ -121,7 +127,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 			DateTime dtWrite = DateTime.UtcNow;
 			string sSetName = (enType == ArchivalType.Incremental ? "Incremental_" : "Full_") + dtWrite.ToLocalTime().ToString("yyyyMMdd_HHmmss");
 			string sProvider = objJob.IsCompressionRequired ? CompressingProvider : StoringProvider;
-			string sStaging = Path.Combine(Helper.GetApplicationTempDirectory(), Guid.NewGuid().ToString());
+			string sStaging = Path.Combine(StagingFolder == null ? Helper.GetApplicationTempDirectory() : StagingFolder, Guid.NewGuid().ToString());
 			Directory.CreateDirectory(sStaging);
 			try
 			{
@@ -199,7 +205,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 		/// <summary>
 		/// The files the job's locations, exclusions and file types select.
 		/// </summary>
-		private ArrayList SelectFiles(string sArchivalJobID)
+		public ArrayList SelectFiles(string sArchivalJobID)
 		{
 			Location[] arrSources = _JobManager.GetSourceLocations(sArchivalJobID);
 			if(arrSources.Length == 0)

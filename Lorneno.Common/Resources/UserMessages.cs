@@ -70,7 +70,7 @@ namespace Lorneno.Client.Resources
         public static string ARBUSWIZARD_MSG_QUIT_WIZARD { get { return "Lorneno is not set up yet. Do you want to quit the setup?"; } }
         public static string ARBUSWIZARD_NEXT_BUTTON { get { return "Next"; } }
         public static string ARBUSWIZARD_WARN_DEVICE_DETAILS { get { return "Enter a name for this device."; } }
-        public static string ARCHIVALAGENT_ARCHIVING_DONE { get { return "Archiving finished: {0} files archived."; } }
+        public static string ARCHIVALAGENT_ARCHIVING_DONE { get { return "Archiving finished: the archive is {0}."; } }
         public static string ARCHIVALAGENT_ARCHIVING_STARTED { get { return "Archiving has started."; } }
         public static string ARCHIVALAGENT_ERR_ARCHIVAL_DESTINATION_ACCESS_DENIED { get { return "Access to the archive location was denied."; } }
         public static string ARCHIVALAGENT_ERR_ARCHIVAL_INSUFFICIENT_SPACE { get { return "There is not enough space at the archive location."; } }
@@ -82,6 +82,7 @@ namespace Lorneno.Client.Resources
         public static string ARCHIVALAGENT_EXIT_WHILE_ARCHIVING { get { return "Archiving or restoring is in progress. Exit anyway?"; } }
         public static string ARCHIVALAGENT_FILES_TO_ARCHIVE { get { return "{0} files are waiting to be archived."; } }
         public static string ARCHIVALAGENT_NO_ARCHIVAL_JOB { get { return "There are no archive settings yet. Set up archiving first."; } }
+        public static string ARCHIVALAGENT_NOTHING_TO_ARCHIVE { get { return "No file needed archiving."; } }
         public static string ARCHIVALAGENT_RESTORE_DONE { get { return "Restore finished: {0} files restored."; } }
         public static string ARCHIVALREMINDER_EARLIER_FULL_TIME { get { return "The reminder time must be earlier than the next full archive."; } }
         public static string ARCHIVALREMINDER_EARLIER_INC_TIME { get { return "The reminder time must be earlier than the next quick archive."; } }

@@ -173,18 +173,17 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		}
 
 		/// <summary>
-		/// Counts the files the job would archive now and tells the tray.
+		/// Tells the tray how many files of the archive list wait for the next run (new or
+		/// changed since they were archived).
 		/// </summary>
 		private void ScanningStartHandler(Command cmd)
 		{
 			try
 			{
-				ArchivalJob objJob = new ArchivalJobManager().GetArchivalJob();
-				if (objJob != null)
-				{
-					int iCount = ArchivalListManager.CreateArchivalListManager().GetArchivableFilesCount();
-					Notify(string.Format(UserMessages.ARCHIVALAGENT_FILES_TO_ARCHIVE, iCount), NotifyInfoFlags.NIIF_INFO);
-				}
+				ArchivalListManager objListManager = ArchivalListManager.CreateArchivalListManager();
+				long lCount = objListManager.GetArchivableFilesCount(ArchivalFileState.UnArchived) + objListManager.GetArchivableFilesCount(ArchivalFileState.Modified);
+				if (lCount > 0)
+					Notify(string.Format(UserMessages.ARCHIVALAGENT_FILES_TO_ARCHIVE, lCount), NotifyInfoFlags.NIIF_INFO);
 			}
 			catch (Exception ex)
 			{
@@ -279,9 +278,9 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 
 		/// <summary>
 		/// The archive run: the command's State is the ArchivalType (full when none is given).
-		/// The user confirms the size and options, picks a staging drive when the temporary
-		/// folder's drive lacks room, and says whether a used disc is overwritten; then the files
-		/// are archived and the tray told.
+		/// The user confirms the size and options (ConfirmArchival saves them to the job), picks
+		/// a staging drive when the temporary folder's drive lacks room, and says whether a used
+		/// disc is overwritten; then the archival engine runs the job and the tray is told.
 		/// </summary>
 		private void ArchivingStartHandler(Command cmd)
 		{
@@ -297,10 +296,11 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 					return;
 				}
 				ArchivalMedia objMedia = objJobManager.GetArchivalMedia(objJob.ArchivalMediaID);
-				ArchivalFiles objFiles = objJobManager.GetArchivableFiles(objJob.ArchivalJobID, enType);
+				ArchivalEngine objEngine = new ArchivalEngine();
+				// The size of every file the job selects: an incremental run takes at most that
 				long lSize = 0;
-				foreach (ArchivalFile objFile in objFiles)
-					lSize += objFile.FileSize;
+				foreach (string sPath in objEngine.SelectFiles(objJob.ArchivalJobID))
+					lSize += new FileInfo(sPath).Length;
 
 				bool bRemovable = objMedia.ArchivalMediaType == MediaType.CD || objMedia.ArchivalMediaType == MediaType.DVD;
 				using (ConfirmArchival frmConfirm = bRemovable
@@ -310,22 +310,18 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 					if (frmConfirm.ShowDialog(OwnerForm) != DialogResult.OK)
 						return;
 				}
-				// ConfirmArchival may have turned compression or encryption on or off
-				objJob = objJobManager.GetArchivalJob();
-
-				string sStaging = Path.GetTempPath();
-				if (FreeSpace(sStaging) < lSize)
+				if (FreeSpace(Helper.GetApplicationTempDirectory()) < lSize)
 				{
 					using (TempDriveInput frmDrive = new TempDriveInput(lSize))
 					{
 						if (frmDrive.ShowDialog(OwnerForm) != DialogResult.OK)
 							return;
-						sStaging = frmDrive.SelectedTempDrive + @":\";
+						objEngine.StagingFolder = frmDrive.SelectedTempDrive + Path.VolumeSeparatorChar.ToString() + Path.DirectorySeparatorChar.ToString();
 					}
 				}
 
 				bool bOverwrite = false;
-				if (bRemovable && Directory.Exists(objMedia.MediaPath) && Directory.GetFileSystemEntries(objMedia.MediaPath).Length > 0)
+				if (bRemovable && !IsBlank(objMedia))
 				{
 					using (ConfirmOverwrite frmOverwrite = new ConfirmOverwrite(true))
 					{
@@ -337,8 +333,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				}
 
 				Notify(UserMessages.ARCHIVALAGENT_ARCHIVING_STARTED, NotifyInfoFlags.NIIF_INFO);
-				objJobManager.Archive(objJob, enType, objFiles, sStaging, bOverwrite);
-				Notify(string.Format(UserMessages.ARCHIVALAGENT_ARCHIVING_DONE, objFiles.Count), NotifyInfoFlags.NIIF_INFO);
+				ArchivalJobHistory objHistory = objEngine.Archive(enType, bOverwrite);
+				Notify(objHistory == null ? UserMessages.ARCHIVALAGENT_NOTHING_TO_ARCHIVE : string.Format(UserMessages.ARCHIVALAGENT_ARCHIVING_DONE, objHistory.ArchivalLocation), NotifyInfoFlags.NIIF_INFO);
 			}
 			catch (Exception ex)
 			{
@@ -349,6 +345,19 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 			{
 				cmd.Finish();
 			}
+		}
+
+		/// <summary>
+		/// Whether the disc in the writer the media names holds nothing yet.
+		/// </summary>
+		private static bool IsBlank(ArchivalMedia objMedia)
+		{
+			foreach (DiscBurning.DiscWriter objWriter in DiscBurning.DiscWriter.GetWriters())
+			{
+				if (objWriter.Name == objMedia.MediaPath)
+					return objWriter.IsBlank;
+			}
+			return true;
 		}
 
 		private static int DiscsFor(long lSize, string sSizeSetting)
@@ -461,8 +470,11 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 						if (File.Exists(objFile.ClientLocation))
 							File.SetAttributes(objFile.ClientLocation, FileAttributes.Normal);
 					}
-					new ArchivalJobManager().Restore(objWritable);
-					Notify(string.Format(UserMessages.ARCHIVALAGENT_RESTORE_DONE, objWritable.Count), NotifyInfoFlags.NIIF_INFO);
+					ArrayList arrWritable = new ArrayList();
+					foreach (ArchivalFile objFile in objWritable)
+						arrWritable.Add(objFile);
+					int iRestored = new ArchivalEngine().Restore((ArchivalFile[])arrWritable.ToArray(typeof(ArchivalFile)), null);
+					Notify(string.Format(UserMessages.ARCHIVALAGENT_RESTORE_DONE, iRestored), NotifyInfoFlags.NIIF_INFO);
 				}
 			}
 			catch (Exception ex)
