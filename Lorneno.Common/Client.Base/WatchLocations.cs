@@ -4,10 +4,11 @@ using System.Collections;
 namespace Lorneno.Client.Base
 {
     /// <summary>
-    /// An ordered list of watch locations.
+    /// An ordered list of watch locations; an IList too, as the settings screen's list boxes
+    /// take it.
     /// </summary>
     [Serializable]
-    public class WatchLocations : IEnumerable
+    public class WatchLocations : IList
     {
         private ArrayList _alWatchLocations = new ArrayList();
 
@@ -51,5 +52,27 @@ namespace Lorneno.Client.Base
         {
             return _alWatchLocations.GetEnumerator();
         }
+
+        #region IList
+
+        object IList.this[int index]
+        {
+            get { return _alWatchLocations[index]; }
+            set { _alWatchLocations[index] = (WatchLocation)value; }
+        }
+
+        bool IList.IsReadOnly { get { return false; } }
+        bool IList.IsFixedSize { get { return false; } }
+        bool ICollection.IsSynchronized { get { return false; } }
+        object ICollection.SyncRoot { get { return _alWatchLocations.SyncRoot; } }
+        int IList.Add(object value) { return _alWatchLocations.Add((WatchLocation)value); }
+        void IList.Clear() { _alWatchLocations.Clear(); }
+        bool IList.Contains(object value) { return _alWatchLocations.Contains(value); }
+        int IList.IndexOf(object value) { return _alWatchLocations.IndexOf(value); }
+        void IList.Insert(int index, object value) { _alWatchLocations.Insert(index, (WatchLocation)value); }
+        void IList.Remove(object value) { _alWatchLocations.Remove(value); }
+        void IList.RemoveAt(int index) { _alWatchLocations.RemoveAt(index); }
+
+        #endregion
     }
 }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 
 using Lorneno.Client.Base;
 using Lorneno.Client.Resources;
+using Lorneno.Client.WinUI.Controls;
 using Lorneno.Common;
 using Lorneno.Windows.Forms;
 
@@ -217,14 +219,36 @@ namespace Lorneno.Client.WinUI
 			SettingsChanged();
 		}
 
-		private void ctlPCEFileTypes_FileTypeSelected(string sFileType, TreeNode node)
+		/// <summary>
+		/// A file type the program never backs up (PCEExcludedFileTypes) is unticked again and
+		/// noted for the warning that follows the selection.
+		/// </summary>
+		private bool ctlPCEFileTypes_FileTypeSelected(string sFileType, TreeNode node)
 		{
+			foreach (string sExcluded in ConfigurationSettings.AppSettings["PCEExcludedFileTypes"].Split(','))
+			{
+				if (sFileType.Trim().ToLower() == sExcluded.Trim().ToLower())
+				{
+					objPCEExcludedFileTypes.Add(sFileType.Trim().ToLower());
+					(node as TriStateTreeNode).SetNodeState(Lorneno.Client.WinUI.Controls.CheckState.UnChecked, true);
+				}
+			}
 			SettingsChanged();
+			return true;
 		}
 
+		/// <summary>
+		/// Warns once of the excluded file types the selection tried to tick, for example
+		/// "exe,dll".
+		/// </summary>
 		private void ctlFileTypes_FileTypeSelectionCompleted(object sender, EventArgs e)
 		{
-			SettingsChanged();
+			if (objPCEExcludedFileTypes.Count > 0)
+			{
+				string sExcluded = string.Join(",", (string[])objPCEExcludedFileTypes.ToArray(typeof(string)));
+				objPCEExcludedFileTypes.Clear();
+				Notifier.ShowWarningMessage(this, UserMessages.CUSTOMIZESETTINGS_EXCLUDED_FILE_TYPE(sExcluded), UserMessages.MSG_MSGBOX_CAPTION);
+			}
 		}
 
 		private void ctlPCEFileTypes_FileTypesChanged(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
+using Lorneno.Client.Log;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Client.Resources;

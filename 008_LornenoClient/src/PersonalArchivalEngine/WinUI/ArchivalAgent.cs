@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Client.Resources;
+using Lorneno.Client.WinUI;
+using Lorneno.Client.WinUI.PAE_Application;
 using Lorneno.Common;
 using Lorneno.Windows.Controls;
 
