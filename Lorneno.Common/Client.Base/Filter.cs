@@ -46,6 +46,14 @@ namespace Lorneno.Client.Base
             set { _sArchivalJobID = value; }
         }
 
+        /// <summary>
+        /// The filter's name (the screens list filters as their names).
+        /// </summary>
+        public static explicit operator string(Filter objFilter)
+        {
+            return objFilter == null ? null : objFilter.FilterName;
+        }
+
         public override bool Equals(object obj)
         {
             Filter objFilter = obj as Filter;

@@ -143,20 +143,24 @@ namespace Lorneno.Client.Base
 
         /// <summary>
         /// Takes the name, size and times (in UTC) of the file now at ClientLocation; a file that
-        /// is not there leaves them as they were.
+        /// is not there leaves them as they were. Returns whether the name, size or write time
+        /// changed.
         /// </summary>
-        public void Invalidate()
+        public bool Invalidate()
         {
             if (_sClientLocation == null || !File.Exists(_sClientLocation))
             {
-                return;
+                return false;
             }
             FileInfo objFI = new FileInfo(_sClientLocation);
+            bool bChanged = _sName != objFI.Name || _lSize != objFI.Length
+                || _dtModified != objFI.LastWriteTime.ToUniversalTime();
             _sName = objFI.Name;
             _lSize = objFI.Length;
             _dtCreated = objFI.CreationTime.ToUniversalTime();
             _dtModified = objFI.LastWriteTime.ToUniversalTime();
             _dtAccessed = objFI.LastAccessTime.ToUniversalTime();
+            return bChanged;
         }
 
         public object Clone()

@@ -557,7 +557,7 @@ namespace Lorneno.Client.WinUI
 		/// The list box is rebuilt from scratch. An entry whose property value is already present
 		/// is added only once.
 		/// </summary>
-		private void RefreshList(ref ListBox lst, IList iLst, string sProperty)
+		private void RefreshList(ref ListBox lst, IEnumerable iLst, string sProperty)
 		{
 			lst.Items.Clear();
 			foreach(object o in iLst)

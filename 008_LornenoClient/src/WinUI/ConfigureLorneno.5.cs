@@ -217,9 +217,10 @@ namespace Lorneno.Client.WinUI
 			SettingsChanged();
 		}
 
-		private void ctlPCEFileTypes_FileTypeSelected(string sFileType, TreeNode node)
+		private bool ctlPCEFileTypes_FileTypeSelected(string sFileType, TreeNode node)
 		{
 			SettingsChanged();
+			return true;
 		}
 
 		private void ctlFileTypes_FileTypeSelectionCompleted(object sender, EventArgs e)

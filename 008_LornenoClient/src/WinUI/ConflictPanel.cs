@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 using Lorneno.Windows.Controls;
 using Lorneno.Common;
+using Win32Interop = Lorneno.Common.Win32Interop;
 
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;

@@ -16,6 +16,8 @@ using Lorneno.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.Resources;
 using Lorneno.Client.BusinessObjects;
+using Configuration = Lorneno.Client.Base.Configuration;
+using ConfigurationManager = Lorneno.Client.BusinessObjects.ConfigurationManager;
 using Lorneno.Client.PersonalArchivalEngine.WinUI;
 
 using MBKAlertLib;
