@@ -47,7 +47,7 @@ namespace Lorneno.Client.Base
         }
 
         /// <summary>
-        /// The filter's name (the screens list filters as their names).
+        /// The filter's name, as the settings screens read a filter.
         /// </summary>
         public static explicit operator string(Filter objFilter)
         {
