@@ -379,8 +379,9 @@ namespace Lorneno.Client.WinUI
 			ArrayList arrRunning = objCmdMgr.GetCurrentlyRunningCommands();
 			if (arrRunning.Contains(ApplicationCommand.Arbussing.ToString()))
 				return UserMessages.AGENT_STATUS_ARBUSSING;
-			if (objConnMgr != null && !objConnMgr.IsConnected)
+			if (arrRunning.Contains(ApplicationCommand.WorkOffline.ToString()))
 				return UserMessages.AGENT_STATUS_OFFLINE;
+			arrRunning.Remove(ApplicationCommand.WorkOnline.ToString());
 			if (arrRunning.Count > 0)
 				return arrRunning[0].ToString();
 			return UserMessages.AGENT_STATUS_IDLE;

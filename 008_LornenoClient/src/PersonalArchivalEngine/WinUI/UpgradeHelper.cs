@@ -4,6 +4,7 @@ using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using System.Collections;
 using Lorneno.Client.Base;
 using Lorneno.Common;
+using Lorneno.Client.WinUI;
 
 namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 {
