@@ -28,6 +28,9 @@ namespace Lorneno.Client.WinUI
 
 		private const long MaxExceptionFileSize = 1024 * 1024;
 
+		// The main window open now: the archival agent's dialogs belong to it
+		private static MainPanel objOpenPanel;
+
 		private ApplicationMode objApplicationMode;
 		private CommandManager objCmdMgr;
 		private LornenoListManager objLornenoListMgr;
@@ -53,6 +56,7 @@ namespace Lorneno.Client.WinUI
 		public MainPanel(ApplicationMode mode, int tab)
 		{
 			objApplicationMode = mode;
+			objOpenPanel = this;
 			objCmdMgr = CommandManager.CreateCommandManager();
 			InitializeComponent();
 			BindCommands();
@@ -96,7 +100,7 @@ namespace Lorneno.Client.WinUI
 
 		private PAE.ArchivalAgent ArchivalAgent
 		{
-			get { return PAE.ArchivalAgent.Create(new PAE.MainPanelHandler(GetThis)); }
+			get { return PAE.ArchivalAgent.Create(new PAE.MainPanelHandler(GetOpenPanel)); }
 		}
 
 		#endregion
@@ -292,9 +296,9 @@ namespace Lorneno.Client.WinUI
 
 		#region Lists
 
-		private MainPanel GetThis(object sender, EventArgs e)
+		private static MainPanel GetOpenPanel(object sender, EventArgs e)
 		{
-			return this;
+			return objOpenPanel;
 		}
 
 		/// <summary>
@@ -663,6 +667,8 @@ namespace Lorneno.Client.WinUI
 
 		private void MainPanel_Closed(object sender, EventArgs e)
 		{
+			if (objOpenPanel == this)
+				objOpenPanel = null;
 			UnbindCommands();
 			LornenoAgent.bd -= new EventHandler(ListsChanged);
 			LornenoAgent.be -= new EventHandler(ListsChanged);
