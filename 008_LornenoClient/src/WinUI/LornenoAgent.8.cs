@@ -1152,13 +1152,14 @@ namespace Lorneno.Client.WinUI
 						// for every matching instance update the identical processes found count
                         identicalInstances.Add(p);
                         // A copy with a window is brought forward. The windowless-copy message is
-                        // shown at most once, whatever the number of such copies.
+                        // shown at most once, whatever the number of such copies, and not for this
+                        // process, which has no window yet.
                         if (p.MainWindowHandle.ToInt32() != 0)
                         {
                             ShowWindow(p.MainWindowHandle.ToInt32(), 9);
                         }
 
-                        else if (!upgradeDetected)
+                        else if (!upgradeDetected && p.Id != ourProcess.Id)
 						{
 							ResReader sResource=new ResReader("Lorneno.Client.Resources.LornenoRes",Assembly.GetAssembly(typeof(Lorneno.Client.Resources.CultureProvider)));
 							Notifier.ShowInfoMessage(null,sResource.GetText("INFO_APP_ALREADY_RUNNING"),sResource.GetText("MSG_MSGBOX_CAPTION"));
