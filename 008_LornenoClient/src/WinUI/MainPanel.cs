@@ -505,9 +505,12 @@ namespace Lorneno.Client.WinUI
 				frm.ShowDialog(this);
 		}
 
+		/// <summary>
+		/// FindFiles searches the stores its mode names: the backup list, the archive, or both.
+		/// </summary>
 		private void mnuFindFiles_Click(object sender, EventArgs e)
 		{
-			new FindFiles(objApplicationMode).Show();
+			new FindFiles(!HasBackup ? ApplicationMode.OFFLINE_ONLY : HasArchive ? ApplicationMode.BOTH : ApplicationMode.ONLINE_ONLY).Show();
 		}
 
 		/// <summary>

@@ -1,0 +1,178 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lorneno.Client.Base;
+using Lorneno.Client.BusinessObjects;
+using Lorneno.Client.Resources;
+using Lorneno.Client.WinUI;
+using Lorneno.Client.WinUI.Confirmation;
+using Lorneno.Server.Stub;
+using Lorneno.Tests.Online;
+using Xunit;
+
+namespace Lorneno.Tests.Screens
+{
+    /// <summary>
+    /// The main window's jobs, through the agent that opened it and the server stand-in: what a
+    /// person selects in a list and the toolbar button, menu item or link clicked.
+    /// </summary>
+    [Collection("Agent")]
+    public class MainPanelJobTests
+    {
+        private readonly AgentSession session;
+
+        public MainPanelJobTests(AgentSession session)
+        {
+            this.session = session;
+        }
+
+        private LornenoFile NewListFile(string name, string text)
+        {
+            string path = Path.Combine(session.Watched, name);
+            File.WriteAllText(path, text);
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            list.AddLornenoFile(path);
+            return (LornenoFile)list.GetLornenoFileByPath(path).Clone();
+        }
+
+        /// <summary>A file backed up, then gone from this machine and from the backup list.</summary>
+        private LornenoFile ParkedFile(string name, string text)
+        {
+            LornenoFile file = NewListFile(name, text);
+            StandIn.BackUp(file);
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            list.DeleteLornenoFile(list.GetLornenoFile(file.LornenoFileID));
+            File.Delete(file.ClientLocation);
+            return file;
+        }
+
+        private static void Run(ApplicationCommand command)
+        {
+            CommandManager.CreateCommandManager().StartCommand(command);
+            Assert.True(Driver.WaitFor(() => !IsRunning(command)));
+        }
+
+        private static bool IsRunning(ApplicationCommand command)
+        {
+            return CommandManager.CreateCommandManager().IsCommandRunning(command);
+        }
+
+        private static void Click(MainPanel panel, string tool)
+        {
+            Driver.Click(Driver.Tool(Driver.Get<ToolBar>(panel, "tlbMain"), tool));
+        }
+
+        private static void Select(MainPanel panel, string list, LornenoFile file)
+        {
+            ListView view = Driver.Get<ListView>(panel, list);
+            Assert.True(Driver.WaitFor(() => view.Items.Cast<ListViewItem>().Any(i => ((LornenoFile)i.Tag).LornenoFileID == file.LornenoFileID)));
+            Driver.Select(view, item => ((LornenoFile)item.Tag).LornenoFileID == file.LornenoFileID);
+        }
+
+        private ServerFile OnServer(LornenoFile file)
+        {
+            return session.Server.Storage.GetFile(session.Server.MemberID, file.LornenoFileID);
+        }
+
+        [Fact]
+        public void BackUpNowUploadsTheSelectedFiles()
+        {
+            LornenoFile chosen = NewListFile("chosen.txt", "to the server"), other = NewListFile("other.txt", "stays here");
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Select(panel, "lvwBackup", chosen);
+                Driver.Answer<ConfirmLorneno>(f => Driver.Click(Driver.Get<Control>(f, "btnContinue")));
+                Click(panel, FormStrings.MainPanel_tbtnLornenoNow);
+                Assert.True(Driver.WaitFor(() => !IsRunning(ApplicationCommand.Arbussing)));
+                Assert.NotNull(OnServer(chosen));
+                Assert.Null(OnServer(other));
+            }
+        }
+
+        [Fact]
+        public void RetrieveBringsTheSelectedParkingFileBack()
+        {
+            LornenoFile parked = ParkedFile("parked.txt", "kept on the server");
+            Run(ApplicationCommand.RetrievingServerImage);
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Select(panel, "lvwParking", parked);
+                Click(panel, FormStrings.MainPanel_tbtnRetrieve);
+                Assert.True(Driver.WaitFor(() => File.Exists(parked.ClientLocation) && !IsRunning(ApplicationCommand.RetrievingParkingFilesSelective)));
+                Assert.Equal("kept on the server", File.ReadAllText(parked.ClientLocation));
+            }
+        }
+
+        [Fact]
+        public void SyncOverwritesAFileWithTheServersLaterVersion()
+        {
+            LornenoFile file = NewListFile("synced.txt", "the server's text");
+            StandIn.BackUp(file);
+            // This machine holds an older copy: another device backed the file up since.
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            LornenoFile older = (LornenoFile)list.GetLornenoFile(file.LornenoFileID).Clone();
+            older.LastArbussed = older.LastArbussed.AddHours(-1);
+            list.UpdateLornenoFile(older);
+            File.WriteAllText(file.ClientLocation, "an old text");
+            Run(ApplicationCommand.RetrievingServerImage);
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Select(panel, "lvwModified", file);
+                Driver.Answer<ConflictPanel>(f =>
+                {
+                    foreach (ListViewItem item in Driver.Get<ListView>(f, "lvwFileConflict").Items)
+                        item.Checked = true;
+                    Driver.Click(Driver.Get<MenuItem>(f, "mnuOverwrite"));
+                    Driver.Click(Driver.Get<Control>(f, "btnDone"));
+                });
+                Click(panel, FormStrings.MainPanel_tbtnSync);
+                Assert.True(Driver.WaitFor(() => File.ReadAllText(file.ClientLocation) == "the server's text"));
+            }
+        }
+
+        [Fact]
+        public void DeleteOnServerRemovesTheSelectedParkingFile()
+        {
+            LornenoFile parked = ParkedFile("unwanted.txt", "to be deleted");
+            Run(ApplicationCommand.RetrievingServerImage);
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Driver.Get<TabControl>(panel, "tabMain").SelectedTab = Driver.Get<TabPage>(panel, "tpgParking");
+                Select(panel, "lvwParking", parked);
+                Click(panel, FormStrings.MainPanel_tbtnDeleteOnServer);
+                Assert.True(Driver.WaitFor(() => OnServer(parked) == null && !IsRunning(ApplicationCommand.DeletingServerFiles)));
+            }
+        }
+
+        [Fact]
+        public void RescanPutsAWatchedFileBackInTheBackupList()
+        {
+            LornenoFile file = NewListFile("found.txt", "in a watched folder");
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            list.DeleteLornenoFile(list.GetLornenoFile(file.LornenoFileID));
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Driver.Click(Driver.Get<LinkLabel>(panel, "lnkRescan"));
+                Assert.True(Driver.WaitFor(() => list.GetLornenoFileByPath(file.ClientLocation) != null && !IsRunning(ApplicationCommand.Scanning)));
+            }
+        }
+
+        [Fact]
+        public void ANewScheduleSavedInTheSettingsIsTheAgentsBackupTimer()
+        {
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Driver.Answer<ConfigureLorneno>(f =>
+                {
+                    Driver.Get<ComboBox>(f, "cmbLornenoScheduler").SelectedIndex = 0;
+                    Driver.Click(Driver.Get<Control>(f, "btnSave"));
+                });
+                Click(panel, FormStrings.MainPanel_tbtnCustomize);
+                Assert.True(Driver.WaitFor(() => !IsRunning(ApplicationCommand.Customizing) && Application.OpenForms.OfType<ConfigureLorneno>().Count() == 0));
+            }
+            Assert.Equal(5 * 60000.0, Driver.Get<ExtendedTimer>(session.Agent, "objArbussingTimer").Interval);
+            Assert.Equal(5 * 60000.0, ConfigurationManager.CreateConfiguration(Lorneno.Common.Helper.GetConfigXMLPath()).GetSchedulerConfiguration().ArbussingInterval);
+        }
+    }
+}
