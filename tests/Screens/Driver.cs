@@ -39,6 +39,14 @@ namespace Lorneno.Tests.Screens
             Application.DoEvents();
         }
 
+        /// <summary>A button that acts on the mouse going down (as several screens' buttons do).</summary>
+        public static void Press(Control button)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            Application.DoEvents();
+        }
+
         public static void Click(LinkLabel link)
         {
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -101,6 +109,29 @@ namespace Lorneno.Tests.Screens
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Closes the next message box that opens with OK, and gives its text.</summary>
+        public static Func<string> AnswerMessage()
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        text = Get<string>(f, "msgbox_text");
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return () => text;
         }
 
         /// <summary>Pumps the message loop until the condition holds or the time is up.</summary>

@@ -1,0 +1,105 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lorneno.Client.Base;
+using Lorneno.Client.BusinessObjects;
+using Lorneno.Client.Resources;
+using Lorneno.Client.WinUI;
+using Lorneno.Client.WinUI.Changed_UI;
+using Lorneno.Tests.Online;
+using Xunit;
+
+namespace Lorneno.Tests.Screens
+{
+    /// <summary>Find, publish and share, opened from the main window the agent opened.</summary>
+    [Collection("Agent")]
+    public class ShareAndFindTests
+    {
+        private readonly AgentSession session;
+
+        public ShareAndFindTests(AgentSession session)
+        {
+            this.session = session;
+        }
+
+        private LornenoFile BackedUpFile(string name, string text)
+        {
+            string path = Path.Combine(session.Watched, name);
+            File.WriteAllText(path, text);
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            list.AddLornenoFile(path);
+            LornenoFile file = (LornenoFile)list.GetLornenoFileByPath(path).Clone();
+            StandIn.BackUp(file);
+            return file;
+        }
+
+        private static T Opened<T>(MainPanel panel, string menu) where T : Form
+        {
+            Driver.Click(Driver.Menu(panel, menu));
+            Assert.True(Driver.WaitFor(() => Application.OpenForms.OfType<T>().Any(f => f.Visible)));
+            return Application.OpenForms.OfType<T>().First();
+        }
+
+        private static void Select(MainPanel panel, LornenoFile file)
+        {
+            ListView list = Driver.Get<ListView>(panel, "lvwBackup");
+            Assert.True(Driver.WaitFor(() => list.Items.Cast<ListViewItem>().Any(i => ((LornenoFile)i.Tag).LornenoFileID == file.LornenoFileID)));
+            Driver.Select(list, item => ((LornenoFile)item.Tag).LornenoFileID == file.LornenoFileID);
+        }
+
+        [Fact]
+        public void FindFilesFindsABackedUpFileByName()
+        {
+            BackedUpFile("needle.txt", "found by name");
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                FindFiles find = Opened<FindFiles>(panel, FormStrings.MainPanel_mnuFindFiles);
+                Driver.Get<TextBox>(find, "txtFileName").Text = "needle.txt";
+                Driver.Press(Driver.Get<Control>(find, "btnSearch"));
+                ListView found = Driver.Get<ListView>(find, "lvwExplorer");
+                Assert.True(Driver.WaitFor(() => found.Items.Cast<ListViewItem>().Any(i => i.Text == "needle.txt")));
+                find.Close();
+            }
+        }
+
+        [Fact]
+        public void TheSelectedFileIsPublished()
+        {
+            LornenoFile file = BackedUpFile("published.txt", "for everyone");
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Select(panel, file);
+                LornenoPublish publish = Opened<LornenoPublish>(panel, FormStrings.MainPanel_mnuPublish);
+                foreach (ListViewItem item in Driver.Get<ListView>(publish, "lstPublishedFiles").Items)
+                    item.Checked = true;
+                var message = Driver.AnswerMessage();
+                Driver.Press(Driver.Get<Control>(publish, "btnPublish"));
+                Assert.True(Driver.WaitFor(() => message() != null));
+                Assert.Equal(UserMessages.LornenoPublish_PublishComplete, message());
+                Assert.Contains(session.Server.Storage.GetPublications(session.Server.MemberID), p => p.LornenoFileID == file.LornenoFileID);
+            }
+        }
+
+        [Fact]
+        public void AQuickShareSendsTheSelectedFileToAnAddress()
+        {
+            LornenoFile file = BackedUpFile("shared.txt", "for a friend");
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Select(panel, file);
+                LornenoQuickShare share = Opened<LornenoQuickShare>(panel, FormStrings.MainPanel_mnuQuickShare);
+                Driver.Get<TextBox>(share, "txtTo").Text = "bob@example.org";
+                Driver.Get<TextBox>(share, "txtSubject").Text = "The file";
+                Driver.Get<CheckBox>(share, "chkCertify").Checked = true;
+                foreach (ListViewItem item in Driver.Get<ListView>(share, "lvwSelectedFiles").Items)
+                    item.Checked = true;
+                var message = Driver.AnswerMessage();
+                Driver.Press(Driver.Get<Control>(share, "btnShare"));
+                Assert.True(Driver.WaitFor(() => message() != null));
+                var shares = session.Server.Storage.GetSharing(session.Server.MemberID).Shares;
+                Assert.Contains(shares, s => s.Share.Name == "The file" && s.Members.Any(m => m.EmailID == "bob@example.org")
+                    && s.Contents.Any(c => c.LornenoShareContentID == file.LornenoFileID));
+            }
+        }
+    }
+}
