@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Specialized;
-using ConfigurationSettings = System.Configuration.ConfigurationSettings;
 using ConfigurationManager = Lorneno.Client.BusinessObjects.ConfigurationManager;
 using System.IO;
 using System.Linq;
@@ -25,8 +23,8 @@ namespace Lorneno.Tests.Screens
     /// <summary>
     /// The program as Program.Main starts it: the agent (the hidden tray form) on the test user's
     /// profile, whose Config.xml remembers the sign-in of an account of the server stand-in (with a
-    /// membership the test wrote) and watches one folder for .txt files. The agent's encrypted
-    /// addresses in the app settings are those of the stand-in's free port.
+    /// membership the test wrote), has the stand-in's addresses (on a free port) and watches one
+    /// folder for .txt files; the agent's encrypted addresses in the app settings are the same.
     /// </summary>
     public sealed class AgentSession : IDisposable
     {
@@ -42,6 +40,14 @@ namespace Lorneno.Tests.Screens
             PointSettingsAt("http://127.0.0.1:" + Server.Port + "/LornenoServer/");
 
             ConfigurationManager config = ConfigurationManager.CreateConfiguration(Helper.GetConfigXMLPath());
+            string site = "http://127.0.0.1:" + Server.Port + "/LornenoServer/";
+            config.SetWebConnectionConfiguration(new[]
+            {
+                new ConfigWebConnection { Name = "BackupServiceAddress", ServiceAddress = site + "arbusworld.asmx" },
+                new ConfigWebConnection { Name = "CollaborationServiceAddress", ServiceAddress = site + "collaboration.asmx" },
+                new ConfigWebConnection { Name = "MyLornenoServiceAddress", ServiceAddress = site + "mylorneno.asmx" },
+                new ConfigWebConnection { Name = "PublishingServiceAddress", ServiceAddress = site + "publishing.asmx" },
+            });
             ConfigMemberShip memberShip = config.GetMemberShipConfiguration();
             memberShip.MemberID = Server.MemberID;
             memberShip.LoginID = Server.Login;
@@ -56,26 +62,46 @@ namespace Lorneno.Tests.Screens
 
             Agent = new LornenoAgent();
             Agent.Show();
-            if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn, 60000))
-                throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
+            if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn && Globals.IsConnected, 90000))
+                throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
         }
 
-        /// <summary>The addresses the agent decrypts from its settings, at this stand-in.</summary>
+        /// <summary>
+        /// The addresses the agent decrypts from its settings, at this stand-in: written into the
+        /// test assembly's .config, which the runtime then reads again.
+        /// </summary>
         private static void PointSettingsAt(string site)
         {
             CryptoSettings crypto = new CryptoSettingsGenerator().GetGeneralCryptoSettings();
-            foreach (NameValueCollection settings in new[] { ConfigurationSettings.AppSettings, System.Configuration.ConfigurationManager.AppSettings })
+            var map = new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(map, System.Configuration.ConfigurationUserLevel.None);
+            // Mono's web services, at their first proxy, put ASP.NET's configuration system in
+            // place of the client's; in the test host that one finds no app settings (the program,
+            // an exe of its own, keeps them). The swap is made now, once, and undone.
+            FieldInfo configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            object clientSystem = configSystem.GetValue(null);
+            new FirstProxy().Dispose();
+            configSystem.SetValue(null, clientSystem);
+            var settings = config.AppSettings.Settings;
+            foreach (string[] setting in new[]
             {
-                typeof(NameObjectCollectionBase).GetField("_readOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-                settings["WebServer"] = RijndaelCryptoHelper.Encrypt(site, crypto);
-                settings["BackupServiceAddress"] = RijndaelCryptoHelper.Encrypt(site + "arbusworld.asmx", crypto);
-                settings["CollaborationServiceAddress"] = RijndaelCryptoHelper.Encrypt(site + "collaboration.asmx", crypto);
-                settings["MyLornenoServiceAddress"] = RijndaelCryptoHelper.Encrypt(site + "mylorneno.asmx", crypto);
-                settings["PublishingServiceAddress"] = RijndaelCryptoHelper.Encrypt(site + "publishing.asmx", crypto);
-                settings["ShowSysTrayIcon"] = "true";
-                settings["CheckForUpdate"] = "false";
-                settings["DaysOfNoBackup"] = "7";
+                new[] { "WebServer", RijndaelCryptoHelper.Encrypt(site, crypto) },
+                new[] { "BackupServiceAddress", RijndaelCryptoHelper.Encrypt(site + "arbusworld.asmx", crypto) },
+                new[] { "CollaborationServiceAddress", RijndaelCryptoHelper.Encrypt(site + "collaboration.asmx", crypto) },
+                new[] { "MyLornenoServiceAddress", RijndaelCryptoHelper.Encrypt(site + "mylorneno.asmx", crypto) },
+                new[] { "PublishingServiceAddress", RijndaelCryptoHelper.Encrypt(site + "publishing.asmx", crypto) },
+                new[] { "ShowSysTrayIcon", "true" },
+                new[] { "CheckForUpdate", "false" },
+                new[] { "DaysOfNoBackup", "7" },
+            })
+            {
+                settings.Remove(setting[0]);
+                settings.Add(setting[0], setting[1]);
             }
+            config.Save(System.Configuration.ConfigurationSaveMode.Modified);
+            // Mono keeps the file it read first: its configuration system reads it again when
+            // that copy is dropped.
+            clientSystem.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(clientSystem, null);
         }
 
         /// <summary>The main window, as the tray's double-click opens it.</summary>
@@ -93,5 +119,10 @@ namespace Lorneno.Tests.Screens
             Server.Dispose();
             Directory.Delete(Watched, true);
         }
+    }
+
+    [System.Web.Services.WebServiceBinding(Name = "FirstProxy", Namespace = "urn:lorneno-tests")]
+    internal class FirstProxy : System.Web.Services.Protocols.SoapHttpClientProtocol
+    {
     }
 }
