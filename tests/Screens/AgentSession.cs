@@ -62,7 +62,8 @@ namespace Lorneno.Tests.Screens
 
             Agent = new LornenoAgent();
             Agent.Show();
-            if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn && Globals.IsConnected, 90000))
+            if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn && Globals.IsConnected
+                && CommandManager.CreateCommandManager().GetCurrentlyRunningCommands().Count == 0, 90000))
                 throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
         }
 

@@ -47,9 +47,12 @@ namespace Lorneno.Tests.Screens
             return file;
         }
 
+        /// <summary>Starts the command once the agent is idle (as its timer would), and waits for its end.</summary>
         private static void Run(ApplicationCommand command)
         {
-            CommandManager.CreateCommandManager().StartCommand(command);
+            CommandManager manager = CommandManager.CreateCommandManager();
+            Assert.True(Driver.WaitFor(() => manager.GetCurrentlyRunningCommands().Count == 0));
+            manager.StartCommand(command);
             Assert.True(Driver.WaitFor(() => !IsRunning(command)));
         }
 

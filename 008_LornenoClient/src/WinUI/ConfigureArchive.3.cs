@@ -41,7 +41,7 @@ namespace Lorneno.Client.WinUI
 			LoadArchiveSettings();	
 			// These paths are built from the parent of the given special folder, using suffixes
 			// from the resources.
-			strFontsDir = Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(System.Environment.SpecialFolder.System)), UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY);
+			strFontsDir = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Windows), UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY);
 			String strAdminToolsDirSuffix = UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORY;
 			String strAdminToolsDirSuffixVista = UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORYVISTA;
 

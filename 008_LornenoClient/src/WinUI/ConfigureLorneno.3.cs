@@ -111,7 +111,7 @@ namespace Lorneno.Client.WinUI
 			// This fills _Filters from configuration, and the file types control reads it a few
 			// lines further down.
 			this.LoadLornenoSettings();
-			strFontsDir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)),UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY);
+			strFontsDir = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Windows),UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY);
 			strAdminToolsDir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)),UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORY);
 			strAdminToolsDirVista = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData),UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORYVISTA);
 			string fileTypesPath = Helper.GetPAEFileTypesPath();
