@@ -63,7 +63,7 @@ namespace Lorneno.Tests.Screens
             Agent = new LornenoAgent();
             Agent.Show();
             if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn && Globals.IsConnected
-                && CommandManager.CreateCommandManager().GetCurrentlyRunningCommands().Count == 0, 90000))
+                && IsIdle(), 90000))
                 throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
         }
 
@@ -103,6 +103,15 @@ namespace Lorneno.Tests.Screens
             // Mono keeps the file it read first: its configuration system reads it again when
             // that copy is dropped.
             clientSystem.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(clientSystem, null);
+        }
+
+        /// <summary>No command runs but the connection state (WorkOnline or WorkOffline, which stay on).</summary>
+        public static bool IsIdle()
+        {
+            foreach (string command in CommandManager.CreateCommandManager().GetCurrentlyRunningCommands())
+                if (command != ApplicationCommand.WorkOnline.ToString() && command != ApplicationCommand.WorkOffline.ToString())
+                    return false;
+            return true;
         }
 
         /// <summary>The main window, as the tray's double-click opens it.</summary>

@@ -51,7 +51,7 @@ namespace Lorneno.Tests.Screens
         private static void Run(ApplicationCommand command)
         {
             CommandManager manager = CommandManager.CreateCommandManager();
-            Assert.True(Driver.WaitFor(() => manager.GetCurrentlyRunningCommands().Count == 0));
+            Assert.True(Driver.WaitFor(AgentSession.IsIdle));
             manager.StartCommand(command);
             Assert.True(Driver.WaitFor(() => !IsRunning(command)));
         }
@@ -69,6 +69,7 @@ namespace Lorneno.Tests.Screens
         private static void Select(MainPanel panel, string list, LornenoFile file)
         {
             ListView view = Driver.Get<ListView>(panel, list);
+            Driver.Get<TabControl>(panel, "tabMain").SelectedTab = (TabPage)view.Parent;
             Assert.True(Driver.WaitFor(() => view.Items.Cast<ListViewItem>().Any(i => ((LornenoFile)i.Tag).LornenoFileID == file.LornenoFileID)));
             Driver.Select(view, item => ((LornenoFile)item.Tag).LornenoFileID == file.LornenoFileID);
         }
@@ -141,7 +142,6 @@ namespace Lorneno.Tests.Screens
             Run(ApplicationCommand.RetrievingServerImage);
             using (MainPanel panel = session.OpenMainPanel())
             {
-                Driver.Get<TabControl>(panel, "tabMain").SelectedTab = Driver.Get<TabPage>(panel, "tpgParking");
                 Select(panel, "lvwParking", parked);
                 Click(panel, FormStrings.MainPanel_tbtnDeleteOnServer);
                 Assert.True(Driver.WaitFor(() => OnServer(parked) == null && !IsRunning(ApplicationCommand.DeletingServerFiles)));
