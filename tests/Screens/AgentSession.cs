@@ -114,9 +114,11 @@ namespace Lorneno.Tests.Screens
             return true;
         }
 
-        /// <summary>The main window, as the tray's double-click opens it.</summary>
+        /// <summary>The main window, as the tray's double-click opens it, once the agent is idle.</summary>
         public MainPanel OpenMainPanel()
         {
+            if (!Driver.WaitFor(IsIdle, 60000))
+                throw new TimeoutException("The agent stayed busy.");
             MainPanel panel = Agent.CreateMainPanel();
             panel.Show();
             Application.DoEvents();

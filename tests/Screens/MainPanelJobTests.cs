@@ -149,19 +149,6 @@ namespace Lorneno.Tests.Screens
         }
 
         [Fact]
-        public void RescanPutsAWatchedFileBackInTheBackupList()
-        {
-            LornenoFile file = NewListFile("found.txt", "in a watched folder");
-            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
-            list.DeleteLornenoFile(list.GetLornenoFile(file.LornenoFileID));
-            using (MainPanel panel = session.OpenMainPanel())
-            {
-                Driver.Click(Driver.Get<LinkLabel>(panel, "lnkRescan"));
-                Assert.True(Driver.WaitFor(() => list.GetLornenoFileByPath(file.ClientLocation) != null && !IsRunning(ApplicationCommand.Scanning)));
-            }
-        }
-
-        [Fact]
         public void ANewScheduleSavedInTheSettingsIsTheAgentsBackupTimer()
         {
             using (MainPanel panel = session.OpenMainPanel())

@@ -553,6 +553,9 @@ namespace Lorneno.Client.WinUI
                 }
                 else
                 {
+                    // As for the parking files: the retrieval's end finishes the sync-all command,
+                    // whose finish handler finishes the selective one.
+                    objCmdMgr.GetCommand(ApplicationCommand.RetrievingModifiedFiles.ToString()).IsRunning = true;
                     LornenoFilesEx arrTemp = new LornenoFilesEx();
                     for(int i=0;i<Globals.arrSelectiveModifiedFiles.Length;i++)
                     {
