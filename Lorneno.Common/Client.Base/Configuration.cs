@@ -5,10 +5,11 @@ namespace Lorneno.Client.Base
 {
     /// <summary>
     /// The client's settings, as Config.xml holds them (XML-serialized); the encrypted backup
-    /// Config.xml.Bak holds the same XML. A section missing from an older file is null.
+    /// Config.xml.Bak holds the same XML, under the root element Config. A section missing from
+    /// an older file is null.
     /// </summary>
     [Serializable]
-    [XmlRoot("Configuration")]
+    [XmlRoot("Config")]
     public class Configuration
     {
         public ConfigApplication Application;

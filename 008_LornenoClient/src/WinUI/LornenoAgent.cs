@@ -159,12 +159,14 @@ namespace Lorneno.Client.WinUI
                 if (!File.Exists(configFilePath))
                 {
                     string backupFile = this.GetBackupFilePath();
-                    if (File.Exists(backupFile))
+                    // Without a backup file the default configuration is made, and its web
+                    // connections get their addresses all the same.
                     {
 
                         Configuration objConfiguration = null;
                         StreamReader objReader = null;
                         MemoryStream memStream = null;
+                        if (File.Exists(backupFile))
                         try
                         {
                             objReader = new StreamReader(backupFile);
@@ -267,11 +269,6 @@ namespace Lorneno.Client.WinUI
 
                         }
                         catch { }
-                    }
-                    else
-                    {
-                        //If no backup configuration then call
-                        ConfigurationManager.CreateDefaultConfiguration(configFilePath);
                     }
 
                 }

@@ -116,7 +116,7 @@ namespace Lorneno.Tests.BusinessLayer.Configuration
         {
             Assert.Throws<ConfigurationLoadException>(() => ConfigurationManager.CreateConfiguration(configPath));
 
-            File.WriteAllText(configPath, "<Configuration><Scheduler>");
+            File.WriteAllText(configPath, "<Config><Scheduler>");
             Assert.Throws<ConfigurationLoadException>(() => ConfigurationManager.CreateConfiguration(configPath));
 
             Assert.Throws<ConfigurationSaveException>(
@@ -126,7 +126,7 @@ namespace Lorneno.Tests.BusinessLayer.Configuration
         [Fact]
         public void AConfigXmlWithoutTheNewerSectionsNeedsAnUpgrade()
         {
-            File.WriteAllText(configPath, "<?xml version=\"1.0\"?><Configuration><Application><AutoLogin>true</AutoLogin></Application></Configuration>");
+            File.WriteAllText(configPath, "<?xml version=\"1.0\"?><Config><Application><AutoLogin>true</AutoLogin></Application></Config>");
 
             ConfigurationManager manager = ConfigurationManager.CreateConfiguration(configPath);
 
