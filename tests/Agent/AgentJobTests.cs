@@ -129,7 +129,7 @@ namespace Lorneno.Tests.Agent
         }
 
         [Fact]
-        public void ExitFromTheTrayEndsTheProgramWithTheSettingsKept()
+        public void ExitFromTheTrayEndsTheProgramWithItsSettingsSaved()
         {
             using (var server = new StandIn())
             using (var agent = new AgentProcess(server))
@@ -143,6 +143,7 @@ namespace Lorneno.Tests.Agent
                 Assert.True(agent.HasExited(30000));
                 Assert.Equal(0, agent.ExitCode);
                 var config = Lorneno.Client.BusinessObjects.ConfigurationManager.CreateConfiguration(Path.Combine(agent.AppData, "Config.xml"));
+                config.Load();
                 Assert.Equal(new DateTime(2031, 5, 1), config.GetMemberShipConfiguration().ValidUpto.Date);
             }
         }

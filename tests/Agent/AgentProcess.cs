@@ -184,7 +184,6 @@ namespace Lorneno.Tests.Agent
                 process.Kill();
                 process.WaitForExit();
             }
-            if (Environment.GetEnvironmentVariable("KEEPAGENT") != null) return;
             foreach (string folder in new[] { Folder, Profile, Watched })
             {
                 try

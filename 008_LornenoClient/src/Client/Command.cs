@@ -27,8 +27,7 @@ namespace Lorneno.Client
 	/// A named operation of the application (back up, scan, retrieve...). Its start and finish
 	/// handlers do the work; the menu items, buttons, links and timers in CommandInstances start it
 	/// and show its Text and Enabled. Starting a command disables the commands its state excludes
-	/// (the state matrix of its command manager) until it finishes; starting a running command
-	/// finishes it.
+	/// (the state matrix of its command manager) until it finishes.
 	/// </summary>
 	public class Command
 	{
@@ -144,16 +143,12 @@ namespace Lorneno.Client
 
 		/// <summary>
 		/// Starts the command: disables the commands its state excludes and calls the start
-		/// handler. A running command is finished instead; a disabled one does nothing.
+		/// handler. A running or disabled command is not started (a timer and its handler may both
+		/// start it on one tick).
 		/// </summary>
 		public void Start()
 		{
-			if (bIsRunning)
-			{
-				Finish();
-				return;
-			}
-			if (!bEnabled)
+			if (bIsRunning || !bEnabled)
 				return;
 			bIsRunning = true;
 			if (manager != null)
