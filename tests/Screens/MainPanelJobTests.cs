@@ -47,9 +47,12 @@ namespace Lorneno.Tests.Screens
             return file;
         }
 
+        /// <summary>Starts the command once the agent is idle (as its timer would), and waits for its end.</summary>
         private static void Run(ApplicationCommand command)
         {
-            CommandManager.CreateCommandManager().StartCommand(command);
+            CommandManager manager = CommandManager.CreateCommandManager();
+            Assert.True(Driver.WaitFor(AgentSession.IsIdle));
+            manager.StartCommand(command);
             Assert.True(Driver.WaitFor(() => !IsRunning(command)));
         }
 
@@ -66,6 +69,7 @@ namespace Lorneno.Tests.Screens
         private static void Select(MainPanel panel, string list, LornenoFile file)
         {
             ListView view = Driver.Get<ListView>(panel, list);
+            Driver.Get<TabControl>(panel, "tabMain").SelectedTab = (TabPage)view.Parent;
             Assert.True(Driver.WaitFor(() => view.Items.Cast<ListViewItem>().Any(i => ((LornenoFile)i.Tag).LornenoFileID == file.LornenoFileID)));
             Driver.Select(view, item => ((LornenoFile)item.Tag).LornenoFileID == file.LornenoFileID);
         }
@@ -138,7 +142,6 @@ namespace Lorneno.Tests.Screens
             Run(ApplicationCommand.RetrievingServerImage);
             using (MainPanel panel = session.OpenMainPanel())
             {
-                Driver.Get<TabControl>(panel, "tabMain").SelectedTab = Driver.Get<TabPage>(panel, "tpgParking");
                 Select(panel, "lvwParking", parked);
                 Click(panel, FormStrings.MainPanel_tbtnDeleteOnServer);
                 Assert.True(Driver.WaitFor(() => OnServer(parked) == null && !IsRunning(ApplicationCommand.DeletingServerFiles)));
