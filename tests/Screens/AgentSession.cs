@@ -76,13 +76,8 @@ namespace Lorneno.Tests.Screens
             CryptoSettings crypto = new CryptoSettingsGenerator().GetGeneralCryptoSettings();
             var map = new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(map, System.Configuration.ConfigurationUserLevel.None);
-            // Mono's web services, at their first proxy, put ASP.NET's configuration system in
-            // place of the client's; in the test host that one finds no app settings (the program,
-            // an exe of its own, keeps them). The swap is made now, once, and undone.
-            FieldInfo configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            object clientSystem = configSystem.GetValue(null);
-            new FirstProxy().Dispose();
-            configSystem.SetValue(null, clientSystem);
+            // StandIn has put the test host's configuration system back after the first proxy.
+            object clientSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var settings = config.AppSettings.Settings;
             foreach (string[] setting in new[]
             {
@@ -131,10 +126,5 @@ namespace Lorneno.Tests.Screens
             Server.Dispose();
             Directory.Delete(Watched, true);
         }
-    }
-
-    [System.Web.Services.WebServiceBinding(Name = "FirstProxy", Namespace = "urn:lorneno-tests")]
-    internal class FirstProxy : System.Web.Services.Protocols.SoapHttpClientProtocol
-    {
     }
 }
