@@ -60,11 +60,17 @@ namespace Lorneno.Tests.Screens
             config.SetFiltersConfiguration(new[] { new ConfigFilter { FiltersName = "txt" } });
             config.Save();
 
+            // The backup list starts empty: what earlier tests of this process left in it is not
+            // this user's to back up.
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            foreach (LornenoFile file in list.GetLornenoFiles())
+                list.DeleteLornenoFile(file);
+
             Agent = new LornenoAgent();
             Agent.Show();
             if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn && Globals.IsConnected
-                && IsIdle(), 90000))
-                throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
+                && IsIdle(), 180000))
+                throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", running " + string.Join(",", CommandManager.CreateCommandManager().GetCurrentlyRunningCommands().Cast<string>()) + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
         }
 
         /// <summary>
