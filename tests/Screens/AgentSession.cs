@@ -106,11 +106,15 @@ namespace Lorneno.Tests.Screens
             clientSystem.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(clientSystem, null);
         }
 
-        /// <summary>No command runs but the connection state (WorkOnline or WorkOffline, which stay on).</summary>
+        /// <summary>
+        /// None of the agent's commands runs but the connection state (WorkOnline or WorkOffline,
+        /// which stay on); commands other tests of this process added to the manager don't count.
+        /// </summary>
         public static bool IsIdle()
         {
             foreach (string command in CommandManager.CreateCommandManager().GetCurrentlyRunningCommands())
-                if (command != ApplicationCommand.WorkOnline.ToString() && command != ApplicationCommand.WorkOffline.ToString())
+                if (Enum.IsDefined(typeof(ApplicationCommand), command)
+                    && command != ApplicationCommand.WorkOnline.ToString() && command != ApplicationCommand.WorkOffline.ToString())
                     return false;
             return true;
         }
