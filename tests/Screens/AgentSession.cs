@@ -130,8 +130,16 @@ namespace Lorneno.Tests.Screens
             return panel;
         }
 
+        /// <summary>
+        /// The agent stops as its exit would (its timers and its connection pinger end) before the
+        /// stand-in goes, so that later tests of this process meet no backup or ping of it.
+        /// </summary>
         public void Dispose()
         {
+            Driver.Get<System.Timers.Timer>(Agent, "objParkingTimer").Dispose();
+            foreach (string method in new[] { "DisposeArbussingTimer", "DisposeParkingTimer" })
+                typeof(LornenoAgent).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Agent, null);
+            ((IDisposable)Driver.Get<object>(Driver.Get<object>(Agent, "objConnMgr"), "_objTimer")).Dispose();
             Agent.Dispose();
             Server.Dispose();
             Directory.Delete(Watched, true);
