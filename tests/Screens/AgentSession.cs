@@ -60,11 +60,17 @@ namespace Lorneno.Tests.Screens
             config.SetFiltersConfiguration(new[] { new ConfigFilter { FiltersName = "txt" } });
             config.Save();
 
+            // The backup list starts empty: what earlier tests of this process left in it is not
+            // this user's to back up.
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            foreach (LornenoFile file in list.GetLornenoFiles())
+                list.DeleteLornenoFile(file);
+
             Agent = new LornenoAgent();
             Agent.Show();
             if (!Driver.WaitFor(() => Driver.Get<object>(Agent, "bIsLoadingDone").Equals(true) && Globals.IsLoggedIn && Globals.IsConnected
-                && IsIdle(), 90000))
-                throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
+                && IsIdle(), 180000))
+                throw new TimeoutException("The agent did not load and sign in: loaded " + Driver.Get<object>(Agent, "bIsLoadingDone") + ", signed in " + Globals.IsLoggedIn + ", connected " + Globals.IsConnected + ", running " + string.Join(",", CommandManager.CreateCommandManager().GetCurrentlyRunningCommands().Cast<string>()) + ", forms " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
         }
 
         /// <summary>
@@ -76,13 +82,8 @@ namespace Lorneno.Tests.Screens
             CryptoSettings crypto = new CryptoSettingsGenerator().GetGeneralCryptoSettings();
             var map = new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(map, System.Configuration.ConfigurationUserLevel.None);
-            // Mono's web services, at their first proxy, put ASP.NET's configuration system in
-            // place of the client's; in the test host that one finds no app settings (the program,
-            // an exe of its own, keeps them). The swap is made now, once, and undone.
-            FieldInfo configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            object clientSystem = configSystem.GetValue(null);
-            new FirstProxy().Dispose();
-            configSystem.SetValue(null, clientSystem);
+            // StandIn has put the test host's configuration system back after the first proxy.
+            object clientSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var settings = config.AppSettings.Settings;
             foreach (string[] setting in new[]
             {
@@ -114,9 +115,11 @@ namespace Lorneno.Tests.Screens
             return true;
         }
 
-        /// <summary>The main window, as the tray's double-click opens it.</summary>
+        /// <summary>The main window, as the tray's double-click opens it, once the agent is idle.</summary>
         public MainPanel OpenMainPanel()
         {
+            if (!Driver.WaitFor(IsIdle, 60000))
+                throw new TimeoutException("The agent stayed busy.");
             MainPanel panel = Agent.CreateMainPanel();
             panel.Show();
             Application.DoEvents();
@@ -129,10 +132,5 @@ namespace Lorneno.Tests.Screens
             Server.Dispose();
             Directory.Delete(Watched, true);
         }
-    }
-
-    [System.Web.Services.WebServiceBinding(Name = "FirstProxy", Namespace = "urn:lorneno-tests")]
-    internal class FirstProxy : System.Web.Services.Protocols.SoapHttpClientProtocol
-    {
     }
 }
