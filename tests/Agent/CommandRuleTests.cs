@@ -60,6 +60,7 @@ namespace Lorneno.Tests.Agent
                 Assert.True(started.WaitOne(5000));
                 Assert.Same(timer, timed.StartedBy);
                 timed.CommandInstances.Remove(timer);
+                timed.Finish();
             }
         }
     }
