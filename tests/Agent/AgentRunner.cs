@@ -47,16 +47,17 @@ static class AgentRunner
 		switch (command)
 		{
 			case "exit":
-				// The tray menu's Exit, as the user clicks it.
+				// The tray menu's Exit, as the user clicks it, once this answer is out (the exit may
+				// end the process at once).
 				MenuItem exit = (MenuItem)typeof(LornenoAgent).GetField("mnuExit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(agent);
-				agent.BeginInvoke(new MethodInvoker(exit.PerformClick));
+				new Thread(delegate() { Thread.Sleep(500); agent.BeginInvoke(new MethodInvoker(exit.PerformClick)); }).Start();
 				return "ok";
 			case "answer":
-				// The first button (OK, Yes) of the open message box.
+				// The first button (OK, Yes) of the open message box, once this answer is out.
 				Form box = Find("MessageBoxForm");
 				if (box == null)
 					return "none";
-				box.BeginInvoke(new MethodInvoker(delegate { Press(box); }));
+				new Thread(delegate() { Thread.Sleep(500); box.BeginInvoke(new MethodInvoker(delegate { Press(box); })); }).Start();
 				return "ok";
 			case "size":
 				// The size the backup list holds for the file of the path that follows.
