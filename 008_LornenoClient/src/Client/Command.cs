@@ -280,7 +280,8 @@ namespace Lorneno.Client
 		}
 
 		/// <summary>
-		/// Adds instances (menu items, toolbar buttons, links, buttons, timers) to the command.
+		/// Adds instances (menu items, toolbar buttons, links, buttons, timers) to the command,
+		/// until they are removed or disposed.
 		/// </summary>
 		/// <exception cref="InvalidOperationException">The command is in no command manager, or
 		/// no executor is registered for an instance's type.</exception>
@@ -293,6 +294,12 @@ namespace Lorneno.Client
 				{
 					if (!items.Contains(item))
 						items.Add(item);
+				}
+				IComponent component = item as IComponent;
+				if (component != null)
+				{
+					component.Disposed -= new EventHandler(Instance_Disposed);
+					component.Disposed += new EventHandler(Instance_Disposed);
 				}
 				executor.InstanceAdded(item, command);
 				if (!command.Enabled)
@@ -315,8 +322,20 @@ namespace Lorneno.Client
 						continue;
 					items.Remove(item);
 				}
+				IComponent component = item as IComponent;
+				if (component != null)
+					component.Disposed -= new EventHandler(Instance_Disposed);
 				GetExecutor(item).InstanceRemoved(item, command);
 			}
+		}
+
+		/// <summary>
+		/// A disposed instance (a timer the agent replaced, a closed window's control) leaves the
+		/// command.
+		/// </summary>
+		private void Instance_Disposed(object sender, EventArgs e)
+		{
+			Remove(sender);
 		}
 
 		/// <summary>The number of instances.</summary>
