@@ -131,8 +131,8 @@ namespace Lorneno.Tests.Screens
         }
 
         /// <summary>
-        /// The agent stops as its exit would (its timers and its connection pinger end) before the
-        /// stand-in goes, so that later tests of this process meet no backup or ping of it.
+        /// The agent stops as its exit would (its timers and its connection pinger end, its handlers
+        /// go) before the stand-in goes, so that later tests of this process meet none of it.
         /// </summary>
         public void Dispose()
         {
@@ -140,6 +140,23 @@ namespace Lorneno.Tests.Screens
             foreach (string method in new[] { "DisposeArbussingTimer", "DisposeParkingTimer" })
                 typeof(LornenoAgent).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Agent, null);
             ((IDisposable)Driver.Get<object>(Driver.Get<object>(Agent, "objConnMgr"), "_objTimer")).Dispose();
+            // Its handlers leave the business objects' static events (an exit ends the process).
+            foreach (Type type in typeof(ArbussingManager).Assembly.GetTypes().Concat(typeof(LornenoAgent).Assembly.GetTypes()))
+            {
+                if (type.ContainsGenericParameters)
+                    continue;
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                {
+                    Delegate handlers = typeof(Delegate).IsAssignableFrom(field.FieldType) && !field.IsLiteral ? field.GetValue(null) as Delegate : null;
+                    if (handlers == null)
+                        continue;
+                    Delegate kept = null;
+                    foreach (Delegate handler in handlers.GetInvocationList())
+                        if (handler.Target != Agent)
+                            kept = Delegate.Combine(kept, handler);
+                    field.SetValue(null, kept);
+                }
+            }
             Agent.Dispose();
             Server.Dispose();
             Directory.Delete(Watched, true);
