@@ -145,6 +145,16 @@ namespace Lorneno.Client.WinUI
 			}
 		}
 
+		/// <summary>
+		/// A window disposed without being closed lets go of the commands and events as well.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				MainPanel_Closed(this, EventArgs.Empty);
+			base.Dispose(disposing);
+		}
+
 		#endregion
 
 		#region Building the window
