@@ -31,6 +31,11 @@ namespace Lorneno.Client.Resources
         public static string ARBUSAGENT_ERR_SERVER_FILE_NOTFOUND { get { return "The file was not found on the Lorneno server."; } }
         public static string ARBUSAGENT_ERR_WATCHER { get { return "The watch on a folder stopped because of an error."; } }
         public static string ARBUSAGENT_LOADING { get { return "Lorneno is loading..."; } }
+        public static string AGENT_STATUS_ARBUSSING { get { return "Backing up"; } }
+        public static string AGENT_STATUS_ARCHIVING { get { return "Archiving"; } }
+        public static string AGENT_STATUS_CHECKING_FOR_UPDATES { get { return "Checking for updates"; } }
+        public static string AGENT_STATUS_IDLE { get { return "Idle"; } }
+        public static string AGENT_STATUS_OFFLINE { get { return "Offline"; } }
         public static string ARBUSAGENT_LORNENO_SUMMARY { get { return "Summary of the files backed up online"; } }
         public static string ARBUSAGENT_RETRIEVAL_SUMMARY { get { return "Summary of the files retrieved from the server"; } }
         public static string ARBUSAGENT_SYNC_SUMMARY { get { return "Summary of the files synchronized from the server"; } }
@@ -65,10 +70,20 @@ namespace Lorneno.Client.Resources
         public static string ARBUSWIZARD_MSG_QUIT_WIZARD { get { return "Lorneno is not set up yet. Do you want to quit the setup?"; } }
         public static string ARBUSWIZARD_NEXT_BUTTON { get { return "Next"; } }
         public static string ARBUSWIZARD_WARN_DEVICE_DETAILS { get { return "Enter a name for this device."; } }
+        public static string ARCHIVALAGENT_ARCHIVING_DONE { get { return "Archiving finished: the archive is {0}."; } }
+        public static string ARCHIVALAGENT_ARCHIVING_STARTED { get { return "Archiving has started."; } }
         public static string ARCHIVALAGENT_ERR_ARCHIVAL_DESTINATION_ACCESS_DENIED { get { return "Access to the archive location was denied."; } }
         public static string ARCHIVALAGENT_ERR_ARCHIVAL_INSUFFICIENT_SPACE { get { return "There is not enough space at the archive location."; } }
+        public static string ARCHIVALAGENT_ERR_ARCHIVING { get { return "The files could not be archived."; } }
+        public static string ARCHIVALAGENT_ERR_LOADING { get { return "The archive list could not be loaded."; } }
         public static string ARCHIVALAGENT_ERR_RESTORE_DESTINATION_ACCESS_DENIED { get { return "Access to the restore location was denied."; } }
         public static string ARCHIVALAGENT_ERR_RESTORE_DISK_FULL { get { return "The disk is full. The files could not be restored."; } }
+        public static string ARCHIVALAGENT_ERR_RESTORING { get { return "The files could not be restored."; } }
+        public static string ARCHIVALAGENT_EXIT_WHILE_ARCHIVING { get { return "Archiving or restoring is in progress. Exit anyway?"; } }
+        public static string ARCHIVALAGENT_FILES_TO_ARCHIVE { get { return "{0} files are waiting to be archived."; } }
+        public static string ARCHIVALAGENT_NO_ARCHIVAL_JOB { get { return "There are no archive settings yet. Set up archiving first."; } }
+        public static string ARCHIVALAGENT_NOTHING_TO_ARCHIVE { get { return "No file needed archiving."; } }
+        public static string ARCHIVALAGENT_RESTORE_DONE { get { return "Restore finished: {0} files restored."; } }
         public static string ARCHIVALREMINDER_EARLIER_FULL_TIME { get { return "The reminder time must be earlier than the next full archive."; } }
         public static string ARCHIVALREMINDER_EARLIER_INC_TIME { get { return "The reminder time must be earlier than the next quick archive."; } }
         public static string ARCHIVALREMINDER_FULL_ARCHIVAL_DUE { get { return "A full archive is due on"; } }
@@ -178,6 +193,7 @@ namespace Lorneno.Client.Resources
         public static string ERROR_DETAILS { get { return "Error details:"; } }
         public static string ERROR_MSG { get { return "Message: {0}"; } }
         public static string ERROR_TYPE { get { return "Error type: {0}"; } }
+        public static string EULA_TERMS { get { return "By publishing or sharing files you confirm that you own them or may share them, that they contain nothing unlawful or offensive, and that Lorneno may store and send them to the people you choose."; } }
         public static string FINDFILES_ERR_INVALID_DATE { get { return "The start date must not be later than the end date."; } }
         public static string FINDFILES_ERR_SIZE_EMPTY { get { return "Enter a file size."; } }
         public static string FINDFILES_ERR_SIZE_INT { get { return "The file size must be a whole number."; } }

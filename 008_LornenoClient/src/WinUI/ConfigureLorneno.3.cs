@@ -9,12 +9,10 @@ using Lorneno.Windows.Forms;
 using Lorneno.Common;
 using Lorneno.Interfacing;
 using Lorneno.Server;
-using Lorneno.Client.Base.Generics;
 using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Client.WinUI.Controls;
 using Lorneno.Client.WinUI.Components;
-using Lorneno.Client.WinUI.Forms;
 using Lorneno.Client.Resources;
 using Microsoft.Win32;
 using Lorneno.Client.WinUI;
@@ -113,7 +111,7 @@ namespace Lorneno.Client.WinUI
 			// This fills _Filters from configuration, and the file types control reads it a few
 			// lines further down.
 			this.LoadLornenoSettings();
-			strFontsDir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)),UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY);
+			strFontsDir = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Windows),UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY);
 			strAdminToolsDir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)),UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORY);
 			strAdminToolsDirVista = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData),UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORYVISTA);
 			string fileTypesPath = Helper.GetPAEFileTypesPath();
@@ -559,7 +557,7 @@ namespace Lorneno.Client.WinUI
 		/// The list box is rebuilt from scratch. An entry whose property value is already present
 		/// is added only once.
 		/// </summary>
-		private void RefreshList(ref ListBox lst, IList iLst, string sProperty)
+		private void RefreshList(ref ListBox lst, IEnumerable iLst, string sProperty)
 		{
 			lst.Items.Clear();
 			foreach(object o in iLst)

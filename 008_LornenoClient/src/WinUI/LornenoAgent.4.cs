@@ -15,11 +15,8 @@ using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Lorneno.Interfacing.Library;
 using Microsoft.Win32;
-using Lorneno.Interfacing.Library.OutlookAddin;
 using Lorneno.Common;
-using Lorneno.Common.Security;
 using Microsoft.ApplicationBlocks.Updater;
-using MBKALERTSLib;
 
 
 namespace Lorneno.Client.WinUI
@@ -556,6 +553,9 @@ namespace Lorneno.Client.WinUI
                 }
                 else
                 {
+                    // As for the parking files: the retrieval's end finishes the sync-all command,
+                    // whose finish handler finishes the selective one.
+                    objCmdMgr.GetCommand(ApplicationCommand.RetrievingModifiedFiles.ToString()).IsRunning = true;
                     LornenoFilesEx arrTemp = new LornenoFilesEx();
                     for(int i=0;i<Globals.arrSelectiveModifiedFiles.Length;i++)
                     {

@@ -16,6 +16,8 @@ using Lorneno.Common;
 using Lorneno.Client.Base;
 using Lorneno.Client.Resources;
 using Lorneno.Client.BusinessObjects;
+using Configuration = Lorneno.Client.Base.Configuration;
+using ConfigurationManager = Lorneno.Client.BusinessObjects.ConfigurationManager;
 using Lorneno.Client.PersonalArchivalEngine.WinUI;
 
 using MBKAlertLib;
@@ -123,7 +125,7 @@ namespace Lorneno.Client.WinUI
 
                 if (_mBackMonitorInfo != null)
                 {
-                    if (_mBackMonitorInfo.SessionEndReason == SessionEndReason.Logout)
+                    if (_mBackMonitorInfo.SessionEndReason == SessionEndReason.LogOff)
                     {
                         PersistShouldValidate(true);
                     }
@@ -143,7 +145,7 @@ namespace Lorneno.Client.WinUI
             {
                 // A failure to persist is only published. The field is cleared right after, so it
                 // only carries the read info into this one call.
-                Lorneno.Client.PersonalArchivalEngine.WinUI.Globals.PersistServiceInfo(sessionInforMaitonPath, _mbackMonitorInfo);
+                Globals.PersistServiceInfo(sessionInforMaitonPath, _mbackMonitorInfo);
             }
             catch (System.Exception exp)
             {
@@ -157,12 +159,14 @@ namespace Lorneno.Client.WinUI
                 if (!File.Exists(configFilePath))
                 {
                     string backupFile = this.GetBackupFilePath();
-                    if (File.Exists(backupFile))
+                    // Without a backup file the default configuration is made, and its web
+                    // connections get their addresses all the same.
                     {
 
                         Configuration objConfiguration = null;
                         StreamReader objReader = null;
                         MemoryStream memStream = null;
+                        if (File.Exists(backupFile))
                         try
                         {
                             objReader = new StreamReader(backupFile);
@@ -265,11 +269,6 @@ namespace Lorneno.Client.WinUI
 
                         }
                         catch { }
-                    }
-                    else
-                    {
-                        //If no backup configuration then call
-                        ConfigurationManager.CreateDefaultConfiguration(configFilePath);
                     }
 
                 }
