@@ -137,7 +137,7 @@ namespace Lorneno.Tests.Screens
         public void Dispose()
         {
             Driver.Get<System.Timers.Timer>(Agent, "objParkingTimer").Dispose();
-            foreach (string method in new[] { "DisposeArbussingTimer", "DisposeParkingTimer" })
+            foreach (string method in new[] { "RemoveTimerFromCommand", "RemoveRefreshingTimerFromCommand", "DisposeArbussingTimer", "DisposeParkingTimer" })
                 typeof(LornenoAgent).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Agent, null);
             ((IDisposable)Driver.Get<object>(Driver.Get<object>(Agent, "objConnMgr"), "_objTimer")).Dispose();
             // Its handlers leave the business objects' static events (an exit ends the process).
