@@ -6,6 +6,7 @@ using Lorneno.Client.Log;
 using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
 using Xunit;
+using static Lorneno.Tests.BusinessLayer.Local.LocalTestSupport;
 using static Lorneno.Tests.PersonalArchivalEngine.PAETestSupport;
 
 namespace Lorneno.Tests.PersonalArchivalEngine

@@ -39,21 +39,6 @@ namespace Lorneno.Tests.PersonalArchivalEngine
             return manager;
         }
 
-        public static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "lorneno-pae-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        public static string Write(string folder, string name, string text)
-        {
-            string path = Path.Combine(folder, name);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, text);
-            return path;
-        }
-
         /// <summary>Points the job at a source folder (deep) and a destination.</summary>
         public static ArchivalJob SetUp(ArchivalJobManager manager, string source, MediaType type, string mediaPath)
         {

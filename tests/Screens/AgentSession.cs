@@ -119,6 +119,16 @@ namespace Lorneno.Tests.Screens
             return true;
         }
 
+        /// <summary>A file written into the watched folder and added to the backup list (a copy of its entry).</summary>
+        public LornenoFile NewListFile(string name, string text)
+        {
+            string path = Path.Combine(Watched, name);
+            File.WriteAllText(path, text);
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            list.AddLornenoFile(path);
+            return (LornenoFile)list.GetLornenoFileByPath(path).Clone();
+        }
+
         /// <summary>The main window, as the tray's double-click opens it, once the agent is idle.</summary>
         public MainPanel OpenMainPanel()
         {

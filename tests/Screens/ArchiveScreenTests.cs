@@ -5,6 +5,7 @@ using Lorneno.Client.PersonalArchivalEngine.Base;
 using Lorneno.Client.Resources;
 using Lorneno.Client.WinUI;
 using Lorneno.Tests.PersonalArchivalEngine;
+using Lorneno.Tests.BusinessLayer.Local;
 using Xunit;
 
 namespace Lorneno.Tests.Screens
@@ -17,8 +18,8 @@ namespace Lorneno.Tests.Screens
         public void AnArchiveRunStartedFromTheMainWindowAndARestoreFromIt()
         {
             var manager = PAETestSupport.Reset();
-            string source = PAETestSupport.NewFolder(), destination = PAETestSupport.NewFolder();
-            string file = PAETestSupport.Write(source, "report.txt", "quarterly figures");
+            string source = LocalTestSupport.NewFolder(), destination = LocalTestSupport.NewFolder();
+            string file = LocalTestSupport.Write(source, "report.txt", "quarterly figures");
             PAETestSupport.SetUp(manager, source, MediaType.HardDisk, destination);
             using (var panel = new MainPanel(ApplicationMode.Demo, 1))
             {

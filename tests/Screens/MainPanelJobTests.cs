@@ -27,19 +27,10 @@ namespace Lorneno.Tests.Screens
             this.session = session;
         }
 
-        private LornenoFile NewListFile(string name, string text)
-        {
-            string path = Path.Combine(session.Watched, name);
-            File.WriteAllText(path, text);
-            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
-            list.AddLornenoFile(path);
-            return (LornenoFile)list.GetLornenoFileByPath(path).Clone();
-        }
-
         /// <summary>A file backed up, then gone from this machine and from the backup list.</summary>
         private LornenoFile ParkedFile(string name, string text)
         {
-            LornenoFile file = NewListFile(name, text);
+            LornenoFile file = session.NewListFile(name, text);
             StandIn.BackUp(file);
             LornenoListManager list = LornenoListManager.CreateLornenoListManager();
             list.DeleteLornenoFile(list.GetLornenoFile(file.LornenoFileID));
@@ -82,7 +73,7 @@ namespace Lorneno.Tests.Screens
         [Fact]
         public void BackUpNowUploadsTheSelectedFiles()
         {
-            LornenoFile chosen = NewListFile("chosen.txt", "to the server"), other = NewListFile("other.txt", "stays here");
+            LornenoFile chosen = session.NewListFile("chosen.txt", "to the server"), other = session.NewListFile("other.txt", "stays here");
             using (MainPanel panel = session.OpenMainPanel())
             {
                 Select(panel, "lvwBackup", chosen);
@@ -111,7 +102,7 @@ namespace Lorneno.Tests.Screens
         [Fact]
         public void SyncOverwritesAFileWithTheServersLaterVersion()
         {
-            LornenoFile file = NewListFile("synced.txt", "the server's text");
+            LornenoFile file = session.NewListFile("synced.txt", "the server's text");
             StandIn.BackUp(file);
             // This machine holds an older copy: another device backed the file up since.
             LornenoListManager list = LornenoListManager.CreateLornenoListManager();

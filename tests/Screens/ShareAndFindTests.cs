@@ -24,11 +24,7 @@ namespace Lorneno.Tests.Screens
 
         private LornenoFile BackedUpFile(string name, string text)
         {
-            string path = Path.Combine(session.Watched, name);
-            File.WriteAllText(path, text);
-            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
-            list.AddLornenoFile(path);
-            LornenoFile file = (LornenoFile)list.GetLornenoFileByPath(path).Clone();
+            LornenoFile file = session.NewListFile(name, text);
             StandIn.BackUp(file);
             return file;
         }
