@@ -694,7 +694,8 @@ namespace Lorneno.Client.BusinessObjects
 		}
 
 		/// <summary>
-		/// The files whose folder lies below filePath (any for an empty path) and whose name is
+		/// The files whose folder holds filePath, all or part of it, ignoring case (any for an empty
+		/// path), and whose name is
 		/// fileName (bExactName) or holds it (any for an empty name), of the given types (any for
 		/// null), whose date and size pass the comparisons: sizes are in KB (EQUALS and
 		/// GREATERTHAN take minSize, LESSTHAN maxSize), dates are local times (EQUALS takes the
@@ -708,7 +709,7 @@ namespace Lorneno.Client.BusinessObjects
 			Predicate<LornenoFile> test = delegate(LornenoFile file)
 			{
 				string name = Path.GetFileName(file.ClientLocation);
-				if(filePath != null && filePath != string.Empty && !PathRules.IsUnder(Path.GetDirectoryName(file.ClientLocation), filePath))
+				if(filePath != null && filePath != string.Empty && Path.GetDirectoryName(file.ClientLocation).ToLower().IndexOf(filePath.ToLower()) < 0)
 					return false;
 				if(fileName != null && fileName != string.Empty
 					&& (bExactName ? string.Compare(name, fileName, true) != 0 : name.ToLower().IndexOf(fileName.ToLower()) < 0))

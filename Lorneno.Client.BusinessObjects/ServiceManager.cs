@@ -144,8 +144,9 @@ namespace Lorneno.Client.BusinessObjects
 		}
 
 		/// <summary>
-		/// Asks for the member's subscription in the background; OnGetMemberShipStatus tells
-		/// whether it is in force, OnError why it could not be read.
+		/// Asks for the member's subscription in the background and keeps its figures in the
+		/// configuration's membership; OnGetMemberShipStatus tells whether it is in force, OnError
+		/// why it could not be read.
 		/// </summary>
 		public void GetMemberShip(Member objMember)
 		{
@@ -153,7 +154,19 @@ namespace Lorneno.Client.BusinessObjects
 			{
 				try
 				{
-					MemberShipStatus enStatus = GetMemberShipSync(objMember) == null ? MemberShipStatus.Expired : MemberShipStatus.Active;
+					MemberShip objMemberShip = GetMemberShipSync(objMember);
+					if (objMemberShip != null)
+					{
+						ConfigurationManager objConfig = ConfigurationManager.CreateConfiguration();
+						ConfigMemberShip objConfigMemberShip = objConfig.GetMemberShipConfiguration();
+						objConfigMemberShip.SpaceLeft = objMemberShip.Balance;
+						objConfigMemberShip.SpaceOccupied = objMemberShip.SpaceOccupied;
+						objConfigMemberShip.SpaceProvided = objMemberShip.SpaceAllocated;
+						objConfigMemberShip.ValidUpto = objMemberShip.ExpirationDate;
+						objConfig.SetMemberShipConfiguration(objConfigMemberShip);
+						objConfig.Save();
+					}
+					MemberShipStatus enStatus = objMemberShip == null ? MemberShipStatus.Expired : MemberShipStatus.Active;
 					MemberShipStatusHandler objHandler = OnGetMemberShipStatus;
 					if (objHandler != null)
 						objHandler(enStatus);

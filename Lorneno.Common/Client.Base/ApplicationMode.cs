@@ -5,7 +5,8 @@ namespace Lorneno.Client.Base
     /// OpenModel), the backup/archive mix (OnLine, OffLine, Hybrid, NormalBackup and its
     /// variants, WindowsClient...), the scope of a search (ONLINE_ONLY, OFFLINE_ONLY, BOTH) and
     /// the machine mode read from the registry (Normal, Demo, Remote). Unknown is the value of a
-    /// mode not yet set.
+    /// mode not yet set. The agent's versions name the one edition this client is, the online
+    /// backup together with the archival engine, differently: those names share Hybrid's value.
     /// </summary>
     public enum ApplicationMode
     {
@@ -14,16 +15,11 @@ namespace Lorneno.Client.Base
         OffLine,
         Hybrid,
         NormalBackup,
-        Normalbackup_AllBackup,
         Normalbackup_Archive,
-        WindowsClient,
         WindowsClientPCE,
         Backup,
-        RestoreAndBackup,
-        Enterprise,
         World,
         Deluxe,
-        Individual,
         OpenModel,
         PCE,
         PCEPAE,
@@ -32,6 +28,11 @@ namespace Lorneno.Client.Base
         BOTH,
         Normal,
         Demo,
-        Remote
+        Remote,
+        Normalbackup_AllBackup = Hybrid,
+        WindowsClient = Hybrid,
+        RestoreAndBackup = Hybrid,
+        Enterprise = Hybrid,
+        Individual = Hybrid
     }
 }

@@ -1,17 +1,18 @@
 namespace Lorneno.Client.Base
 {
     /// <summary>
-    /// The outcome of a sign-in that did not succeed.
+    /// The outcome of a sign-in that did not succeed. The first-run wizard and the login panel name
+    /// the same outcomes differently; each pair shares one value.
     /// </summary>
     public enum LoginStatus
     {
         Failed = 0,
         WrongCredentials,
-        InvalidLoginCredentials,
-        InvalidWebServicePassword,
         AccountDeactivated,
-        AccountDeActivated,
         ServerNotRunning,
-        UnknownError
+        InvalidLoginCredentials = WrongCredentials,
+        InvalidWebServicePassword = Failed,
+        AccountDeActivated = AccountDeactivated,
+        UnknownError = ServerNotRunning
     }
 }

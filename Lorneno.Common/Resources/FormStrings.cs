@@ -181,15 +181,15 @@ namespace Lorneno.Client.Resources
         public static string CustomizeLorneno_btnLornenoSchedule { get { return "Schedule"; } }
         public static string CustomizeLorneno_btnProxyDetails { get { return "Advanced Options"; } }
         public static string CustomizeLorneno_btnWatchLocations { get { return "Watch Locations"; } }
-        public static string CustomizeLorneno_cmbLornenoScheduler_Item0 { get { return "2 Hours"; } }
-        public static string CustomizeLorneno_cmbLornenoScheduler_Item1 { get { return "3 Hours"; } }
-        public static string CustomizeLorneno_cmbLornenoScheduler_Item2 { get { return "4 Hours"; } }
-        public static string CustomizeLorneno_cmbLornenoScheduler_Item3 { get { return "6 Hours"; } }
-        public static string CustomizeLorneno_cmbLornenoScheduler_Item4 { get { return "12 Hours"; } }
-        public static string CustomizeLorneno_cmParkingScheduler_Item0 { get { return "30 Minutes"; } }
-        public static string CustomizeLorneno_cmParkingScheduler_Item1 { get { return "45 Minutes"; } }
-        public static string CustomizeLorneno_cmParkingScheduler_Item2 { get { return "60 Minutes"; } }
-        public static string CustomizeLorneno_cmParkingScheduler_Item3 { get { return "90 Minutes"; } }
+        public static string CustomizeLorneno_cmbLornenoScheduler_Item0 { get { return "5 Minutes"; } }
+        public static string CustomizeLorneno_cmbLornenoScheduler_Item1 { get { return "15 Minutes"; } }
+        public static string CustomizeLorneno_cmbLornenoScheduler_Item2 { get { return "1 Hour"; } }
+        public static string CustomizeLorneno_cmbLornenoScheduler_Item3 { get { return "3 Hours"; } }
+        public static string CustomizeLorneno_cmbLornenoScheduler_Item4 { get { return "24 Hours"; } }
+        public static string CustomizeLorneno_cmParkingScheduler_Item0 { get { return "15 Minutes"; } }
+        public static string CustomizeLorneno_cmParkingScheduler_Item1 { get { return "30 Minutes"; } }
+        public static string CustomizeLorneno_cmParkingScheduler_Item2 { get { return "45 Minutes"; } }
+        public static string CustomizeLorneno_cmParkingScheduler_Item3 { get { return "60 Minutes"; } }
         public static string CustomizeLorneno_gbFileTypes { get { return "File Types"; } }
         public static string CustomizeLorneno_gbLornenoSchedule { get { return "Schedule"; } }
         public static string CustomizeLorneno_gbProxyDetails { get { return "Advanced Options"; } }

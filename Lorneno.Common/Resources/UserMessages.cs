@@ -219,7 +219,7 @@ namespace Lorneno.Client.Resources
         public static string GLOBALS_GOODSTATUS { get { return "All your files are backed up."; } }
         public static string GLOBALS_HALF_DAY { get { return "12 hours"; } }
         public static string GLOBALS_KB { get { return "KB"; } }
-        public static string GLOBALS_LORNENO_NOW { get { return "Lorneno Now"; } }
+        public static string GLOBALS_LORNENO_NOW { get { return "Back Up Now"; } }
         public static string GLOBALS_LORNENO_RESCAN { get { return "Rescan"; } }
         public static string GLOBALS_LORNENO_STOP_ARBUSSING { get { return "Stop Lorneno"; } }
         public static string GLOBALS_LORNENO_STOP_RESCAN { get { return "Stop Rescan"; } }
@@ -255,7 +255,7 @@ namespace Lorneno.Client.Resources
         public static string INFO_APP_EXIT_ARBUSSING { get { return "Lorneno is backing up your files."; } }
         public static string INFO_APP_EXIT_QUESTION { get { return "Do you want to exit?"; } }
         public static string INFO_APP_EXIT_RECOMMENDATION { get { return "We recommend that you let the backup finish. Do you want to exit anyway?"; } }
-        public static string INFO_APP_EXIT_WARNING { get { return "A task is still running. Do you want to exit anyway?"; } }
+        public static string INFO_APP_EXIT_WARNING { get { return "Some of your files are not backed up yet. Do you want to back them up now?"; } }
         public static string INFO_MOUNTWATCHLOCATION_ALREADY { get { return "You have already mapped"; } }
         public static string INFO_MOUNTWATCHLOCATION_ALREADY1 { get { return ". Choose another location."; } }
         public static string INFO_SPACE_EXCEEDED { get { return "The files you selected need more space than is left in your online storage."; } }

@@ -32,10 +32,16 @@ namespace MBKAlertLib
 		/// <param name="height">Height of the alert.</param>
 		/// <param name="locale">Locale of the texts.</param>
 		/// <returns>The 1-based position of the pressed button, or null when the alert was closed.</returns>
+		/// <remarks>Called from any thread, as a COM server is; the alert is shown on the thread of the
+		/// program's user interface (the thread of its first form).</remarks>
 		public object ShowAlert(string alertTypeID, string alertTypeName, string alertGroupID, string alertGroupName,
 			string title, string detail, int priority, bool topMost, string action1, string action2, string action3,
 			string action4, int width, int height, string locale)
 		{
+			Form uiForm = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+			if (uiForm != null && uiForm.InvokeRequired)
+				return uiForm.Invoke(new Func<object>(delegate { return ShowAlert(alertTypeID, alertTypeName, alertGroupID,
+					alertGroupName, title, detail, priority, topMost, action1, action2, action3, action4, width, height, locale); }));
 			object result = null;
 			using (Form frmAlert = new Form())
 			{
@@ -68,6 +74,7 @@ namespace MBKAlertLib
 					btnAction.Text = actions[i];
 					btnAction.AutoSize = true;
 					int position = i + 1;
+					btnAction.Name = "btnAction" + position;
 					btnAction.Click += delegate { result = position; frmAlert.Close(); };
 					pnlActions.Controls.Add(btnAction);
 				}

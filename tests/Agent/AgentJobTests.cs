@@ -129,7 +129,7 @@ namespace Lorneno.Tests.Agent
         }
 
         [Fact]
-        public void ExitFromTheTrayEndsTheProgramWithItsSettingsSaved()
+        public void ExitFromTheTrayAsksThenEndsTheProgramWithItsSettingsAndEndTimeSaved()
         {
             using (var server = new StandIn())
             using (var agent = new AgentProcess(server))
@@ -137,14 +137,40 @@ namespace Lorneno.Tests.Agent
                 server.SetMemberShip(1 << 30, new DateTime(2031, 5, 1));
                 agent.Start();
                 Assert.True(agent.IsUp());
+                DateTime beforeExit = DateTime.Now.AddSeconds(-1);
 
                 Assert.Equal("ok", agent.Ask("exit"));
+                Assert.True(AgentProcess.Until(() => agent.Ask("box").StartsWith(UserMessages.INFO_APP_EXIT_QUESTION), 20000));
+                Assert.False(agent.HasExited(1000));
+                Assert.Equal("ok", agent.Ask("answer"));
 
                 Assert.True(agent.HasExited(30000));
                 Assert.Equal(0, agent.ExitCode);
                 var config = Lorneno.Client.BusinessObjects.ConfigurationManager.CreateConfiguration(Path.Combine(agent.AppData, "Config.xml"));
                 config.Load();
                 Assert.Equal(new DateTime(2031, 5, 1), config.GetMemberShipConfiguration().ValidUpto.Date);
+                Assert.True(File.GetLastWriteTime(Path.Combine(agent.AppData, "MonitorInfo.xml")) >= beforeExit);
+            }
+        }
+
+        [Theory]
+        [InlineData(30, true)]
+        [InlineData(0, false)]
+        public void TheNoBackupAlertShowsAfterTheStartScanOnlyWhenTheLastBackupIsOlderThanTheSetDays(int daysSinceBackup, bool shown)
+        {
+            using (var server = new StandIn())
+            using (var agent = new AgentProcess(server))
+            {
+                server.SetMemberShip(1 << 30, DateTime.UtcNow.AddYears(1));
+                var scheduler = agent.Config.GetSchedulerConfiguration();
+                scheduler.LastArbussed = DateTime.UtcNow.AddDays(-daysSinceBackup).AddHours(-1);
+                agent.Config.SetSchedulerConfiguration(scheduler);
+                agent.Config.Save();
+                agent.Start();
+
+                Assert.True(agent.IsUp());
+                string detail = string.Format(UserMessages.ALERT_NO_BACKUP_DETAIL, 1);
+                Assert.Equal(shown, AgentProcess.Until(() => agent.Ask("alert").Contains(detail), 15000));
             }
         }
     }

@@ -107,6 +107,8 @@ namespace Lorneno.Tests.Agent
                     setting.SetAttribute("value", RijndaelCryptoHelper.Encrypt(site + key.Replace("ServiceAddress", string.Empty).ToLower() + ".asmx", crypto));
                 else if (key == "CheckForUpdate")
                     setting.SetAttribute("value", "false");
+                else if (key == "DaysOfNoBackup")
+                    setting.SetAttribute("value", "1");
             }
             config.Save(Path.Combine(Folder, "AgentRunner.exe.config"));
         }

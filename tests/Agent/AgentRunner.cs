@@ -59,6 +59,19 @@ static class AgentRunner
 					return "none";
 				new Thread(delegate() { Thread.Sleep(500); box.BeginInvoke(new MethodInvoker(delegate { Press(box); })); }).Start();
 				return "ok";
+			case "box":
+				// The text of the open message box.
+				Form question = Find("MessageBoxForm");
+				return question == null ? "none" : (string)question.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(question);
+			case "alert":
+				// The texts of the open alert (the alert manager's plain form), or none.
+				Form alert = Find("Form");
+				if (alert == null)
+					return "none";
+				string texts = string.Empty;
+				foreach (Control control in alert.Controls)
+					texts += control.Text + ";";
+				return texts;
 			case "size":
 				// The size the backup list holds for the file of the path that follows.
 				LornenoFile listed = Lorneno.Client.BusinessObjects.LornenoListManager.CreateLornenoListManager().GetLornenoFileByPath(argument);

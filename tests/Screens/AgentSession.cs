@@ -135,6 +135,8 @@ namespace Lorneno.Tests.Screens
             if (!Driver.WaitFor(IsIdle, 60000))
                 throw new TimeoutException("The agent stayed busy.");
             MainPanel panel = Agent.CreateMainPanel();
+            // Disposed by the test as the window is when closed: the agent lets go of it.
+            panel.Disposed += delegate { typeof(LornenoAgent).GetField("frmMainPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Agent, null); };
             panel.Show();
             Application.DoEvents();
             return panel;

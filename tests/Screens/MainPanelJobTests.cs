@@ -155,5 +155,25 @@ namespace Lorneno.Tests.Screens
             Assert.Equal(5 * 60000.0, Driver.Get<ExtendedTimer>(session.Agent, "objArbussingTimer").Interval);
             Assert.Equal(5 * 60000.0, ConfigurationManager.CreateConfiguration(Lorneno.Common.Helper.GetConfigXMLPath()).GetSchedulerConfiguration().ArbussingInterval);
         }
+
+        [Fact]
+        public void TheShredderDropsTheWatchersAtItsStartMutexAndReEngagesThemAtItsEndMutex()
+        {
+            WatchManager watches = LornenoAgentHelper.Create().CreateWatchManager();
+            int engaged = watches.GetWatchers().Length;
+            Assert.True(engaged > 0);
+            using (var end = new System.Threading.Mutex(true, "SHRED_DRV_END"))
+            {
+                using (var start = new System.Threading.Mutex(true, "SHRED_DRV_START"))
+                {
+                    // The agent's shredder thread looks for the start mutex twice a second.
+                    System.Threading.Thread.Sleep(1500);
+                    start.ReleaseMutex();
+                }
+                Assert.True(Driver.WaitFor(() => watches.GetWatchers().Length == 0));
+                end.ReleaseMutex();
+            }
+            Assert.True(Driver.WaitFor(() => watches.GetWatchers().Length == engaged));
+        }
     }
 }

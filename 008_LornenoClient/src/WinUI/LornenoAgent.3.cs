@@ -205,6 +205,10 @@ namespace Lorneno.Client.WinUI
             SetArbussingInterval(objInterval);
             SetNextLornenoTime();
             StartArbussingTimer();
+            ConfigureLorneno frmConfigure = cmd.State as ConfigureLorneno;
+            cmd.State = null;
+            if (frmConfigure != null)
+                ApplySettings(frmConfigure);
         }
 
         /// <summary>
@@ -496,6 +500,9 @@ namespace Lorneno.Client.WinUI
                             // resolver's value for that path.
                             bool bCreateFolderPath = (bool)objMountWatchLocations[objLocationPath];
                             htWatchLocationToBeCreated[objLocationPath] = bCreateFolderPath;
+                            // The folder mapped to is a valid target: made now, as the restore
+                            // makes a missing folder, so that the files are resolved into it.
+                            Directory.CreateDirectory((string)objLocationPath);
                         }
                         objPR = new ParkingResolver();
                         // The files kept after mounting are resolved again. Writable and

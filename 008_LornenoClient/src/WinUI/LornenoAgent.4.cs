@@ -1032,10 +1032,16 @@ namespace Lorneno.Client.WinUI
 
         public void WorkOfflineHandler(Command cmd)
         {
+            // As a disconnection does: working offline ends working online.
+            if (objCmdMgr.IsCommandRunning(ApplicationCommand.WorkOnline))
+                FinishCommand(ApplicationCommand.WorkOnline);
         }
 
         public void WorkOnlineHandler(Command cmd)
         {
+            // As a connection does: working online ends working offline.
+            if (objCmdMgr.IsCommandRunning(ApplicationCommand.WorkOffline))
+                FinishCommand(ApplicationCommand.WorkOffline);
         }
 
         private void InitSynchronizer()

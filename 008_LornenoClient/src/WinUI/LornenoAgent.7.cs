@@ -583,6 +583,7 @@ namespace Lorneno.Client.WinUI
 							objLornenoListMgr.UpdateLornenoFiles(objLornenoFilesToUpdate);
 					}
 				}
+			DropServerDeletedFiles();
 			// Reached on every path, so the deletion command finishes even when both lists are
 			// null.
 			this.FinishCommand(ApplicationCommand.DeletingServerFiles);

@@ -127,7 +127,7 @@ namespace Lorneno.Client.WinUI
 		public LornenoAgent()
 		{
 			InitializeComponent();
-			objApplicationMode = Globals.GetApplicationMode();
+			objApplicationMode = ApplicationMode.Hybrid;
 			objResReader = new ResReader("Lorneno.Client.Resources.LornenoRes", Assembly.GetAssembly(typeof(Lorneno.Client.Resources.CultureProvider)));
 			SystemEvents.SessionEnding += new SessionEndingEventHandler(SystemEvents_SessionEnding);
 		}
@@ -312,6 +312,69 @@ namespace Lorneno.Client.WinUI
 				return;
 			}
 			niLorneno_DoubleClick(sender, e);
+		}
+
+		#endregion
+
+		#region Changes made in the settings and on the server
+
+		/// <summary>
+		/// Applies the backup settings ConfigureLorneno saved (its change sets, handed on by the
+		/// Customizing command): removed and newly excluded folders and removed file types stop
+		/// being watched and leave the backup list; new file types and folders are watched and
+		/// scanned into it (a full scan when both changed).
+		/// </summary>
+		private void ApplySettings(ConfigureLorneno frmConfigure)
+		{
+			foreach (WatchLocation objWatch in frmConfigure.WatchLocationsToRemove)
+			{
+				DeleteWatch(objWatch);
+				objLornenoListMgr.DeleteLornenoFilesByWatchLocation(objWatch);
+			}
+			foreach (WatchLocation objWatch in frmConfigure.ExcludedWatchLocationsToAdd)
+			{
+				AddExcludedWatchLocations(objWatch);
+				objLornenoListMgr.DeleteLornenoFilesByWatchLocation(objWatch);
+			}
+			if (frmConfigure.AllowedFiltersToRemovePermanent.Count > 0)
+			{
+				DeleteFilters(frmConfigure.AllowedFiltersToRemovePermanent);
+				objLornenoListMgr.DeleteLornenoFileByTypePermanently(frmConfigure.AllowedFiltersToRemovePermanent);
+			}
+			AddFilters(frmConfigure.AllowedFiltersToAdd);
+			foreach (WatchLocation objWatch in frmConfigure.WatchLocationsToAdd)
+				AddWatcher(objWatch);
+
+			bool bNewLocations = frmConfigure.WatchLocationsToAdd.Count > 0;
+			bool bNewFilters = frmConfigure.AllowedFiltersToAdd.Count > 0;
+			if (bNewLocations || bNewFilters)
+			{
+				WatchLocation[] arrLocations = new WatchLocation[frmConfigure.WatchLocationsToAdd.Count];
+				frmConfigure.WatchLocationsToAdd.CopyTo(arrLocations, 0);
+				Globals.arrSelectiveScanLocations = bNewLocations && !bNewFilters ? arrLocations : null;
+				Globals.arrFilters = bNewFilters && !bNewLocations ? frmConfigure.AllowedFiltersToAdd.ToArray() : null;
+				StartCommand(ApplicationCommand.Scanning);
+			}
+		}
+
+		/// <summary>
+		/// The files just deleted on the server leave the parking and modified lists, which the
+		/// main window shows when the deletion command finishes.
+		/// </summary>
+		private void DropServerDeletedFiles()
+		{
+			foreach (LornenoFile[] arrFiles in new LornenoFile[][] { Globals.arrSelectiveServerDeletionParkingFiles, Globals.arrSelectiveServerDeletionModifiedFiles })
+			{
+				if (arrFiles == null)
+					continue;
+				LornenoFilesEx objDeleted = new LornenoFilesEx();
+				foreach (LornenoFile objFile in arrFiles)
+					objDeleted.Add(objFile);
+				if (Globals.arrParkingFiles != null)
+					DeleteParkingFiles(objDeleted);
+				if (Globals.arrModifiedFiles != null)
+					DeleteModifiedFiles(objDeleted);
+			}
 		}
 
 		#endregion

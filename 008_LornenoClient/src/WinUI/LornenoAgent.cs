@@ -636,6 +636,9 @@ namespace Lorneno.Client.WinUI
                     // Blocks until whichever process owns the start mutex releases or abandons it.
                     // Only then are the watchers torn down.
                     objMre_START.WaitOne();
+                    // Released as soon as it is taken, so that a closed start mutex is gone and the
+                    // next pass waits for the shredder's next run (Mono keeps a mutex its owner closed).
+                    objMre_START.ReleaseMutex();
                     objMre_START.Close();
                     
 
@@ -687,6 +690,7 @@ namespace Lorneno.Client.WinUI
                     // owner lets go, and only then are the watchers put back.
                     objMre_END = new System.Threading.Mutex(false, SHRED_DRV_END,out endCreated);
                     objMre_END.WaitOne();
+                    objMre_END.ReleaseMutex();
 
                     //restore watchers
                     if (((objApplicationMode == ApplicationMode.Normalbackup_AllBackup) || (objApplicationMode == ApplicationMode.Normalbackup_Archive)))

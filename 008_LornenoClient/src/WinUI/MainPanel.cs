@@ -496,8 +496,10 @@ namespace Lorneno.Client.WinUI
 				return;
 			try
 			{
+				// Saved settings go to the agent with the command, whose end applies them.
 				using (ConfigureLorneno frmConfigure = new ConfigureLorneno())
-					frmConfigure.ShowDialog(this);
+					if (frmConfigure.ShowDialog(this) == DialogResult.OK)
+						cmd.State = frmConfigure;
 			}
 			finally
 			{
