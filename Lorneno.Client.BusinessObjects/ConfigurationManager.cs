@@ -141,7 +141,7 @@ namespace Lorneno.Client.BusinessObjects
             objConfiguration.Filters = new ConfigFilter[0];
 
             // Each name is the appSettings key of the service's encrypted address.
-            string[] arrServiceNames = new string[] { "BackupServiceAddress", "CollaborationServiceAddress", "MyLornenoServiceAddress" };
+            string[] arrServiceNames = new string[] { "BackupServiceAddress", "CollaborationServiceAddress", "MyLornenoServiceAddress", "PublishingServiceAddress" };
             objConfiguration.WebConnections = new ConfigWebConnection[arrServiceNames.Length];
             for (int i = 0; i < arrServiceNames.Length; i++)
             {

@@ -637,10 +637,14 @@ namespace Lorneno.Client.BusinessObjects
 
 		/// <summary>
 		/// The files in the state; LornenoNone stands for every file still to back up (any
-		/// state but ARBUSSED), the files GetUnArbussedData counts.
+		/// state but ARBUSSED), the files GetUnArbussedData counts. PROCESSED (publish),
+		/// SharedFiles (quick share) and Waiting2BeSent (rich share) stand for the files those
+		/// screens may offer: the backed-up ones.
 		/// </summary>
 		public LornenoFilesEx GetLornenoFiles(LornenoFileState state)
 		{
+			if(state == LornenoFileState.PROCESSED || state == LornenoFileState.SharedFiles || state == LornenoFileState.Waiting2BeSent)
+				state = LornenoFileState.ARBUSSED;
 			if(state == LornenoFileState.LornenoNone)
 				return Select(_Files, delegate(LornenoFile file) { return file.FileState != LornenoFileState.ARBUSSED; });
 			return Select(_Files, delegate(LornenoFile file) { return file.FileState == state; });

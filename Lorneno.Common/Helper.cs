@@ -95,11 +95,19 @@ namespace Lorneno.Common
         }
 
         /// <summary>
-        /// Whether sEmail has the form name@domain.tld.
+        /// Whether sEmail has the form name@domain.tld: each address of it, when it is a list
+        /// separated by ',' or ';' (as the To field of the share screens is).
         /// </summary>
         public static bool IsvalidEmailFormat(string sEmail)
         {
-            return sEmail != null && Regex.IsMatch(sEmail, @"^[\w.%+'-]+@[\w-]+(\.[\w-]+)*\.[A-Za-z]{2,}$");
+            if (sEmail == null)
+                return false;
+            foreach (string sAddress in sEmail.Split(',', ';'))
+            {
+                if (!Regex.IsMatch(sAddress.Trim(), @"^[\w.%+'-]+@[\w-]+(\.[\w-]+)*\.[A-Za-z]{2,}$"))
+                    return false;
+            }
+            return true;
         }
 
         private static string CreatedDirectory(string path)

@@ -278,13 +278,19 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 			return arrPatterns.Length > 0 ? arrPatterns[0] : null;
 		}
 
+		/// <summary>
+		/// Saves a new pattern; its Misc1 keeps the time it was saved (UTC, round-trip form), from
+		/// which the Scheduler counts before the job's first full run.
+		/// </summary>
 		public void AddRecurrencePattern(FullRecurrencePattern objFullRecurrencePattern)
 		{
+			objFullRecurrencePattern.Misc1 = DateTime.UtcNow.ToString("o");
 			Run(delegate { _DBManager.Insert(objFullRecurrencePattern); return 0; });
 		}
 
 		public void UpdateRecurrencePattern(FullRecurrencePattern objFullRecurrencePattern)
 		{
+			objFullRecurrencePattern.Misc1 = DateTime.UtcNow.ToString("o");
 			Run(delegate { return _DBManager.Update(objFullRecurrencePattern); });
 		}
 

@@ -7,8 +7,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 	/// When the archival job runs next, in local time, from its recurrence patterns: a full run
 	/// at the pattern's hour and minute every day, on the chosen days of the week (DaysOfWeek
 	/// holds their numbers, Sunday 0) or on a date of the month (the month's last day when it is
-	/// shorter); an incremental run every HoursAfterFull hours or DaysAfterFull days after the
-	/// last full run. DateTime.MinValue when no run is due by the patterns.
+	/// shorter), the first such time after the last full run (before the first, after the time
+	/// the schedule was saved); an incremental run HoursAfterFull hours or DaysAfterFull days
+	/// after the last run, once a full run was made. A time already past is due.
+	/// DateTime.MinValue when no run is due by the patterns.
 	/// </summary>
 	public class Scheduler
 	{
@@ -39,7 +41,13 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 			if(objJob == null || objJob.RecurrencePatternID == null)
 				return DateTime.MinValue;
 			FullRecurrencePattern objPattern = objManager.GetRecurrencePattern(objJob.RecurrencePatternID);
-			return objPattern == null ? DateTime.MinValue : GetNextFullTime(objPattern, DateTime.Now);
+			if(objPattern == null)
+				return DateTime.MinValue;
+			DateTime dtLastFull = objManager.GetLastFullArchivalTime(sArchivalJobID);
+			DateTime dtSaved;
+			if(!DateTime.TryParse(objPattern.Misc1, null, System.Globalization.DateTimeStyles.RoundtripKind, out dtSaved))
+				dtSaved = DateTime.Now;
+			return GetNextFullTime(objPattern, dtLastFull != DateTime.MinValue ? dtLastFull.ToLocalTime() : dtSaved.ToLocalTime());
 		}
 
 		public DateTime GetNextIncrementalArchivalTime(string sArchivalJobID)
@@ -56,11 +64,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.BusinessObjects
 				? TimeSpan.FromHours(objPattern.HoursAfterFull) : TimeSpan.FromDays(objPattern.DaysAfterFull);
 			if(tsInterval <= TimeSpan.Zero)
 				return DateTime.MinValue;
-			DateTime dtNow = DateTime.Now;
-			DateTime dtNext = dtLastFull.ToLocalTime() + tsInterval;
-			if(dtNext <= dtNow)
-				dtNext += TimeSpan.FromTicks(((dtNow - dtNext).Ticks / tsInterval.Ticks + 1) * tsInterval.Ticks);
-			return dtNext;
+			return objManager.GetLastArchivalTime(sArchivalJobID).ToLocalTime() + tsInterval;
 		}
 
 		private static ArchivalJob GetJob(ArchivalJobManager objManager, string sArchivalJobID)

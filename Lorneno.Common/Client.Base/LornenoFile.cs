@@ -163,6 +163,14 @@ namespace Lorneno.Client.Base
             return bChanged;
         }
 
+        /// <summary>
+        /// The file's name, as a list showing the file reads it.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public object Clone()
         {
             return this.MemberwiseClone();

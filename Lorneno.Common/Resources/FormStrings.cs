@@ -275,7 +275,7 @@ namespace Lorneno.Client.Resources
         public static string DestinationMedia_lnkNetworkLocation { get { return "Select Network Location"; } }
         public static string DestinationMedia_lnkQuickArchive { get { return "Select CD/DVD Writer"; } }
         public static string DestinationMedia_Text { get { return "Archival Media"; } }
-        public static string DestinationMedia_txtSelectedLocation { get { return "No location selected"; } }
+        public static string DestinationMedia_txtSelectedLocation { get { return ""; } }
         public static string EULA_btnAccept { get { return "Accept"; } }
         public static string EULA_btnDecline { get { return "Decline"; } }
         public static string EULA_Text { get { return "Terms of Use"; } }

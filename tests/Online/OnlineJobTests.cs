@@ -61,6 +61,34 @@ namespace Lorneno.Tests.Online
         }
 
         [Fact]
+        public void TheMembershipAskedAfterABackupKeepsTheSpaceUsedInTheSettings()
+        {
+            using (var server = new StandIn())
+            {
+                Member member = server.SignIn();
+                server.SetMemberShip(10000000, DateTime.UtcNow.AddDays(30));
+                BackUp(NewListFile(NewFolder(), "used.txt", Content(40000, 3)));
+
+                var answered = new ManualResetEvent(false);
+                ServiceManager.MemberShipStatusHandler told = s => answered.Set();
+                ServiceManager.OnGetMemberShipStatus += told;
+                try
+                {
+                    new ServiceManager().GetMemberShip(member);
+                    Await(answered);
+                }
+                finally
+                {
+                    ServiceManager.OnGetMemberShipStatus -= told;
+                }
+                ConfigMemberShip kept = ConfigurationManager.CreateConfiguration().GetMemberShipConfiguration();
+                Assert.Equal(10000000, kept.SpaceProvided);
+                Assert.True(kept.SpaceOccupied > 0);
+                Assert.Equal(kept.SpaceProvided - kept.SpaceOccupied, kept.SpaceLeft);
+            }
+        }
+
+        [Fact]
         public void ADeviceIsRegisteredAndListed()
         {
             using (var server = new StandIn())

@@ -27,6 +27,37 @@ namespace Lorneno.Tests.PersonalArchivalEngine
         }
 
         [Fact]
+        public void AScheduledRunFallsDueFromTheTimeTheScheduleWasSavedOrFromTheLastRun()
+        {
+            ArchivalJobManager manager = Reset();
+            string source = NewFolder();
+            Write(source, "a.txt", "alpha");
+            ArchivalJob job = SetUp(manager, source, MediaType.HardDisk, NewFolder());
+            DateTime daily = DateTime.Now.AddMinutes(-30);
+            manager.AddRecurrencePattern(new FullRecurrencePattern { FullRecurrencePatternID = "d", RecurrencePatternType = RecurrencPatternType.Daily,
+                Hours = daily.Hour, Minutes = daily.Minute });
+            manager.AddIncrementalRecurrencePattern(new IncrementalRecurrencePattern { IncrementalRecurrencePatternID = "d",
+                IncrementalRecurrencePatternType = IncrementalRecurrencePatternType.Hourly, HoursAfterFull = 1 });
+            job.RecurrencePatternID = "d";
+            manager.UpdateArchivalJob(job);
+            Scheduler scheduler = Scheduler.CreateScheduler();
+            // Saved just now: the daily time comes round tomorrow.
+            Assert.True(scheduler.GetNextFullArchivalTime(job.ArchivalJobID) > DateTime.Now);
+
+            // Saved two days ago and never run: the daily time has come round since.
+            DBManager db = DBManager.CreateInstance(DBManager.GetPAEConnectionString());
+            db.Execute("UPDATE FULLRECURRENCEPATTERN SET MISC1 = @p0", DateTime.UtcNow.AddDays(-2).ToString("o"));
+            Assert.True(scheduler.GetNextFullArchivalTime(job.ArchivalJobID) <= DateTime.Now);
+
+            new ArchivalEngine().Archive(ArchivalType.Full, false);
+            Assert.True(scheduler.GetNextFullArchivalTime(job.ArchivalJobID) > DateTime.Now);
+            Assert.True(scheduler.GetNextIncrementalArchivalTime(job.ArchivalJobID) > DateTime.Now);
+            // The full run is two hours old: the hourly incremental one is due.
+            db.Execute("UPDATE ARCHIVALJOBHISTORY SET ARCHIVALSETWRITETIME = @p0", DateTime.UtcNow.AddHours(-2));
+            Assert.True(scheduler.GetNextIncrementalArchivalTime(job.ArchivalJobID) <= DateTime.Now);
+        }
+
+        [Fact]
         public void AnIncrementalRunWithNothingChangedWritesNoArchive()
         {
             ArchivalJobManager manager = Reset();

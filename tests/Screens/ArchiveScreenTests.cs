@@ -36,5 +36,56 @@ namespace Lorneno.Tests.Screens
                 Assert.Equal("quarterly figures", File.ReadAllText(file));
             }
         }
+
+        [Fact]
+        public void AFileWhoseFolderIsGoneIsRestoredIntoTheFolderMappedForIt()
+        {
+            var manager = PAETestSupport.Reset();
+            string source = LocalTestSupport.NewFolder(), mapped = source + "-mapped";
+            LocalTestSupport.Write(source, "report.txt", "quarterly figures");
+            PAETestSupport.SetUp(manager, source, MediaType.HardDisk, LocalTestSupport.NewFolder());
+            using (var panel = new MainPanel(ApplicationMode.Demo, 1))
+            {
+                panel.Show();
+                Driver.Answer<ConfirmArchival>(f => Driver.Click(Driver.Get<Control>(f, "btnContinue")));
+                Driver.Click(Driver.Menu(panel, FormStrings.MainPanel_mnuArchiveNow));
+                ListView archived = Driver.Get<ListView>(panel, "lvwArchive");
+                Assert.True(Driver.WaitFor(() => archived.Items.Count == 1));
+
+                Directory.Delete(source, true);
+                Driver.Select(archived, item => true);
+                Driver.Answer<Lorneno.Client.PersonalArchivalEngine.WinUI.MountWatchLocationPanel>(f =>
+                {
+                    Driver.Get<ListView>(f, "lvwWatchLocations").Items[0].SubItems[1].Text = mapped + Path.DirectorySeparatorChar;
+                    Driver.Click(Driver.Get<Control>(f, "btnOK"));
+                });
+                Driver.Click(Driver.Menu(panel, FormStrings.MainPanel_mnuRestore));
+                Assert.Equal("quarterly figures", File.ReadAllText(Path.Combine(mapped, "report.txt")));
+            }
+        }
+
+        [Fact]
+        public void ADiscRunAsksForTheDiscsTheSizeNeedsInMegabytes()
+        {
+            var manager = PAETestSupport.Reset();
+            string source = LocalTestSupport.NewFolder();
+            LocalTestSupport.Write(source, "small.txt", new string('x', 1024));
+            LocalTestSupport.Write(source, "large.txt", new string('x', 1536 * 1024));
+            PAETestSupport.SetUp(manager, source, MediaType.CDRW, "CD-RW writer");
+            using (var panel = new MainPanel(ApplicationMode.Demo, 1))
+            {
+                panel.Show();
+                int discs = 0;
+                Driver.Answer<ConfirmArchival>(f =>
+                {
+                    discs = (int)typeof(ConfirmArchival).GetField("iCDMediaRequired", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+                    Driver.Click(Driver.Get<Control>(f, "btnCancel"));
+                });
+                Driver.Click(Driver.Menu(panel, FormStrings.MainPanel_mnuArchiveNow));
+                // The test's CDSize is 1 MB: 1.5 MB and 1 KB take two discs.
+                Assert.True(Driver.WaitFor(() => discs != 0));
+                Assert.Equal(2, discs);
+            }
+        }
     }
 }

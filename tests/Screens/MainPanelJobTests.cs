@@ -136,6 +136,8 @@ namespace Lorneno.Tests.Screens
                 Select(panel, "lvwParking", parked);
                 Click(panel, FormStrings.MainPanel_tbtnDeleteOnServer);
                 Assert.True(Driver.WaitFor(() => OnServer(parked) == null && !IsRunning(ApplicationCommand.DeletingServerFiles)));
+                Assert.Null(Globals.arrParkingFiles[parked.LornenoFileID]);
+                Assert.True(Driver.WaitFor(() => !Driver.Get<ListView>(panel, "lvwParking").Items.Cast<ListViewItem>().Any(i => ((LornenoFile)i.Tag).LornenoFileID == parked.LornenoFileID)));
             }
         }
 
@@ -174,6 +176,69 @@ namespace Lorneno.Tests.Screens
                 end.ReleaseMutex();
             }
             Assert.True(Driver.WaitFor(() => watches.GetWatchers().Length == engaged));
+        }
+
+        [Fact]
+        public void AParkingFileWhoseFolderIsGoneIsRestoredIntoTheFolderMappedForIt()
+        {
+            string gone = Path.Combine(Path.GetTempPath(), "lorneno-gone-" + Guid.NewGuid().ToString("N")), mapped = gone + "-mapped";
+            Directory.CreateDirectory(gone);
+            LornenoFile parked = StandIn.NewListFile(gone, "moved.txt", System.Text.Encoding.UTF8.GetBytes("mapped back"));
+            StandIn.BackUp(parked);
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            list.DeleteLornenoFile(list.GetLornenoFile(parked.LornenoFileID));
+            Directory.Delete(gone, true);
+            Run(ApplicationCommand.RetrievingServerImage);
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Select(panel, "lvwParking", parked);
+                Driver.Answer<MountWatchLocationPanel>(f =>
+                {
+                    Driver.Get<ListView>(f, "lvwWatchLocations").Items[0].SubItems[1].Text = mapped + Path.DirectorySeparatorChar;
+                    Driver.Click(Driver.Get<Control>(f, "btnOK"));
+                });
+                Click(panel, FormStrings.MainPanel_tbtnRetrieve);
+                string restored = Path.Combine(mapped, "moved.txt");
+                Assert.True(Driver.WaitFor(() => File.Exists(restored) && !IsRunning(ApplicationCommand.RetrievingParkingFilesSelective)));
+                Assert.Equal("mapped back", File.ReadAllText(restored));
+            }
+        }
+
+        [Fact]
+        public void AFileTypeAddedInTheSettingsIsScannedIntoTheListAndLeavesItWhenRemoved()
+        {
+            string report = Path.Combine(session.Watched, "report.rtf");
+            File.WriteAllText(report, "a new type");
+            LornenoListManager list = LornenoListManager.CreateLornenoListManager();
+            foreach (bool added in new[] { true, false })
+            {
+                using (MainPanel panel = session.OpenMainPanel())
+                {
+                    Driver.Answer<ConfigureLorneno>(f =>
+                    {
+                        TreeView types = Driver.Get<TreeView>(Driver.Get<Control>(f, "ctlPCEFileTypes"), "tvwXMlTree");
+                        foreach (TreeNode category in types.Nodes)
+                            foreach (TreeNode type in category.Nodes)
+                                if (((System.Xml.XmlNode)type.Tag).Attributes["Name"].Value == "rtf")
+                                    type.Checked = added;
+                        Driver.Click(Driver.Get<Control>(f, "btnSave"));
+                    });
+                    Click(panel, FormStrings.MainPanel_tbtnCustomize);
+                    Assert.True(Driver.WaitFor(() => (list.GetLornenoFileByPath(report) != null) == added && AgentSession.IsIdle()));
+                }
+            }
+        }
+
+        [Fact]
+        public void WorkOfflineThenWorkOnlineBringsTheAgentBackOnline()
+        {
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Driver.Click(Driver.Menu(panel, FormStrings.MainPanel_mnuWorkOffline));
+                Assert.True(IsRunning(ApplicationCommand.WorkOffline) && !IsRunning(ApplicationCommand.WorkOnline));
+                Driver.Click(Driver.Menu(panel, FormStrings.MainPanel_mnuWorkOnline));
+                Assert.True(IsRunning(ApplicationCommand.WorkOnline) && !IsRunning(ApplicationCommand.WorkOffline));
+            }
         }
     }
 }

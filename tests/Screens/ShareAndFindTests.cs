@@ -77,14 +77,14 @@ namespace Lorneno.Tests.Screens
         }
 
         [Fact]
-        public void AQuickShareSendsTheSelectedFileToAnAddress()
+        public void AQuickShareSendsTheSelectedFileToTwoAddressesAndListsItAmongTheSharedFiles()
         {
             LornenoFile file = BackedUpFile("shared.txt", "for a friend");
             using (MainPanel panel = session.OpenMainPanel())
             {
                 Select(panel, file);
                 LornenoQuickShare share = Opened<LornenoQuickShare>(panel, FormStrings.MainPanel_mnuQuickShare);
-                Driver.Get<TextBox>(share, "txtTo").Text = "bob@example.org";
+                Driver.Get<TextBox>(share, "txtTo").Text = "carl@example.net,bob@example.org";
                 Driver.Get<TextBox>(share, "txtSubject").Text = "The file";
                 Driver.Get<CheckBox>(share, "chkCertify").Checked = true;
                 foreach (ListViewItem item in Driver.Get<ListView>(share, "lvwSelectedFiles").Items)
@@ -94,7 +94,14 @@ namespace Lorneno.Tests.Screens
                 Assert.True(Driver.WaitFor(() => message() != null));
                 var shares = session.Server.Storage.GetSharing(session.Server.MemberID).Shares;
                 Assert.Contains(shares, s => s.Share.Name == "The file" && s.Members.Any(m => m.EmailID == "bob@example.org")
-                    && s.Contents.Any(c => c.LornenoShareContentID == file.LornenoFileID));
+                    && s.Members.Any(m => m.EmailID == "carl@example.net") && s.Contents.Any(c => c.LornenoShareContentID == file.LornenoFileID));
+
+                if (!share.IsDisposed)
+                    share.Close();
+                LornenoQuickShare again = Opened<LornenoQuickShare>(panel, FormStrings.MainPanel_mnuQuickShare);
+                CheckedListBox shared = Driver.Get<CheckedListBox>(again, "clstSharedFiles");
+                Assert.True(Driver.WaitFor(() => shared.Items.Cast<object>().Any(i => shared.GetItemText(i) == "shared.txt")));
+                again.Close();
             }
         }
     }

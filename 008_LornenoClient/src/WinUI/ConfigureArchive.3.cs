@@ -600,6 +600,12 @@ namespace Lorneno.Client.WinUI
 					cmbQuickArchiveOptions.SelectedIndex = _objIncrementalRecurrencePatterns[0].HoursAfterFull - 1;					
 				}			
 			}
+			else
+			{
+				// No quick archive saved yet (a new job): the list is filled for the schedule
+				// shown, as its radio button does when it changes.
+				rbDaily_CheckedChanged(rbArchiveDaily.Checked ? rbArchiveDaily : rbArchiveMonthly.Checked ? rbArchiveMonthly : rbArchiveWeekly, null);
+			}
 		}
 
 		#endregion

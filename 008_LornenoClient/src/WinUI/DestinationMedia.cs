@@ -120,9 +120,10 @@ namespace Lorneno.Client.WinUI
 			string strAdminToolsDirectory=UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORY;
             string strAdminToolsDirectoryVista = UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORYVISTA;
             string strFontsDirectory=UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY;
-			// Each of these paths is built from the parent of a system folder plus a localized
-			// folder name. They are later used to reject forbidden destinations.
-			strFontsDir= Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)),strFontsDirectory);
+			// Each of these paths is built from the Windows folder or the parent of a system
+			// folder plus a localized folder name. They are later used to reject forbidden
+			// destinations.
+			strFontsDir= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows),strFontsDirectory);
 			strAdminToolsDir=Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)),strAdminToolsDirectory);
             
             // The Vista admin tools folder sits under CommonApplicationData itself, not its
@@ -182,7 +183,7 @@ namespace Lorneno.Client.WinUI
 			string strAdminToolsDirectory=UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORY;
             string strAdminToolsDirectoryVista = UserMessages.CUSTOMIZESETTINGS_ADMINTOOLSDIRECTORYVISTA;
             string strFontsDirectory = UserMessages.CUSTOMIZESETTINGS_FONTSDIRECTORY;
-			strFontsDir= Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)),strFontsDirectory);
+			strFontsDir= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows),strFontsDirectory);
 			strAdminToolsDir=Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)),strAdminToolsDirectory);
             
             strAdminToolsDirVista = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), strAdminToolsDirectoryVista);
@@ -281,8 +282,8 @@ namespace Lorneno.Client.WinUI
 					
 			lblConnectedMedia.Text=FormStrings.DestinationMedia_lblConnectedMedia;
 			lblNetworkLocation.Text=FormStrings.DestinationMedia_lblNetworkLocation;
-			// This sets the location label to its default text, which is non-empty. Load later
-			// replaces it with the media path when one exists.
+			// This sets the location label to its default text, empty until a location is
+			// chosen (OK checks for it). Load later replaces it with the media path when one exists.
 			txtSelectedLocation.Text =FormStrings.DestinationMedia_txtSelectedLocation;
             
             				

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Lorneno.Client.Base;
 using Lorneno.Common;
@@ -33,7 +34,8 @@ namespace Lorneno.Tests.BusinessLayer.Configuration
             Assert.True(File.Exists(configPath + ".Bak"));
             Assert.True(manager.GetApplicationFirstTimeRunInfo().IsPCEFirstTimeRun);
             Assert.True(manager.GetApplicationFirstTimeRunInfo().IsPAEFirstTimeRun);
-            Assert.Equal(3, manager.GetWebConnectionConfiguration().Length);
+            Assert.Equal(new[] { "BackupServiceAddress", "CollaborationServiceAddress", "MyLornenoServiceAddress", "PublishingServiceAddress" },
+                manager.GetWebConnectionConfiguration().Select(c => c.Name).ToArray());
             Assert.Equal(20, manager.GetReferencePoolConfiguration().Size);
             Assert.NotNull(manager.GetReservedConfiguration());
             Assert.Equal(0, manager.GetSchedulerConfiguration().ArbussingInterval);

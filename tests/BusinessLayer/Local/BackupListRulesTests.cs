@@ -172,12 +172,26 @@ namespace Lorneno.Tests.BusinessLayer.Local
 
             Assert.Equal(new[] { big, small }, paths(list.Search("", false, "REPORT", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
             Assert.Equal(new[] { other, small }, paths(list.Search(Path.Combine(folder, "plan"), false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
+            Assert.Equal(new[] { other, small }, paths(list.Search(Path.GetFileName(folder).Substring(2).ToUpper() + Path.DirectorySeparatorChar + "PL", false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
             Assert.Empty(paths(list.Search("", true, "report.doc", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, null, false)));
             Assert.Equal(new[] { other }, paths(list.Search(folder, false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.NONE, 0, 0, new[] { "xls" }, false)));
             Assert.Equal(new[] { big }, paths(list.Search(folder, false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.GREATERTHAN, 1, 0, null, false)));
             Assert.Equal(new[] { other, small }, paths(list.Search(folder, false, "", ComparisonType.NONE, DateType.NONE, none, none, ComparisonType.LESSTHAN, 0, 1, null, false)));
             Assert.Equal(new[] { big }, paths(list.Search(folder, false, "", ComparisonType.EQUALS, DateType.MODIFIED, new DateTime(2020, 5, 17, 23, 0, 0), none, ComparisonType.NONE, 0, 0, null, false)));
             Assert.Equal(new[] { other, small }, paths(list.Search(folder, false, "", ComparisonType.BETWEEN, DateType.MODIFIED, DateTime.Now.AddHours(-1), DateTime.Now.AddHours(1), ComparisonType.NONE, 0, 0, null, false)));
+        }
+
+        [Fact]
+        public void TheShareAndPublishScreensAreOfferedTheBackedUpFiles()
+        {
+            string folder = NewFolder();
+            string sent = Write(folder, "sent.doc", "a"), waiting = Write(folder, "waiting.doc", "b");
+            var list = LornenoListManager.CreateLornenoListManager();
+            list.AddLornenoFiles(new[] { new LornenoFile { ClientLocation = sent }, new LornenoFile { ClientLocation = waiting } });
+            BackedUp(list, sent);
+
+            foreach (LornenoFileState screen in new[] { LornenoFileState.PROCESSED, LornenoFileState.SharedFiles, LornenoFileState.Waiting2BeSent })
+                Assert.Equal(new[] { sent }, list.GetLornenoFiles(screen).Cast<LornenoFile>().Select(f => f.ClientLocation).Where(p => p.StartsWith(folder)).ToArray());
         }
     }
 }

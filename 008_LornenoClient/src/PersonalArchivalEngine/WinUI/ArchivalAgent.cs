@@ -45,8 +45,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		private MainPanelHandler objMainPanelHandler;
 		private CommandManager objCmdMgr;
 		private Timer tmrReminder;
-		// A dismissed or snoozed reminder is not shown again before this time
+		// A snoozed or started reminder is not shown again before this time
 		private DateTime dtNextReminder = DateTime.MinValue;
+		// The due time of the reminder last dismissed, not shown again
+		private DateTime dtDismissedDue = DateTime.MinValue;
 
 		#endregion
 
@@ -237,6 +239,9 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				}
 				else
 					return;
+				DateTime dtDue = objReminder.ReminderTime;
+				if (dtDue == dtDismissedDue)
+					return;
 
 				tmrReminder.Stop();
 				ArchivalReminder frmReminder = new ArchivalReminder(objReminder);
@@ -254,7 +259,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 						break;
 					default:
 						// Not again before the next due time comes round
-						dtNextReminder = DateTime.Now.AddMinutes(1);
+						dtDismissedDue = dtDue;
 						break;
 				}
 				frmReminder.Dispose();
@@ -298,6 +303,11 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 					return;
 				}
 				ArchivalMedia objMedia = objJobManager.GetArchivalMedia(objJob.ArchivalMediaID);
+				if (objMedia == null)
+				{
+					MessageBox.Show(OwnerForm, UserMessages.DESTINATIONMEDIA_SELECT_DESTINATION, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
 				ArchivalEngine objEngine = new ArchivalEngine();
 				// The size of every file the job selects: an incremental run takes at most that
 				long lSize = 0;
@@ -364,7 +374,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 
 		private static int DiscsFor(long lSize, string sSizeSetting)
 		{
-			long lDisc = Convert.ToInt64(System.Configuration.ConfigurationSettings.AppSettings[sSizeSetting]);
+			// The setting is the disc's size in megabytes
+			long lDisc = Convert.ToInt64(System.Configuration.ConfigurationSettings.AppSettings[sSizeSetting]) * 1024 * 1024;
 			return lDisc <= 0 ? 1 : Math.Max(1, (int)Math.Ceiling((double)lSize / lDisc));
 		}
 
@@ -411,7 +422,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 					string sFolder = Path.GetDirectoryName(objFile.ClientLocation);
 					if (!Directory.Exists(sFolder))
 					{
-						htMissingFolders[sFolder] = false;
+						htMissingFolders[sFolder] = new SourceLocation(sFolder);
 						objMissingFolder.Add(objFile);
 					}
 					else if (File.Exists(objFile.ClientLocation))
@@ -428,10 +439,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 						if (!frmMount.DialogResultOK)
 							return;
 						foreach (DictionaryEntry entry in frmMount.WatchLocations)
-						{
-							if ((bool)entry.Value)
-								Directory.CreateDirectory((string)entry.Key);
-						}
+							Directory.CreateDirectory((string)entry.Key);
 						foreach (ArchivalFile objFile in frmMount.WritableFiles)
 							objWritable.Add(objFile);
 					}
