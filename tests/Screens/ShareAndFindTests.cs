@@ -77,6 +77,19 @@ namespace Lorneno.Tests.Screens
         }
 
         [Fact]
+        public void PublishOpenedWithoutASelectionOffersTheBackedUpFiles()
+        {
+            BackedUpFile("offered.txt", "any backed-up file");
+            using (MainPanel panel = session.OpenMainPanel())
+            {
+                Driver.Get<ListView>(panel, "lvwBackup").SelectedItems.Clear();
+                LornenoPublish publish = Opened<LornenoPublish>(panel, FormStrings.MainPanel_mnuPublish);
+                Assert.Contains(Driver.Get<ListView>(publish, "lstFiles").Items.Cast<ListViewItem>(), i => i.Text == "offered.txt");
+                publish.Close();
+            }
+        }
+
+        [Fact]
         public void AQuickShareSendsTheSelectedFileToTwoAddressesAndListsItAmongTheSharedFiles()
         {
             LornenoFile file = BackedUpFile("shared.txt", "for a friend");

@@ -559,15 +559,18 @@ namespace Lorneno.Client.WinUI
 			Close();
 		}
 
+		// With no file selected the screens offer every backed-up file.
 		private void mnuPublish_Click(object sender, EventArgs e)
 		{
-			new LornenoPublish(SelectedFilesEx(lvwBackup)).Show();
+			LornenoFilesEx objSelected = SelectedFilesEx(lvwBackup);
+			(objSelected.Count > 0 ? new LornenoPublish(objSelected) : new LornenoPublish()).Show();
 		}
 
 		private void mnuQuickShare_Click(object sender, EventArgs e)
 		{
 			Globals.arrCourierFiles = SelectedFiles(lvwBackup);
-			new LornenoQuickShare(SelectedFilesEx(lvwBackup)).Show();
+			LornenoFilesEx objSelected = SelectedFilesEx(lvwBackup);
+			(objSelected.Count > 0 ? new LornenoQuickShare(objSelected) : new LornenoQuickShare()).Show();
 		}
 
 		private void mnuManageShares_Click(object sender, EventArgs e)
