@@ -87,5 +87,36 @@ namespace Lorneno.Tests.Screens
                 Assert.Equal(2, discs);
             }
         }
+
+        [Fact]
+        public void ADestinationChosenInTheArchiveSettingsBecomesTheJobsMedia()
+        {
+            var manager = PAETestSupport.Reset();
+            using (var panel = new MainPanel(ApplicationMode.Demo, 1))
+            {
+                panel.Show();
+                Driver.Answer<ConfigureArchive>(settings =>
+                {
+                    Driver.Answer<DestinationMedia>(media =>
+                    {
+                        Driver.Answer<NetworkShare>(share =>
+                        {
+                            Driver.Get<NetworkSelect>(share, "ctlNeworkSelect").SelectedPath = @"\\fileserver\archives";
+                            Driver.Click(Driver.Get<Control>(share, "btnOK"));
+                        });
+                        Driver.Click(Driver.Get<Control>(media, "lnkNetworkLocation"));
+                        Driver.Click(Driver.Get<Control>(media, "btnOK"));
+                    });
+                    Driver.Click(Driver.Get<LinkLabel>(settings, "lnkChangeArchiveMedia"));
+                    Driver.Get<CheckBox>(settings, "cbArchiveOnMonday").Checked = true;
+                    Driver.Click(Driver.Get<Control>(settings, "btnSave"));
+                });
+                Driver.Click(Driver.Menu(panel, FormStrings.MainPanel_mnuConfigureArchive));
+                Lorneno.Client.PersonalArchivalEngine.BusinessObjects.ArchivalJobManager.ResetCache();
+                ArchivalMedia chosen = manager.GetArchivalMedia(manager.GetArchivalJob().ArchivalMediaID);
+                Assert.Equal(MediaType.NetworkPath, chosen.ArchivalMediaType);
+                Assert.Contains("fileserver", chosen.MediaPath);
+            }
+        }
     }
 }

@@ -540,6 +540,16 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				using (Lorneno.Client.WinUI.ConfigureArchive frmConfigure = new Lorneno.Client.WinUI.ConfigureArchive())
 				{
 					frmConfigure.ShowDialog(OwnerForm);
+					// The destination chosen on the screen is handed on: saved and made the job's.
+					ArchivalMedia objMedia = frmConfigure.GetPAEArchivalMedia();
+					if (frmConfigure.IsArchivalJobChanged() && objMedia != null && frmConfigure.IsArchivalMediaChanged())
+					{
+						ArchivalJobManager objJobManager = new ArchivalJobManager();
+						objJobManager.AddArchivalMedia(objMedia);
+						ArchivalJob objJob = objJobManager.GetArchivalJob();
+						objJob.ArchivalMediaID = objMedia.ArchivalMediaID;
+						objJobManager.UpdateArchivalJob(objJob);
+					}
 				ArchivalJobManager.ResetCache();
 				dtNextReminder = DateTime.MinValue;
 				}
