@@ -500,10 +500,11 @@ namespace Lorneno.Client.WinUI
                             // resolver's value for that path.
                             bool bCreateFolderPath = (bool)objMountWatchLocations[objLocationPath];
                             htWatchLocationToBeCreated[objLocationPath] = bCreateFolderPath;
-                            // The folder mapped to is a valid target: made now, as the restore
-                            // makes a missing folder, so that the files are resolved into it.
-                            Directory.CreateDirectory((string)objLocationPath);
                         }
+                        // The folders mapped to are valid targets: each file's folder is made now,
+                        // as the restore makes a missing folder, so that the files resolve into it.
+                        foreach (LornenoFile objLornenoFile in objMaintainedFiles)
+                            Directory.CreateDirectory(Path.GetDirectoryName(objLornenoFile.ClientLocation));
                         objPR = new ParkingResolver();
                         // The files kept after mounting are resolved again. Writable and
                         // overwritable ones join the main lists, and any others are not restored.
