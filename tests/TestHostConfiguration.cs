@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -27,6 +28,20 @@ namespace Lorneno.Tests
             object clientSystem = configSystem.GetValue(null);
             new FirstProxy().Dispose();
             configSystem.SetValue(null, clientSystem);
+        }
+
+        /// <summary>
+        /// The profile holds the default store before any test opens the archival database, as the
+        /// program's first start leaves it (LornenoAgent.CheckAndCopyDefaultConfiguration): an agent
+        /// started later in the process then copies nothing over the database.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void SeedProfile()
+        {
+            string profile = Lorneno.Common.Helper.GetApplicationDataDirectory();
+            foreach (string file in Directory.GetFiles(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DefaultStore")))
+                if (!File.Exists(Path.Combine(profile, Path.GetFileName(file))))
+                    File.Copy(file, Path.Combine(profile, Path.GetFileName(file)));
         }
 
         [System.Web.Services.WebServiceBinding(Name = "FirstProxy", Namespace = "urn:lorneno-tests")]

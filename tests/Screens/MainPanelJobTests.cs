@@ -122,7 +122,8 @@ namespace Lorneno.Tests.Screens
                     Driver.Click(Driver.Get<Control>(f, "btnDone"));
                 });
                 Click(panel, FormStrings.MainPanel_tbtnSync);
-                Assert.True(Driver.WaitFor(() => File.ReadAllText(file.ClientLocation) == "the server's text"));
+                // The sync replaces the file: while it does, there may be none to read.
+                Assert.True(Driver.WaitFor(() => { try { return File.ReadAllText(file.ClientLocation) == "the server's text"; } catch (IOException) { return false; } }));
             }
         }
 

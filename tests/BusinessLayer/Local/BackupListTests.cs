@@ -49,11 +49,13 @@ namespace Lorneno.Tests.BusinessLayer.Local
             };
             manager.OnFileChange += (s, e) =>
             {
-                var stored = list.GetLornenoFileByPath(e.Path);
-                if (stored == null || !File.Exists(e.Path)) return;
-                var file = (LornenoFile)stored.Clone();
-                file.Invalidate();
-                list.UpdateLornenoFile(file);
+                lock (sync)
+                {
+                    var stored = list.GetLornenoFileByPath(e.Path);
+                    if (stored == null || !File.Exists(e.Path)) return;
+                    var file = (LornenoFile)stored.Clone();
+                    if (file.Invalidate()) list.UpdateLornenoFile(file);
+                }
             };
             manager.OnFileRename += (s, e) =>
             {
@@ -70,14 +72,15 @@ namespace Lorneno.Tests.BusinessLayer.Local
             {
                 string doc = Write(folder, "report.doc", "one");
                 Write(folder, "notes.tmp", "not backed up");
-                Assert.True(WaitFor(() => list.GetLornenoFileByPath(doc) != null), "created");
+                Assert.True(WaitFor(() => list.GetLornenoFileByPath(doc)?.Size == new FileInfo(doc).Length), "created");
                 Assert.Equal(LornenoFileState.UNARBUSSED, list.GetLornenoFileByPath(doc).FileState);
                 Assert.Null(list.GetLornenoFileByPath(Path.Combine(folder, "notes.tmp")));
-                // As the backup marks it (the online part, a later issue).
+                // As the backup marks it (the online part, a later issue); the watcher's late events
+                // for the first write change nothing, before or after.
                 var backedUp = (LornenoFile)list.GetLornenoFileByPath(doc).Clone();
                 backedUp.FileState = LornenoFileState.ARBUSSED;
                 backedUp.LastArbussed = DateTime.UtcNow;
-                list.UpdateLornenoFile(backedUp);
+                lock (sync) list.UpdateLornenoFile(backedUp);
                 string id = backedUp.LornenoFileID;
 
                 File.AppendAllText(doc, " and two");
