@@ -111,9 +111,10 @@ namespace Lorneno.Client.BusinessObjects
 
             objConfiguration.FirstTimeRunInfo = new ConfigFirstTimeRunInfo();
 
-            // Intervals in milliseconds: a backup every 4 hours, the server image every 30 minutes.
+            // Intervals in milliseconds: a backup every 15 minutes, the server image every 30 minutes
+            // (the settings screen's own fallbacks).
             objConfiguration.Scheduler = new ConfigScheduler();
-            objConfiguration.Scheduler.DefaultSchedulerInterval = 4 * 60 * 60 * 1000;
+            objConfiguration.Scheduler.DefaultSchedulerInterval = 15 * 60 * 1000;
             objConfiguration.Scheduler.ParkingRefreshInterval = 30 * 60 * 1000;
             objConfiguration.Scheduler.LastArbussed = DateTime.MinValue;
             objConfiguration.Scheduler.NextLorneno = DateTime.MinValue;

@@ -45,7 +45,7 @@ namespace Lorneno.Client.Resources
         public static string ARBUSQUICKSHARE_ERR_CONNECTING { get { return "Could not connect to the Lorneno server to share the files."; } }
         public static string ARBUSQUICKSHARE_ERR_UPDATE_FILE_NOTFOUND { get { return "The file to update was not found on the Lorneno server."; } }
         public static string ARBUSRICHSHARE_CONNECTIONERROR { get { return "Could not connect to the Lorneno server to create the share."; } }
-        public static string ARBUSRICHSHARE_COURIERNOSELECTION { get { return "Select at least one file to share."; } }
+        public static string ARBUSRICHSHARE_COURIERNOSELECTION { get { return "Add at least one member to share with."; } }
         public static string ARBUSRICHSHARE_EMPTY_NAME { get { return "Enter a name for the share."; } }
         public static string ARBUSRICHSHARE_EMPTYEMAILID { get { return "Enter an email ID."; } }
         public static string ARBUSRICHSHARE_ERRORINDICATOR { get { return "- "; } }
@@ -85,7 +85,7 @@ namespace Lorneno.Client.Resources
         public static string ARCHIVALAGENT_NOTHING_TO_ARCHIVE { get { return "No file needed archiving."; } }
         public static string ARCHIVALAGENT_RESTORE_DONE { get { return "Restore finished: {0} files restored."; } }
         public static string ARCHIVALREMINDER_EARLIER_FULL_TIME { get { return "The reminder time must be earlier than the next full archive."; } }
-        public static string ARCHIVALREMINDER_EARLIER_INC_TIME { get { return "The reminder time must be earlier than the next quick archive."; } }
+        public static string ARCHIVALREMINDER_EARLIER_INC_TIME { get { return "A quick archive can only follow a full archive, and the reminder time must be earlier than the next quick archive."; } }
         public static string ARCHIVALREMINDER_FULL_ARCHIVAL_DUE { get { return "A full archive is due on"; } }
         public static string ARCHIVALREMINDER_INC_ARCHIVAL_DUE { get { return "A quick archive is due on"; } }
         public static string ARCHIVALREMINDER_START_ARCHIVE_NOW { get { return "Start Archive"; } }

@@ -1,7 +1,12 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Lorneno.Client.Base;
+using Lorneno.Client.BusinessObjects;
 using Lorneno.Client.PersonalArchivalEngine.Base;
+using Lorneno.Client.PersonalArchivalEngine.BusinessObjects;
+using Lorneno.Client.PersonalArchivalEngine.WinUI;
 using Lorneno.Client.Resources;
 using Lorneno.Client.WinUI;
 using Lorneno.Tests.PersonalArchivalEngine;
@@ -116,6 +121,46 @@ namespace Lorneno.Tests.Screens
                 ArchivalMedia chosen = manager.GetArchivalMedia(manager.GetArchivalJob().ArchivalMediaID);
                 Assert.Equal(MediaType.NetworkPath, chosen.ArchivalMediaType);
                 Assert.Contains("fileserver", chosen.MediaPath);
+            }
+        }
+
+        [Fact]
+        public void AReminderAnsweredWithStartIsNotShownAgainForItsDueTime()
+        {
+            var manager = PAETestSupport.Reset();
+            string source = LocalTestSupport.NewFolder();
+            LocalTestSupport.Write(source, "report.txt", "quarterly figures");
+            ArchivalJob job = PAETestSupport.SetUp(manager, source, MediaType.HardDisk, LocalTestSupport.NewFolder());
+            manager.AddRecurrencePattern(new FullRecurrencePattern { FullRecurrencePatternID = "d", RecurrencePatternType = RecurrencPatternType.Daily, Hours = 9 });
+            manager.AddIncrementalRecurrencePattern(new IncrementalRecurrencePattern { IncrementalRecurrencePatternID = "d",
+                IncrementalRecurrencePatternType = IncrementalRecurrencePatternType.Hourly, HoursAfterFull = 1 });
+            job.RecurrencePatternID = "d";
+            manager.UpdateArchivalJob(job);
+            // The last full archive is two days old: a full one is due, and a quick one may be chosen.
+            new ArchivalEngine().Archive(Lorneno.Client.PersonalArchivalEngine.Base.ArchivalType.Full, false);
+            DBManager db = DBManager.CreateInstance(DBManager.GetPAEConnectionString());
+            db.Execute("UPDATE ARCHIVALJOBHISTORY SET ARCHIVALSETWRITETIME = @p0", DateTime.UtcNow.AddDays(-2));
+            db.Execute("UPDATE FULLRECURRENCEPATTERN SET MISC1 = @p0", DateTime.UtcNow.AddDays(-2).ToString("o"));
+            using (var panel = new MainPanel(ApplicationMode.Demo, 1))
+            {
+                panel.Show();
+                var agent = (ArchivalAgent)typeof(MainPanel).GetProperty("ArchivalAgent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel, null);
+                FieldInfo nextCheck = typeof(ArchivalAgent).GetField("dtNextReminder", BindingFlags.Instance | BindingFlags.NonPublic);
+                nextCheck.SetValue(agent, DateTime.MinValue);
+                Driver.Answer<ArchivalReminder>(f =>
+                {
+                    Driver.Get<RadioButton>(f, "rdbIncrementalArchive").Checked = true;
+                    Driver.Click(Driver.Get<Control>(f, "btnStartArchive"));
+                });
+                Driver.Answer<ConfirmArchival>(f => Driver.Click(Driver.Get<Control>(f, "btnContinue")));
+                agent.CheckReminders();
+
+                // A minute later the full archive is as due as before: its reminder was answered.
+                nextCheck.SetValue(agent, DateTime.MinValue);
+                bool again = false;
+                using (Driver.Answer<ArchivalReminder>(f => { again = true; Driver.Click(Driver.Get<Control>(f, "btnDismiss")); }))
+                    agent.CheckReminders();
+                Assert.False(again);
             }
         }
     }

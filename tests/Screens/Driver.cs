@@ -90,9 +90,9 @@ namespace Lorneno.Tests.Screens
 
         /// <summary>
         /// When a form of type T opens (modal or not), answer it with the action given; the
-        /// timer keeps polling until it has answered once.
+        /// timer keeps polling until it has answered once (or is disposed).
         /// </summary>
-        public static void Answer<T>(Action<T> answer) where T : Form
+        public static Timer Answer<T>(Action<T> answer) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
@@ -109,6 +109,7 @@ namespace Lorneno.Tests.Screens
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Closes the next message box that opens with OK, and gives its text.</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using Lorneno.Client.Resources;
 using Lorneno.Client.WinUI;
 using Lorneno.Client.WinUI.Changed_UI;
 using Lorneno.Tests.Online;
+using Lorneno.Tests.Sharing;
 using Xunit;
 
 namespace Lorneno.Tests.Screens
@@ -115,6 +117,33 @@ namespace Lorneno.Tests.Screens
                 CheckedListBox shared = Driver.Get<CheckedListBox>(again, "clstSharedFiles");
                 Assert.True(Driver.WaitFor(() => shared.Items.Cast<object>().Any(i => shared.GetItemText(i) == "shared.txt")));
                 again.Close();
+            }
+        }
+
+        [Fact]
+        public void ARichShareTakesAContactOnlyWhenItIsPickedAndRefusesOneWithNoMember()
+        {
+            // The address book holds the member of an earlier share.
+            CollaborationServiceManager manager = new CollaborationServiceManager();
+            LornenoShare earlier = new LornenoShare { LornenoShareID = Guid.NewGuid().ToString(), Name = "Earlier", Type = Lorneno.Client.Base.ShareType.Public, CreationDate = DateTime.UtcNow, IsActive = true, ModeratorID = session.Server.MemberID, ValidityPeriod = 7, Password = "" };
+            SharingSupport.Await<ShareOperationEventArgs>(h => manager.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(h),
+                () => manager.BeginAddShare(earlier, new LornenoShareMember { LornenoShareMemberID = session.Server.MemberID, EmailID = session.Server.Login },
+                    new[] { new LornenoShareMember { LornenoShareMemberID = "", EmailID = "ann@example.org", Name = "Ann" } }, new LornenoShareContent[0]));
+            using (LornenoRichShare share = new LornenoRichShare())
+            {
+                share.Show();
+                ListBox contacts = Driver.Get<ListBox>(share, "lstContacts");
+                ListView members = Driver.Get<ListView>(share, "lstMembers");
+                Assert.True(Driver.WaitFor(() => contacts.Items.Count > 0));
+                Assert.Empty(members.Items);
+                Driver.Get<TextBox>(share, "txtName").Text = "No one yet";
+                var message = Driver.AnswerMessage();
+                Driver.Click(Driver.Get<Control>(share, "btnShare"));
+                Assert.True(Driver.WaitFor(() => message() != null));
+                Assert.Contains(UserMessages.ARBUSRICHSHARE_COURIERNOSELECTION, message());
+
+                contacts.SelectedIndex = 0;
+                Assert.Equal(((LornenoShareMember)contacts.Items[0]).EmailID, Assert.Single(members.Items.Cast<ListViewItem>()).SubItems[1].Text);
             }
         }
     }

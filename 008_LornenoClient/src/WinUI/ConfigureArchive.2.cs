@@ -277,6 +277,7 @@ namespace Lorneno.Client.WinUI
 			// 
 			this.lstDestinationLocation.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.lstDestinationLocation.HorizontalScrollbar = true;
+			this.lstDestinationLocation.IntegralHeight = false;
 			this.lstDestinationLocation.Location = new System.Drawing.Point(16, 21);
 			this.lstDestinationLocation.Name = "lstDestinationLocation";
 			this.lstDestinationLocation.Size = new System.Drawing.Size(464, 13);

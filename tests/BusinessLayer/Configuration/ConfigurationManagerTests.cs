@@ -39,7 +39,8 @@ namespace Lorneno.Tests.BusinessLayer.Configuration
             Assert.Equal(20, manager.GetReferencePoolConfiguration().Size);
             Assert.NotNull(manager.GetReservedConfiguration());
             Assert.Equal(0, manager.GetSchedulerConfiguration().ArbussingInterval);
-            Assert.True(manager.GetSchedulerConfiguration().DefaultSchedulerInterval > 0);
+            // One of the intervals the settings screen offers (ConfigureLorneno's backup schedule)
+            Assert.Contains(manager.GetSchedulerConfiguration().DefaultSchedulerInterval / 60000, new double[] { 5, 15, 60, 180, 1440 });
             Assert.Empty(manager.GetWatchLocationsConfiguration());
             Assert.Contains("doc", new Filters(manager.GetArbussingConfiguration().DefaultArbussingFilters.Split(',')).ToArray());
         }

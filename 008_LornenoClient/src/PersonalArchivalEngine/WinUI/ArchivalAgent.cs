@@ -249,7 +249,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				switch (frmReminder.Action)
 				{
 					case ReminderAction.StartArchive:
-						dtNextReminder = DateTime.Now.AddMinutes(1);
+						// Started: that due time is answered, as a dismiss answers it
+						dtDismissedDue = dtDue;
 						objCmdMgr.GetCommand(PAEApplicationCommand.Archiving.ToString()).State =
 							frmReminder.Reminder.ReminderType == ReminderType.FullArchivalReminder ? ArchivalType.Full : ArchivalType.Incremental;
 						StartCommand(PAEApplicationCommand.Archiving);

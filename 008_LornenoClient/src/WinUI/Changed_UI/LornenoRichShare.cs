@@ -1844,9 +1844,13 @@ namespace Lorneno.Client.WinUI.Changed_UI
             if (arrMembers != null)
             {
                 // The recent contacts are shown by email. The array becomes the data source that
-                // lstContacts_SelectedIndexChanged indexes into.
+                // lstContacts_SelectedIndexChanged indexes into. Binding selects no one: a contact
+                // joins the members when the user picks it.
+                this.lstContacts.SelectedIndexChanged -= new System.EventHandler(this.lstContacts_SelectedIndexChanged);
                 this.lstContacts.DataSource = arrMembers;
                 this.lstContacts.DisplayMember = "EmailID";
+                this.lstContacts.SelectedIndex = -1;
+                this.lstContacts.SelectedIndexChanged += new System.EventHandler(this.lstContacts_SelectedIndexChanged);
             }
         }
 
