@@ -123,6 +123,11 @@ namespace Lorneno.Tests.PersonalArchivalEngine
             {
                 File.WriteAllText(a, "alpha, longer");
                 File.SetLastWriteTime(a, DateTime.Now.AddMinutes(1));
+                // Mono gives a file's last status change as its creation time: the row takes the one
+                // the file has now, as Windows keeps a written file's creation time.
+                ArchivalFile written = Row(a);
+                written.Created = File.GetCreationTime(a);
+                list.UpdateArchivalFiles(new ArchivalFiles { written });
                 File.Delete(b);
                 list.ChangeProtectionStatus();
             }
