@@ -33,13 +33,7 @@ namespace Lorneno.Tests.PersonalArchivalEngine
             string source = NewFolder();
             Write(source, "a.txt", "alpha");
             ArchivalJob job = SetUp(manager, source, MediaType.HardDisk, NewFolder());
-            DateTime daily = DateTime.Now.AddMinutes(-30);
-            manager.AddRecurrencePattern(new FullRecurrencePattern { FullRecurrencePatternID = "d", RecurrencePatternType = RecurrencPatternType.Daily,
-                Hours = daily.Hour, Minutes = daily.Minute });
-            manager.AddIncrementalRecurrencePattern(new IncrementalRecurrencePattern { IncrementalRecurrencePatternID = "d",
-                IncrementalRecurrencePatternType = IncrementalRecurrencePatternType.Hourly, HoursAfterFull = 1 });
-            job.RecurrencePatternID = "d";
-            manager.UpdateArchivalJob(job);
+            ScheduleDaily(manager, job, DateTime.Now.AddMinutes(-30));
             Scheduler scheduler = Scheduler.CreateScheduler();
             // Saved just now: the daily time comes round tomorrow.
             Assert.True(scheduler.GetNextFullArchivalTime(job.ArchivalJobID) > DateTime.Now);

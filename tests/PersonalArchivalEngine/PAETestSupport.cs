@@ -51,6 +51,17 @@ namespace Lorneno.Tests.PersonalArchivalEngine
             return job;
         }
 
+        /// <summary>Schedules the job: a full archive daily at the time given, a quick one an hour after.</summary>
+        public static void ScheduleDaily(ArchivalJobManager manager, ArchivalJob job, DateTime daily)
+        {
+            manager.AddRecurrencePattern(new FullRecurrencePattern { FullRecurrencePatternID = "d", RecurrencePatternType = RecurrencPatternType.Daily,
+                Hours = daily.Hour, Minutes = daily.Minute });
+            manager.AddIncrementalRecurrencePattern(new IncrementalRecurrencePattern { IncrementalRecurrencePatternID = "d",
+                IncrementalRecurrencePatternType = IncrementalRecurrencePatternType.Hourly, HoursAfterFull = 1 });
+            job.RecurrencePatternID = "d";
+            manager.UpdateArchivalJob(job);
+        }
+
         public static ArchivalFile Row(string clientLocation)
         {
             foreach (ArchivalFile file in ArchivalListManager.CreateArchivalListManager().GetAllArchivalFiles())

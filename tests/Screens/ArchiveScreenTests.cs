@@ -131,11 +131,7 @@ namespace Lorneno.Tests.Screens
             string source = LocalTestSupport.NewFolder();
             LocalTestSupport.Write(source, "report.txt", "quarterly figures");
             ArchivalJob job = PAETestSupport.SetUp(manager, source, MediaType.HardDisk, LocalTestSupport.NewFolder());
-            manager.AddRecurrencePattern(new FullRecurrencePattern { FullRecurrencePatternID = "d", RecurrencePatternType = RecurrencPatternType.Daily, Hours = 9 });
-            manager.AddIncrementalRecurrencePattern(new IncrementalRecurrencePattern { IncrementalRecurrencePatternID = "d",
-                IncrementalRecurrencePatternType = IncrementalRecurrencePatternType.Hourly, HoursAfterFull = 1 });
-            job.RecurrencePatternID = "d";
-            manager.UpdateArchivalJob(job);
+            PAETestSupport.ScheduleDaily(manager, job, DateTime.Now.AddMinutes(-30));
             // The last full archive is two days old: a full one is due, and a quick one may be chosen.
             new ArchivalEngine().Archive(Lorneno.Client.PersonalArchivalEngine.Base.ArchivalType.Full, false);
             DBManager db = DBManager.CreateInstance(DBManager.GetPAEConnectionString());

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -125,10 +124,9 @@ namespace Lorneno.Tests.Screens
         {
             // The address book holds the member of an earlier share.
             CollaborationServiceManager manager = new CollaborationServiceManager();
-            LornenoShare earlier = new LornenoShare { LornenoShareID = Guid.NewGuid().ToString(), Name = "Earlier", Type = Lorneno.Client.Base.ShareType.Public, CreationDate = DateTime.UtcNow, IsActive = true, ModeratorID = session.Server.MemberID, ValidityPeriod = 7, Password = "" };
-            SharingSupport.Await<ShareOperationEventArgs>(h => manager.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(h),
-                () => manager.BeginAddShare(earlier, new LornenoShareMember { LornenoShareMemberID = session.Server.MemberID, EmailID = session.Server.Login },
-                    new[] { new LornenoShareMember { LornenoShareMemberID = "", EmailID = "ann@example.org", Name = "Ann" } }, new LornenoShareContent[0]));
+            LornenoShare earlier = SharingSupport.NewShare(session.Server, "Earlier", Lorneno.Client.Base.ShareType.Public);
+            SharingSupport.Shares(manager, () => manager.BeginAddShare(earlier, SharingSupport.Initiator(session.Server),
+                new[] { SharingSupport.Address("ann@example.org") }, new LornenoShareContent[0]));
             using (LornenoRichShare share = new LornenoRichShare())
             {
                 share.Show();

@@ -5,6 +5,9 @@ using Lorneno.Client.Base;
 using Lorneno.Client.BusinessObjects;
 using Lorneno.Server.Stub;
 using Lorneno.Tests.Online;
+using LornenoShare = Lorneno.Client.Base.LornenoShare;
+using LornenoShareMember = Lorneno.Client.Base.LornenoShareMember;
+using ShareType = Lorneno.Client.Base.ShareType;
 
 namespace Lorneno.Tests.Sharing
 {
@@ -50,6 +53,26 @@ namespace Lorneno.Tests.Sharing
             if (!done.WaitOne(60000))
                 throw new TimeoutException("The manager raised no event.");
             return value;
+        }
+
+        public static ShareOperationEventArgs Shares(CollaborationServiceManager manager, Action begin)
+        {
+            return Await<ShareOperationEventArgs>(h => manager.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(h), begin);
+        }
+
+        public static LornenoShareMember Initiator(StandIn server)
+        {
+            return new LornenoShareMember { LornenoShareMemberID = server.MemberID, EmailID = server.Login, Name = "Ann", SecurityDescriptor = "111-111-111" };
+        }
+
+        public static LornenoShare NewShare(StandIn server, string name, ShareType type)
+        {
+            return new LornenoShare { LornenoShareID = Guid.NewGuid().ToString(), Name = name, Description = "about " + name, Type = type, CreationDate = DateTime.UtcNow, IsActive = true, ModeratorID = server.MemberID, ValidityPeriod = 7, Password = "" };
+        }
+
+        public static LornenoShareMember Address(string email)
+        {
+            return new LornenoShareMember { LornenoShareMemberID = "", EmailID = email, Name = email.Split('@')[0] };
         }
     }
 }

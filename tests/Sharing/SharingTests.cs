@@ -9,6 +9,7 @@ using Account = Lorneno.Server.Stub.Account;
 using Storage = Lorneno.Server.Stub.Storage;
 using Lorneno.Tests.Online;
 using Xunit;
+using static Lorneno.Tests.Sharing.SharingSupport;
 
 namespace Lorneno.Tests.Sharing
 {
@@ -18,11 +19,6 @@ namespace Lorneno.Tests.Sharing
         static PublishEventArgs Call(PublishingServiceManager manager, Action begin)
         {
             return SharingSupport.Await<PublishEventArgs>(h => manager.PublishOperationCompleted += new PublishOperationCompletedDelegate(h), begin);
-        }
-
-        static ShareOperationEventArgs Shares(CollaborationServiceManager manager, Action begin)
-        {
-            return SharingSupport.Await<ShareOperationEventArgs>(h => manager.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(h), begin);
         }
 
         static MemberOperationEventArgs Members(CollaborationServiceManager manager, Action begin)
@@ -40,24 +36,9 @@ namespace Lorneno.Tests.Sharing
             return SharingSupport.Await<CollSvcErrorEventArgs>(h => manager.OnCollaborationServiceError += new CollaborationServiceManager.CollaborationServiceErrorHandler(h), begin);
         }
 
-        static LornenoShareMember Initiator(StandIn server)
-        {
-            return new LornenoShareMember { LornenoShareMemberID = server.MemberID, EmailID = server.Login, Name = "Ann", SecurityDescriptor = "111-111-111" };
-        }
-
-        static LornenoShare NewShare(StandIn server, string name, ShareType type)
-        {
-            return new LornenoShare { LornenoShareID = Guid.NewGuid().ToString(), Name = name, Description = "about " + name, Type = type, CreationDate = DateTime.UtcNow, IsActive = true, ModeratorID = server.MemberID, ValidityPeriod = 7, Password = "" };
-        }
-
         static LornenoShareContent Content(LornenoShare share, string fileID)
         {
             return new LornenoShareContent { LornenoShareContentID = fileID, LornenoShareID = share.LornenoShareID, ShareLevel = LornenoShareContent.Level.File };
-        }
-
-        static LornenoShareMember Address(string email)
-        {
-            return new LornenoShareMember { LornenoShareMemberID = "", EmailID = email, Name = email.Split('@')[0] };
         }
 
         [Fact]
