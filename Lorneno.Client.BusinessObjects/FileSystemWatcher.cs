@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Lorneno.Common;
 using Lorneno.Client.Base;
@@ -15,6 +16,8 @@ namespace Lorneno.Client.BusinessObjects
 	{
 		private WatchManager _Manager;
 		private System.IO.FileSystemWatcher _Watcher;
+		private Queue<System.Threading.ThreadStart> _Events = new Queue<System.Threading.ThreadStart>();
+		private bool _Handing;
 
 		internal FileSystemWatcher(WatchManager manager, WatchInfo watchInfo) : base(watchInfo)
 		{
@@ -40,21 +43,42 @@ namespace Lorneno.Client.BusinessObjects
 		}
 
 		/// <summary>
-		/// A handler that fails is published, so that the watcher goes on reporting.
+		/// Events are handed on one at a time, in the order they come, as a watcher raises them on
+		/// Windows; Mono's raises them on several threads at once. A handler that fails is
+		/// published, so that the watcher goes on reporting.
 		/// </summary>
-		private static void Guard(System.Threading.ThreadStart report)
+		private void Guard(System.Threading.ThreadStart report)
 		{
-			try
+			lock(_Events)
 			{
-				report();
+				_Events.Enqueue(report);
+				if(_Handing)
+					return;
+				_Handing = true;
 			}
-			catch(Exception e)
+			while(true)
 			{
-				ExceptionPublisher.Publish(e);
+				lock(_Events)
+				{
+					if(_Events.Count == 0)
+					{
+						_Handing = false;
+						return;
+					}
+					report = _Events.Dequeue();
+				}
+				try
+				{
+					report();
+				}
+				catch(Exception e)
+				{
+					ExceptionPublisher.Publish(e);
+				}
 			}
 		}
 
-		private static FileSystemEventHandler Guarded(FileSystemEventHandler handler)
+		private FileSystemEventHandler Guarded(FileSystemEventHandler handler)
 		{
 			return delegate(object sender, FileSystemEventArgs e) { Guard(delegate { handler(sender, e); }); };
 		}

@@ -72,6 +72,39 @@ namespace Lorneno.Tests.BusinessLayer.Local
         }
 
         [Fact]
+        public void OneLocationsEventsAreHandedOnOneAtATime()
+        {
+            string folder = NewFolder();
+            string file = Write(folder, "notes.doc", "x");
+            int running = 0, most = 0, handled = 0;
+            var manager = new WatchManager();
+            manager.OnFileChange += (s, e) =>
+            {
+                int now = System.Threading.Interlocked.Increment(ref running);
+                lock (manager) most = Math.Max(most, now);
+                System.Threading.Thread.Sleep(100);
+                System.Threading.Interlocked.Decrement(ref running);
+                System.Threading.Interlocked.Increment(ref handled);
+            };
+            manager.AddWatch(Watch(folder, false));
+            try
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    File.AppendAllText(file, "more");
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.True(WaitFor(() => handled >= 2));
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(1, most);
+            }
+            finally
+            {
+                manager.DeleteAllWatchers();
+            }
+        }
+
+        [Fact]
         public void AWatchLocationDeletedRenamedOrMadeAgainIsReported()
         {
             string parent = NewFolder();
