@@ -92,7 +92,7 @@ namespace Lorneno.Utility.Compression
 				}
 				int temp = (int)base.Read(buffer , offset , count);
 				// Positioning to the file End
-				base.Position = base.Length - 1;
+				base.Position = this.Length;
 				return temp;
 					
 			}
@@ -121,7 +121,7 @@ namespace Lorneno.Utility.Compression
 		//position at which the end buffer was taken
 		private int _iTempEndBufferPosition = 0;
 		//size of the buffer for reading and writing
-		private static int _iBufferSize = 512;
+		private int _iBufferSize = 512;
 		//Temporary Last Seek Position before breaking from the seek	
 		private long _TempLastSeekPosition = -1;
 
@@ -202,20 +202,20 @@ namespace Lorneno.Utility.Compression
 			if (_iBufferPosition + count > _iBufferSize)
 			{
 				temp = _buffer.Length - _iBufferPosition;
-				Array.Copy(buffer,0,_buffer,_iBufferPosition,temp);
+				Array.Copy(buffer,offset,_buffer,_iBufferPosition,temp);
 				_iBufferPosition=0;
 				base.Write(_buffer,0,_buffer.Length);					
 				// With a 512 buffer, 100 buffered and count 1200: 412 fill the buffer, 1 whole
 				// block goes direct, and 276 stay buffered.
 				for(int i = (count - temp)/ _iBufferSize ;i > 0 ;i--)
 				{
-					base.Write(buffer,temp,(int)_buffer.Length);
+					base.Write(buffer,offset + temp,(int)_buffer.Length);
 					temp = temp + _iBufferSize;
 				}
 			}
 			// Copies the remainder into the buffer; with no overflow temp is 0 and the whole count
 			// is buffered.
-			Array.Copy(buffer,temp,_buffer,_iBufferPosition,count - temp);
+			Array.Copy(buffer,offset + temp,_buffer,_iBufferPosition,count - temp);
 			_iBufferPosition = _iBufferPosition + count - temp;
 			
 		}
@@ -226,6 +226,10 @@ namespace Lorneno.Utility.Compression
 	*/ 
 		public override  void Close()
 		{					
+			if (!base.CanWrite)
+			{
+				return;
+			}
 			// Unused bytes of the final block count as padding, because the whole buffer is
 			// written anyway.
 			int temp = _iBufferSize - _iBufferPosition;
@@ -364,10 +368,10 @@ namespace Lorneno.Utility.Compression
 						
 			// The block is read, then the stream is moved back so the next flush overwrites the
 			// same block.
-			base.Seek(temp , origin);
+			base.Seek(temp , SeekOrigin.Begin);
 			_TempLastSeekPosition = base.Position;
 			base.Read(_buffer,0,_buffer.Length);
-			base.Seek(temp,origin);
+			base.Seek(temp,SeekOrigin.Begin);
 			_iBufferPosition = (int)(lTempSeekPosition - temp);				
 		}
 		else 
@@ -377,7 +381,7 @@ namespace Lorneno.Utility.Compression
 			if (this.Position <= this.Length)
 			{
 				RestoreBuffer();
-				base.Seek(temp , origin);				
+				base.Seek(temp , SeekOrigin.Begin);
 			} 
 			_iBufferPosition = (int)(lTempSeekPosition - temp); 							
 		}
