@@ -76,6 +76,7 @@ namespace Lorneno.Utility.Compression.Configuration
 		/// <param name="strType">Provider type name</param>
 		public CustomCompressionProviderData(string strName,string strType):base(strName)
 		{
+			this.typeName = strType;
 			//Instantiate Name Value Item Collection
 			extensions = new NameValueItemCollection();
 		}
