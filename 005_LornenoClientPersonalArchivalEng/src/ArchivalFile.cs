@@ -276,11 +276,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 					this.Modified.Month,this.Modified.Day,
 					this.Modified.Hour,this.Modified.Minute,
 					this.Modified.Second,0);
-				// A changed write time counts as a modification only while the creation time still
-				// matches; a changed creation time is handled as a different file in the else
-				// branch.
+				// A changed write time or a changed creation time counts as a modification; a
+				// replaced file is handled the same way as a modified one.
 				if(dtNormalizedWriteLocal!=dtNormalizedWrite
-					&& dtNormalizedCreatedLocal==dtNormalizedCreated)
+					|| dtNormalizedCreatedLocal!=dtNormalizedCreated)
 				{
 					// A file already marked Modified keeps that state, and only its size and times
 					// are refreshed.
@@ -288,6 +287,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 					{
 						this.FileState = ArchivalFileState.UnArchived;
 						this.FileSize = objFileInfo.Length;
+						this.Created = GetDateTimeUptoSeconds(objFileInfo.CreationTime);
 						this.Accessed = GetDateTimeUptoSeconds(objFileInfo.LastAccessTime);
 						this.Modified = GetDateTimeUptoSeconds(objFileInfo.LastWriteTime);
 						bWasInvalidated = true;
@@ -297,6 +297,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 						// If this file is already modified, just update the info
 						// and do not change the state to unarchived.
 						this.FileSize = objFileInfo.Length;
+						this.Created = GetDateTimeUptoSeconds(objFileInfo.CreationTime);
 						this.Accessed = GetDateTimeUptoSeconds(objFileInfo.LastAccessTime);
 						this.Modified = GetDateTimeUptoSeconds(objFileInfo.LastWriteTime);
 						bWasInvalidated = true;
