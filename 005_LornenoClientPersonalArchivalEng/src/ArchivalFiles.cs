@@ -381,11 +381,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 					{
 						ArchivalFile objTempNewAF = (ArchivalFile)objNewAF.Clone();
 
-						// This return leaves the whole method, not just this file. Files later in
-						// the batch are skipped, TotalData is not recomputed, and no events are
-						// raised.
+						// A file whose new state is Archiving is skipped, and the files later in
+						// the batch are still counted.
 						if(objTempNewAF.FileState == ArchivalFileState.Archiving)
-							return;
+							continue;
 
 						// Only the transitions below change the totals. Any other pair, for
 						// example Modified to Archived, leaves them as they were, and counts can

@@ -40,6 +40,15 @@ namespace Lorneno.Tests.PersonalArchivalEngine
             Assert.Equal(new[] { "add", "add", "add", "update", "delete" }, events);
             Assert.Equal(2, files.Count);
             Assert.Null(files["b"]);
+
+            // A file still being archived in a bulk update leaves the rest of the batch counted.
+            files.Add(File("d", ArchivalFileState.UnArchived, 10));
+            sizes = null;
+            var batch = new ArchivalFiles();
+            batch.Add(File("a", ArchivalFileState.Archiving, 100));
+            batch.Add(File("d", ArchivalFileState.Archived, 10));
+            files.Update(batch);
+            Assert.Equal(new long[] { 155, 155, 0, 0 }, sizes);
         }
     }
 }
