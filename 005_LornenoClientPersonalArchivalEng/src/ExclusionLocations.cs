@@ -176,30 +176,43 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		{
 			try
 			{
-				XmlTextWriter tw = new XmlTextWriter(path,System.Text.Encoding.Unicode) ;
-				XmlSerializer xmls = new XmlSerializer(typeof(ExclusionLocations)) ;
-				xmls.Serialize(tw, this) ;
-				tw.Flush() ;
-				tw.Close() ;
+				WriteToPath(path) ;
 			}
 			catch (IOException ioexp)
 			{
-				// The retry writes the same path once more and then rethrows whatever the first
-				// attempt raised.
-				Save(path) ;
+				// The retry writes the same path once more; if that fails too, whatever the first
+				// attempt raised is rethrown.
+				try
+				{
+					WriteToPath(path) ;
+					return ;
+				}
+				catch (IOException)
+				{
+				}
 				throw ioexp ;
 			}
 		}
 
+		private void WriteToPath(string path)
+		{
+			XmlTextWriter tw = new XmlTextWriter(path,System.Text.Encoding.Unicode) ;
+			XmlSerializer xmls = new XmlSerializer(typeof(ExclusionLocations)) ;
+			xmls.Serialize(tw, this) ;
+			tw.Flush() ;
+			tw.Close() ;
+		}
+
 
 		/// <summary>
-		/// A fresh enumerator is created on every read and never advanced.
+		/// The first location, or null when the collection is empty.
 		/// </summary>
 		public object Current
 		{ 
 			get 
 			{
-				return InnerList.GetEnumerator().Current ;
+				IEnumerator objEnumerator = InnerList.GetEnumerator();
+				return objEnumerator.MoveNext() ? objEnumerator.Current : null ;
 			}
 
 		}
