@@ -1,4 +1,5 @@
 using System ;
+using System.Xml.Serialization ;
 using Lorneno.Common ;
 
 namespace Lorneno.Client.PersonalArchivalEngine.Base
@@ -60,6 +61,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 
 		
 		[PropertyMapAttribute( "CURRENTTIMEZONE" )]
+		[XmlIgnore]
 		public TimeZone CurrentTimeZone
 		{
 			get
