@@ -153,8 +153,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		}
 
 		/// <summary>
-		/// Overwrites the file in UTF-16. After an IOException the write is tried once more, then
-		/// the first exception is rethrown.
+		/// Overwrites the file in UTF-16. After an IOException the write is tried once more; if
+		/// that fails too, the first exception is rethrown.
 		/// </summary>
 		public void Save(string path) 
 		{
@@ -168,22 +168,33 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 			}
 			catch (IOException exp)
 			{
-				// If the second attempt also fails, the recursion continues, so a lasting
-				// IOException can overflow the stack.
-				Save(path) ;
+				// One more attempt is made; if it fails too, the first exception is rethrown.
+				try
+				{
+					XmlTextWriter tw = new XmlTextWriter(path, Encoding.Unicode) ;
+					XmlSerializer xmls = new XmlSerializer(typeof(IncrementalRecurrencePatterns)) ;
+					xmls.Serialize(tw, this) ;
+					tw.Flush() ;
+					tw.Close() ;
+					return ;
+				}
+				catch (IOException)
+				{
+				}
 				throw exp ;
 			}
 		}
 
 
 		/// <summary>
-		/// Reads a new, unstarted enumerator each time.
+		/// The first pattern, or null when the collection is empty.
 		/// </summary>
 		public object Current
 		{ 
 			get 
 			{
-				return InnerList.GetEnumerator().Current ;
+				IEnumerator objEnumerator = InnerList.GetEnumerator();
+				return objEnumerator.MoveNext() ? objEnumerator.Current : null ;
 			}
 
 		}
