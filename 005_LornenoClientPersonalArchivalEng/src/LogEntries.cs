@@ -180,23 +180,18 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		}
 
 		/// <summary>
-		/// One retry after an IOException, then the original exception is rethrown; other
+		/// One retry after an IOException, whose own IOException is not caught; other
 		/// exceptions are rethrown with their stack trace reset.
 		/// </summary>
 		public void Save(string path) 
 		{
 			try
 			{
-				XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
-				XmlSerializer xmls = new XmlSerializer(typeof(LogEntries)) ;
-				xmls.Serialize(tw, this) ;
-				tw.Flush() ;
-				tw.Close() ;
+				WriteFile(path) ;
 			}
-			catch (IOException ioexp)
+			catch (IOException)
 			{
-				Save(path) ;
-				throw ioexp ;
+				WriteFile(path) ;
 			}
 			catch(System.Exception exp)
 			{
@@ -205,12 +200,28 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 
 		}
 
+		private void WriteFile(string path)
+		{
+			XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
+			try
+			{
+				XmlSerializer xmls = new XmlSerializer(typeof(LogEntries)) ;
+				xmls.Serialize(tw, this) ;
+				tw.Flush() ;
+			}
+			finally
+			{
+				tw.Close() ;
+			}
+		}
+
 
 		public object Current
 		{ 
 			get 
 			{
-				return InnerList.GetEnumerator().Current ;
+				IEnumerator objEnumerator = InnerList.GetEnumerator();
+				return objEnumerator.MoveNext() ? objEnumerator.Current : null ;
 			}
 
 		}
