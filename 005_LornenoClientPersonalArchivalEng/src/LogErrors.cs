@@ -178,8 +178,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		}
 
 		/// <summary>
-		/// Writes UTF-16 XML. An IOException causes one retry and then the rethrow of the first
-		/// exception.
+		/// Writes UTF-16 XML. An IOException causes one retry; if that fails too, the first
+		/// exception is rethrown.
 		/// </summary>
 		public void Save(string path) 
 		{
@@ -193,7 +193,18 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 			}
 			catch (IOException ioexp)
 			{
-				Save(path) ;
+				try
+				{
+					XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
+					XmlSerializer xmls = new XmlSerializer(typeof(LogErrors)) ;
+					xmls.Serialize(tw, this) ;
+					tw.Flush() ;
+					tw.Close() ;
+					return ;
+				}
+				catch (IOException)
+				{
+				}
 				throw ioexp ;
 			}
 			catch(System.Exception exp)
@@ -208,7 +219,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		{ 
 			get 
 			{
-				return InnerList.GetEnumerator().Current ;
+				IEnumerator objEnumerator = InnerList.GetEnumerator();
+				return objEnumerator.MoveNext() ? objEnumerator.Current : null ;
 			}
 
 		}
