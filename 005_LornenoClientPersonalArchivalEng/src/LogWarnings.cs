@@ -189,6 +189,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
                         // Cleared in finally so that a later, separate Save can retry again.
                         _bIsSaveRetrying = false;
                     }
+
+                    return;
                 }
 
                 throw err;
@@ -206,7 +208,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         {
             get
             {
-                return InnerList.GetEnumerator().Current;
+                IEnumerator objEnumerator = InnerList.GetEnumerator();
+                return objEnumerator.MoveNext() ? objEnumerator.Current : null;
                 ;
 
             }
