@@ -77,7 +77,9 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
             }
             else
             {
-                return -1;
+                if (arCfx.FileSize == arCmy.FileSize)
+                    return 0;
+                return arCfx.FileSize < arCmy.FileSize ? 1 : -1;
             }
         }
 
