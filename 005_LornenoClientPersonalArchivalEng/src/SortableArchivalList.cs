@@ -45,13 +45,6 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
                 {
                     EnableFileCount = EnableFileCount + 1;
                 }
-                else
-                {
-                    if (EnableFileCount != 0)
-                    {
-                        EnableFileCount = EnableFileCount - 1;
-                    }
-                }
             }
         }
 
@@ -62,10 +55,6 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
             {
                 bool Enable = (bool)objArchivalFile.Reserved4;
                 if (Enable)
-                {
-                    EnableFileCount = EnableFileCount + 1;
-                }
-                else
                 {
                     if (EnableFileCount != 0)
                     {
