@@ -74,8 +74,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 
         public int Count
         {
-            // Counts the list, not the hashtable, so adding the same ArchivalFileID twice counts
-            // twice while the hashtable keeps one entry.
+            // Counts the list, not the hashtable; adding the same ArchivalFileID again replaces
+            // the earlier entry in both.
             get { return this._SortedList.Count; }
         }
 
@@ -178,6 +178,12 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         {
             // No null check here: a null argument throws on ArchivalFileID after nothing has been
             // added yet, but a later failure leaves the list and hashtable already updated.
+            ArchivalFile objOld = (ArchivalFile)InnerHashtable[objAF.ArchivalFileID];
+            if (objOld != null)
+            {
+                Remove(objOld);
+            }
+
             _SortedList.Add(objAF);
 
             // Keyed by ArchivalFileID, whereas Remove keys by the configured primary key; the two

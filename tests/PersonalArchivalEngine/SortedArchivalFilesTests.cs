@@ -26,8 +26,12 @@ namespace Lorneno.Tests.PersonalArchivalEngine
             Assert.Equal(new[] { "c", "b", "a" }, files.Cast<ArchivalFile>().Select(f => f.ArchivalFileID));
             Assert.Equal(500, files.TotalData);
             Assert.Equal("b", files["ClientLocation", @"c:\docs\B.doc"].ArchivalFileID);
+            files.Add(File("b", ArchivalFileState.UnArchived, 250));
+            Assert.Equal(550, files.TotalData);
+            files.Sort("Descending");
+            Assert.Equal(new[] { "a", "b", "c" }, files.Cast<ArchivalFile>().Select(f => f.ArchivalFileID));
             files.Remove(files["a"]);
-            Assert.Equal(200, files.TotalData);
+            Assert.Equal(250, files.TotalData);
         }
 
         [Fact]
