@@ -227,8 +227,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         {
             get
             {
-                // Gets a fresh enumerator on each call, one not yet advanced.
-                return InnerList.GetEnumerator().Current;
+                // Gets a fresh enumerator on each call and advances it once, so the first
+                // location is returned, or null when the collection is empty.
+                IEnumerator enumerator = InnerList.GetEnumerator();
+                return enumerator.MoveNext() ? enumerator.Current : null;
             }
         }
 
