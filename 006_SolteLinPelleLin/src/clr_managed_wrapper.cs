@@ -37,9 +37,10 @@ namespace SolteLin.PelleLin
 		{
 			// Collects unreachable wrappers before the native runtime is terminated.
 			GC.Collect();
-			// Shutdown does not clear bInitialized. After it, Initialize skips the native
-			// start-up.
+			// Shutdown clears bInitialized, so a later Initialize starts the native runtime
+			// again.
 			SolteLin.PelleLin.Module.__crt_dll_terminate();
+			bInitialized = false;
 		}
 
 		/// <summary>
