@@ -51,7 +51,7 @@ namespace MBKSilentInstaller
                 try
                 {
                     //if file cannot be accessed the exception trace is sent to standard output
-                    Console.WriteLine(GetXML(ex));
+                    Console.WriteLine(ex.ToString());
                 }
                 catch
                 {
