@@ -67,7 +67,13 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 
 
                 //Read from the source
-                readingFileStream.Read(testData, 0, testData.Length);
+                int iOffset = 0;
+                int iRead;
+                while (iOffset < testData.Length &&
+                    (iRead = readingFileStream.Read(testData, iOffset, testData.Length - iOffset)) > 0)
+                {
+                    iOffset += iRead;
+                }
                 readingFileStream.Flush();
                 readingFileStream.Close();
 
@@ -94,6 +100,9 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         //To avoid having multiple threads deleting 
         //archival files from the server
 		private static bool bIsDeletionInProgress = false;
+
+        //Guards the deletion queue and the in-progress flag
+        private static readonly object _DeletionQueueLock = new object();
         
         public static bool IsDeletionInProgress
         {
@@ -102,6 +111,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 
         public static void AddArchivalFilesInQueue( ArchivalFiles objArchivalFiles)
 		{
+            lock (_DeletionQueueLock)
+            {
             //Initialize the Queue on first time
 			if (_ArchivalFilesDeletionQueue == null)
             {
@@ -117,6 +128,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                 // enqueues and lets the running chain pick its set up.
                 bIsDeletionInProgress = true;
                 BeginStartDeletion();
+            }
             }
 		}
 
@@ -237,6 +249,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
             }
             // Dequeue only after EndInvoke, so the head is the set just processed; the next set
             // starts from this callback, giving one deletion at a time.
+            lock (_DeletionQueueLock)
+            {
             _ArchivalFilesDeletionQueue.Dequeue();
             if (_ArchivalFilesDeletionQueue.Count != 0)
             {
@@ -249,6 +263,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                 bIsDeletionInProgress = false;
                 _ArchivalFilesDeletionQueue.Clear();
                 _ArchivalFilesDeletionQueue = null;
+            }
             }
         }
 
