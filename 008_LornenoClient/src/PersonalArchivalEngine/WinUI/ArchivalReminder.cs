@@ -366,9 +366,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				ArchivalJobManager mgr = new ArchivalJobManager();
 				ArchivalJob objArchivalJob = mgr.GetArchivalJob();
 				
-				// This is called before the null check on objArchivalJob. Any manager exceptions
+				// This is called only when objArchivalJob exists. Any manager exceptions
 				// are swallowed, which leaves dtLastFullArchived at MinValue.
-				dtLastFullArchived = mgr.GetLastFullArchivalTime(objArchivalJob.ArchivalJobID);
+				if (objArchivalJob != null)
+					dtLastFullArchived = mgr.GetLastFullArchivalTime(objArchivalJob.ArchivalJobID);
 
 				if (objArchivalJob != null)
 					strRecurrencePatternID = objArchivalJob.RecurrencePatternID;
