@@ -368,6 +368,14 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         {
             // The matrix is created only here, so Save and the Start and End buttons rely on Load
             // having run first.
+            if (arrChk != null)
+            {
+                foreach (CheckBox oldChk in arrChk)
+                {
+                    panel1.Controls.Remove(oldChk);
+                    oldChk.Dispose();
+                }
+            }
             objASM = new ApplicationStateMatrix();
             objASM.OnApplicationStateChange += new ApplicationStateChangHandler(objASM_OnApplicationStateChange);
 
@@ -477,6 +485,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         private void button2_Click(object sender, System.EventArgs e)
         {
             // Saves the whole matrix, including every toggle made since Load.
+            if (objASM == null)
+                return;
             objASM.Save("PAEApplicationState.DataSheet");
         }
 
@@ -529,6 +539,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         /// </summary>
         private void EnterState(Button btn)
         {
+            if (objASM == null)
+                return;
             objASM.Enter((PAEApplicationState)btn.Tag);
         }
         /// <summary>
@@ -536,6 +548,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         /// </summary>
         private void ExitState(Button btn)
         {
+            if (objASM == null)
+                return;
             objASM.Exit((PAEApplicationState)btn.Tag);
         }
         private void btnLoad_Click(object sender, EventArgs e)
