@@ -289,7 +289,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			if(OnStartCommand != null) 
 			{
-				OnStartCommand(cmd);
+				ProcessDelegate(OnStartCommand, cmd);
 			}
 		}
 
@@ -297,7 +297,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			if(OnProgressCommand != null) 
 			{
-				OnProgressCommand(cmd);
+				ProcessDelegate(OnProgressCommand, cmd);
 			}
 		}
 
@@ -305,7 +305,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			if(OnDisableCommand != null) 
 			{
-				OnDisableCommand(cmd, bEnable);
+				ProcessDelegate(OnDisableCommand, cmd, bEnable);
 			}
 		}
 
@@ -313,7 +313,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			if(OnFinishCommand != null) 
 			{
-				OnFinishCommand(cmd);
+				ProcessDelegate(OnFinishCommand, cmd);
 			}
 		}
 
