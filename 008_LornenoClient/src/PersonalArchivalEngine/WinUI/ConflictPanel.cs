@@ -643,7 +643,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				mnuSaveAs.Enabled = false;	
 			}
 			
-			mnuOverwrite.Enabled = Status;
+			mnuOverwrite.Enabled = Status && _bCanOverwrite;
 		}
 
 		/// <summary>
@@ -826,20 +826,25 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 						// Compares the new location with every checked row's current location. A
 						// match on a different file ID adds this row's name to the warning list;
 						// otherwise the row is marked Save As.
+						bool bIsCollision = false;
 						foreach(ListViewItem leftLvwItem in lvwFileConflict.CheckedItems)
 						{
                             if (sClientLocation == leftLvwItem.SubItems[2].Text && (objArchivalFile.ArchivalFileID != leftLvwItem.SubItems[4].Text))
 							{
-								mesgString = mesgString + lvwItem.SubItems[0].Text + Environment.NewLine;
+								bIsCollision = true;
 							}
-							else
-							{
+						}
+						if (bIsCollision)
+						{
+								mesgString = mesgString + lvwItem.SubItems[0].Text + Environment.NewLine;
+						}
+						else
+						{
                                 
 
 								lvwItem.Tag = RetrievalOperation.SaveAs;
 								lvwItem.SubItems[3].Text = GetRetrievalOperationString(RetrievalOperation.SaveAs);
                                 lvwItem.SubItems[2].Text = sClientLocation;
-							}
 						}
 					}
 
@@ -1471,7 +1476,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			if(bIsUserActionDisabled)
 			{
-				tbtnSaveAs.Enabled = true;
+				tbtnSaveAs.Enabled = _RetrievalType != RetrievalType.Sync;
 				tbtnOverwrite.Enabled = true;
 				tbtnSkip.Enabled = true;
 				btnDone.Enabled = true;
