@@ -103,7 +103,14 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			ToolBarButton tb = (ToolBarButton)item;
 			ToolBarButtonClickEventHandler h = new ToolBarButtonClickEventHandler(toolbar_ButtonClick);
-			tb.Parent.ButtonClick -= h;
+			bool bShared = false;
+			foreach (ToolBarButton other in tb.Parent.Buttons)
+			{
+				if (other != tb && GetCommandForInstance(other) != null)
+					bShared = true;
+			}
+			if (!bShared)
+				tb.Parent.ButtonClick -= h;
 
 			base.InstanceRemoved (item, cmd);
 		}
