@@ -85,9 +85,9 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                                             // example, a new Desktop path "D:\Users\a\Desktop"
                                             // gives "Desktop;18".
                                             objLocation.Tag = strModifiedSourceLocation + ";" + strRenderedLocation.Length;
-                                            htSourceLocations[objLocation.Path] = objLocation;
                                         }
                                     }
+                                    htSourceLocations[objLocation.Path] = objLocation;
                                 }
                                 else
                                 {
@@ -766,8 +766,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         }
         /// <summary>
         /// Matching works on plain string prefixes. A trailing separator is added to the location
-        /// first, so "C:\Data" does not match "C:\Database". Children returns the stored paths,
-        /// while Parent and Sibling return the queried location itself. The switch goes by enum
+        /// first, so "C:\Data" does not match "C:\Database". Children and Parent return the stored
+        /// paths, while Sibling returns the queried location itself. The switch goes by enum
         /// name, so an unlisted watch type yields an empty result.
         /// </summary>
         private WatchLocations GetLocations(string sLocation, enWatchType WatchType, enRelation Relation)
@@ -810,8 +810,8 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                         }
                     case "Parent":
                         {
-                            if (sLocation.StartsWith(srcWL.Path))
-                                outputCollection.Add(sLocation);
+                            if (sLocation.StartsWith(srcWL.Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? srcWL.Path : srcWL.Path + System.IO.Path.DirectorySeparatorChar.ToString()))
+                                outputCollection.Add(srcWL);
 
                             break;
                         }
