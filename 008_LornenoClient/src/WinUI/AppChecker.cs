@@ -238,7 +238,7 @@ namespace Lorneno.Client.WinUI
 						}
 						catch(Exception)
 						{
-							throw new DataTableNotFoundException(tableName +" not found in the database. Connection string is " + ConnectionString + ".");
+							throw new DataTableNotFoundException(tableName +" not found in the database.");
 						}
 					}
 					catch(ArgumentException)
