@@ -411,7 +411,8 @@ namespace Lorneno.Client.WinUI.Changed_UI
 					return;
 				}
 
-				lstMembers.Items.RemoveAt(e.Index);
+				ListViewItem lstItemRemoved = lstMembers.Items[e.Index];
+				this.BeginInvoke(new MethodInvoker(delegate { lstMembers.Items.Remove(lstItemRemoved); }));
 			}
 		}
 
