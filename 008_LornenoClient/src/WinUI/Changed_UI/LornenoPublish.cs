@@ -994,6 +994,20 @@ using System.Windows;
             }
         }
 
+        private void ReleaseEditorRow(int iIndex)
+        {
+            if (iIndex == previousIndex)
+            {
+                lstPublishedFiles.RemoveEmbeddedControl(this.txtKeywords);
+                lstPublishedFiles.RemoveEmbeddedControl(this.txtDescription);
+                previousIndex = -1;
+            }
+            else if (iIndex < previousIndex)
+            {
+                previousIndex--;
+            }
+        }
+
         private void UpdateLornenoFile(LornenoFile objAF)
         {
             try
@@ -1629,6 +1643,7 @@ using System.Windows;
                     int sRecord = IsPresent(lstPublishedFiles, objAF);
                     if (sRecord != -1 && sRecord < lstPublishedFiles.Items.Count)
                     {
+                        ReleaseEditorRow(sRecord);
                         lstPublishedFiles.Items[sRecord].Remove();
                     }
                 }
@@ -1651,6 +1666,7 @@ using System.Windows;
                         lstFiles.Items[sRecord].Checked = false;
 
                     }
+                    ReleaseEditorRow(e.Index);
                     lstPublishedFiles.Items[e.Index].Remove();
                     AreListviewsLocked = false;
                 }
@@ -1737,7 +1753,7 @@ using System.Windows;
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {            
-            if (keyData == (Keys.Enter))
+            if (keyData == (Keys.Enter) && btnPublish.Enabled)
             {
                 // Enter is mapped to a left-button publish. The keystroke still goes on to base
                 // processing, while Escape is consumed after cancelling.
