@@ -160,6 +160,8 @@ namespace Lorneno.Client.WinUI.Changed_UI
 			bSelectedFiles=true;	
 			lvwColumnSorter = new ListViewColumnSorter(0, new int[]{KEYWORDS_SHARED_FILE});
 			lvwFiles.ListViewItemSorter=lvwColumnSorter;	
+			lvwSelectedFilesSorter=new ListViewColumnSorter(0,new int[]{});
+			this.lvwSelectedFiles.ListViewItemSorter=lvwSelectedFilesSorter;
 		}
 		#endregion
 
@@ -2570,7 +2572,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
 		protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData )
 		{
 			
-			if(keyData==Keys.Enter)
+			if(keyData==Keys.Enter && this.btnShare.Enabled && !this.txtShortMessage.Focused)
 			{	
 				this.btnShare_MouseDown(this,new MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0));
 			}
