@@ -2011,7 +2011,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
                         {
                             if (this.IsPresent(clstCourierFinal, objFile) != -1)
                             {
-                                return;
+                                continue;
                             }
                             ListViewItem objItem = new ListViewItem();
                             objItem.Checked = true;
@@ -2424,7 +2424,11 @@ namespace Lorneno.Client.WinUI.Changed_UI
 
             //Set Members
             ArrayList objMemberToAdd, objMemberToUpdate, objMemberToDelete;
-            PrepareMembers(objLornenoShare, out objMemberToAdd, out objMemberToUpdate, out objMemberToDelete);
+            if (!PrepareMembers(objLornenoShare, out objMemberToAdd, out objMemberToUpdate, out objMemberToDelete))
+            {
+                ShowMeIdle();
+                return;
+            }
 
             // In Add mode a single BeginAddShare carries the share, members and content together,
             // and its completion closes the dialog. In Update mode up to six separate operations
@@ -2463,6 +2467,13 @@ namespace Lorneno.Client.WinUI.Changed_UI
 
 
                 this.InitCourierManager();
+
+                IsMembersAdded = false;
+                IsMembersUpdated = false;
+                IsMembersDeleted = false;
+                IsContentAdded = false;
+                IsContentDeleted = false;
+                IsShareUpdated = false;
 
                 if (arrMembersToAdd.Length > 0)
                 {
@@ -2670,11 +2681,11 @@ namespace Lorneno.Client.WinUI.Changed_UI
 
             if (this.enCollSvcOpType == CollSvcOpType.Add)
             {
-                for (int index = 0; index < clstCourierFinal.Items.Count; index++)
+                for (int index = 0; index < clstCourierFinal.CheckedItems.Count; index++)
                 {
                     LornenoShareContent objShareContent = new LornenoShareContent();
-                    // The content list is built from the checked items, indexed by position in the
-                    // whole list. Each content id is the local file's LornenoFileID.
+                    // The content list is built from the checked items, indexed by position among
+                    // the checked items. Each content id is the local file's LornenoFileID.
                     objShareContent.LornenoShareContentID = ((LornenoFile)(clstCourierFinal.CheckedItems[index].Tag)).LornenoFileID;
                     objShareContent.LornenoShareID = objLornenoShare.LornenoShareID;
                     objShareContent.LornenoShareMemberID = objLornenoShare.ModeratorID;
@@ -2685,7 +2696,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
             }
             else if (this.enCollSvcOpType == CollSvcOpType.Update)
             {
-                for (int index = 0; index < clstCourierFinal.Items.Count; index++)
+                for (int index = 0; index < clstCourierFinal.CheckedItems.Count; index++)
                 {
                     string lornenoFileId = ((LornenoFile)(clstCourierFinal.CheckedItems[index].Tag)).LornenoFileID;
                     bool bNewContent = true;
@@ -2725,7 +2736,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
                     {
                         string lornenoOldContentFileId = arrContents[index].LornenoShareContentID;
                         bool deletedContentFlag = true;
-                        for (int cIndex = 0; cIndex < clstCourierFinal.Items.Count; cIndex++)
+                        for (int cIndex = 0; cIndex < clstCourierFinal.CheckedItems.Count; cIndex++)
                         {
                             string newLornenoFileId = ((LornenoFile)(clstCourierFinal.CheckedItems[cIndex].Tag)).LornenoFileID;
                             if (newLornenoFileId == lornenoOldContentFileId)
@@ -2773,8 +2784,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
                     string lornenoShareMemberId = lstMembers.Items[index].SubItems[MEMBER_ID].Text.Trim();
 
                     // In Add mode the first empty or badly formatted email stops preparation and
-                    // shows an error. The return value is not read by Share(), so the lists built
-                    // so far are still sent.
+                    // shows an error. Share() reads the return value and then sends nothing.
                     if (strEmail == string.Empty)
                     {
                         Notifier.ShowErrorMessage(this, UserMessages.ARBUSRICHSHARE_EMPTYEMAILID, UserMessages.GLOBALS_APPLICATION_NAME);
