@@ -166,9 +166,12 @@ namespace Lorneno.Client.WinUI.Changed_UI
 
             objShareMgr.ShareOperationCompleted += new CollaborationServiceManager.ShareOperationHandler(objShareMgr_ShareOperationCompleted);
             objShareMgr.OnCollaborationServiceError += new CollaborationServiceManager.CollaborationServiceErrorHandler(objShareMgr_OnCollaborationServiceError);            
+            objShareMgr.OnError -= new ErrorHandler(objShareMgr_OnError);
+            objShareMgr.OnError += new ErrorHandler(objShareMgr_OnError);
         }
         private void DetachServiceManagerEventHandler()
         {
+            objShareMgr.OnError -= new ErrorHandler(objShareMgr_OnError);
             objShareMgr.ShareOperationCompleted -= new CollaborationServiceManager.ShareOperationHandler(objShareMgr_ShareOperationCompleted);
             objShareMgr.OnCollaborationServiceError -= new CollaborationServiceManager.CollaborationServiceErrorHandler(objShareMgr_OnCollaborationServiceError);            
         }
