@@ -726,7 +726,12 @@ namespace Lorneno.Client.WinUI.Changed_UI
 				_lvwColumnSorter.SortColumn= e.Column;
 				_lvwColumnSorter.Order = System.Windows.Forms.SortOrder.Ascending;
 			}
+			ListViewItem editedItem = null;
+			if(previousIndex != -1 && previousIndex < lstPublishedFiles.Items.Count)
+				editedItem = lstPublishedFiles.Items[previousIndex];
 			lstPublishedFiles.Sort();
+			if(editedItem != null)
+				previousIndex = editedItem.Index;
 		}
 
 		/// <summary>
@@ -819,7 +824,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
 		/// </summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			if(keyData == Keys.Enter)
+			if(keyData == Keys.Enter && btnUnpublish.Enabled)
 			{
 				UnpublishFiles();
 				return true;
