@@ -147,17 +147,17 @@ namespace Lorneno.Client.WinUI
 						// The first save wraps a string Tag into {original tag, Enabled}. Later
 						// saves find the array and only overwrite slot 1, so the original tag in
 						// slot 0 is kept.
-						if(objTag.GetType() == typeof(string))
+						if(objTag != null && objTag.GetType() == typeof(string))
 						{
 							object[] arr = new object[2];
 							arr[0] = btn.Tag;
 							arr[1] = btn.Enabled;
 							btn.Tag = arr;
 						}
-						else
+						else if(objTag != null && objTag.GetType() == typeof(object[]))
 						{
-							// Any Tag that is not a string is cast as the two-slot array built by
-							// an earlier save.
+							// An object array Tag is taken as the two-slot array built by
+							// an earlier save; any other Tag is left as it is.
 							object[] arr = (object[])btn.Tag;
 							arr[1] = btn.Enabled;
 							btn.Tag = arr;
