@@ -99,6 +99,8 @@ namespace Lorneno.Client.WinUI
 				}
 
 
+				bool bRemoveShallowChildren = false;
+				bool bRemoveDeepChildren = false;
 				// A deep watch covers every subfolder, so a shallow watch on this folder or below
 				// it becomes redundant. The user must agree before those entries are dropped, and
 				// a No leaves both lists unchanged.
@@ -110,7 +112,7 @@ namespace Lorneno.Client.WinUI
 						return;
 					}
 					// Remove any locations under this deep watch and under shallow one.
-					RemoveArchiveShallowWatchChildren(GetArchiveShallowWatchedChildren(sDeepLocation));
+					bRemoveShallowChildren = true;
 				}
 
 				// A shallow parent only covers its own files, so the deep watch can sit under it.
@@ -132,7 +134,7 @@ namespace Lorneno.Client.WinUI
 					DialogResult reply = MessageBox.Show(UserMessages.CUSTOMIZESETTINGS_MSG_ADDEEPWATCH5, UserMessages.MSG_MSGBOX_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if(reply == DialogResult.Yes)
 					{
-						RemoveArchiveDeepWatchChildren(GetArchiveDeepWatchedChildren(sDeepLocation));
+						bRemoveDeepChildren = true;
 					}
 					else
 					{
@@ -151,6 +153,14 @@ namespace Lorneno.Client.WinUI
 				if(IndexOfArchiveChildrenExcluded(sDeepLocation)>-1)
 				{
 					Notifier.ShowInfoMessage(this, UserMessages.CUSTOMIZESETTINGS_MSG_ADDEEPWATCH6, UserMessages.MSG_MSGBOX_CAPTION);
+				}
+				if(bRemoveShallowChildren)
+				{
+					RemoveArchiveShallowWatchChildren(GetArchiveShallowWatchedChildren(sDeepLocation));
+				}
+				if(bRemoveDeepChildren)
+				{
+					RemoveArchiveDeepWatchChildren(GetArchiveDeepWatchedChildren(sDeepLocation));
 				}
 				lstArchiveDeep.Items.Add(sDeepLocation);
 				SettingsModified=true;
@@ -528,6 +538,7 @@ namespace Lorneno.Client.WinUI
 						if(reply == DialogResult.OK)
 						{
 							lstArchiveExclude.Items.RemoveAt(lstArchiveExclude.SelectedIndex);
+							SettingsModified=true;
 							// Removing the Program Files exclusion would leave the application
 							// folder open to backup, so it is added back unless it or one of its
 							// parents is still excluded.
