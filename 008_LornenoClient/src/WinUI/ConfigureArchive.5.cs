@@ -126,6 +126,10 @@ namespace Lorneno.Client.WinUI
 
 			// Compare the ArchivalMedia retreived from the Business Object with the ArchivalMedia retreived
 			// from the combobox selection
+			if(_ArchivalMedia == null)
+			{
+				return false;
+			}
 			if(_ArchivalMedia.MediaPath != objArchivalMedia.MediaPath)
 			{
 				return true;
