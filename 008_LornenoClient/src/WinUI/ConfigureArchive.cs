@@ -159,10 +159,9 @@ namespace Lorneno.Client.WinUI
         {
             string fontname = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string fontsize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            // The size string is parsed with the current culture, so "9.5" reads as 9.5 only where
-            // the decimal separator is a period; elsewhere it parses differently or throws
-            // FormatException.
-            float fsize = (float)(Convert.ToDouble(fontsize));
+            // The size string is parsed with the invariant culture, so "9.5" reads as 9.5 whatever
+            // the current decimal separator is.
+            float fsize = (float)(Convert.ToDouble(fontsize, System.Globalization.CultureInfo.InvariantCulture));
             // One Font instance is shared by all four buttons, so it must stay alive as long as
             // any of them does; disposing it for one button would affect the others.
             System.Drawing.Font ctrlFont = new System.Drawing.Font(fontname, fsize);
