@@ -317,6 +317,7 @@ namespace Lorneno.Client.WinUI
 							//first delete all excluded childrens and then add new location
 							this.DeleteExcludedWatchLocations(this.GetExcludedChildren(wlTemp));
 							this.AddExcludedWatchLocation(wlTemp);
+							return;
 						}
 						else
 							return;	//Yes or no of this child exclude watch messagebox, no further code to be executed
@@ -779,12 +780,12 @@ namespace Lorneno.Client.WinUI
 					}
 					case "Parent":
 					{
-						// Parent and Sibling return the searched location, with its added
-						// separator, not the stored entry that matched. Callers can use the count
-						// but not the matched paths.
-						if (sSearchLoc.StartsWith(sTempLoc.Path))
+						// Parent returns the stored entry that matched, as stored; Sibling returns the
+						// searched location, with its added separator.
+						string sTempPath = sTempLoc.Path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? sTempLoc.Path : sTempLoc.Path + Path.DirectorySeparatorChar.ToString();
+						if (sSearchLoc.StartsWith(sTempPath))
 						{
-							wlReturn.Add(new WatchLocation(sLocation));
+							wlReturn.Add(sTempLocUnformattedCase);
 						}
 						break;
 					}
