@@ -340,6 +340,7 @@ namespace Lorneno.Client.WinUI.Controls
 				_strPassword="";
 				_strDomain="";
 				_bIsCanceled=true;
+				IsCancelClick=true;
 				this.Close();
 			}
 		}
