@@ -788,6 +788,7 @@ namespace Lorneno.Client.WinUI
 				{
 					// A new credential with a new ID is built on every network pick. ValidateDrive
 					// may replace it with prompted credentials, or clear it on failure.
+					ArchivalMediaCredential objPrevAMC = this._objAMC;
 					this._objAMC=new ArchivalMediaCredential();
 					this._objAMC.ArchivalMediaCredentialsID=System.Guid.NewGuid().ToString();
 					this._objAMC.UserName=objNFS.UserName;
@@ -803,9 +804,9 @@ namespace Lorneno.Client.WinUI
 					}
 					else
 					{
-						// The credential is dropped so that OK cannot attach it to a different
-						// media type.
-						_objAMC=null;
+						// The previous credential is restored so that it stays with the
+						// previous selection.
+						_objAMC=objPrevAMC;
 						MessageBox.Show(UserMessages.DESTINATIONMEDIA_MEDIATYPE_MISMATCH_NETWORK, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 					}
@@ -945,7 +946,7 @@ namespace Lorneno.Client.WinUI
             this._bIsArchivalMediaChanged=false;
 
             //incase the textbox has some value in it...
-            if (this.txtSelectedLocation.Text != "")
+            if (this.txtSelectedLocation.Text != "" && this.txtSelectedLocation.Text != FormStrings.DestinationMedia_txtSelectedLocation)
             {
                 flag = true;
             }
