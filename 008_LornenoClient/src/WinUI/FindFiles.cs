@@ -2247,11 +2247,11 @@ namespace Lorneno.Client.WinUI
 		}
 
 		/// <summary>
-		/// SelectedItems[0] throws when nothing is selected, before the null check is reached.
+		/// Opens the file of the first selected row; does nothing when no row is selected.
 		/// </summary>
 		private void lvwExplorer_DoubleClick(object sender, System.EventArgs e)
 		{
-			ListViewItem objLVItem  = lvwExplorer.SelectedItems[0];
+			ListViewItem objLVItem  = lvwExplorer.SelectedItems.Count > 0 ? lvwExplorer.SelectedItems[0] : null;
 			if (null != objLVItem)
 			{
 				OpenFile(objLVItem.SubItems[arrColumnMapper[CLIENTLOCATION_EXPLORER_INDEX]].Text);
