@@ -621,6 +621,7 @@ namespace Lorneno.Client.WinUI
             objMember.LoginID = txtEmailID.Text;
             objMember.Password = this.HashIt(txtPassword.Text);
 
+            this.bLoginCredentialError = false;
             this.StartWait();
             objServiceManager.Login(objMember);
         }
@@ -911,7 +912,8 @@ namespace Lorneno.Client.WinUI
         {
             if ((keyData == Keys.Enter))
             {
-                btnOK_Click(this, null);
+                if (btnOK.Enabled)
+                    btnOK_Click(this, null);
                 return true;
             }
             else if (keyData == Keys.Escape)
