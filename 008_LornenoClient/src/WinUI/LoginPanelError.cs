@@ -37,9 +37,9 @@ namespace Lorneno.Client.WinUI
 		{
 			string strFontName= System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strFontSize= System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			// The size setting is parsed with the current culture's number format, so its decimal
-			// separator must match that culture.
-			float nFontSize =(float)System.Convert.ToDouble(strFontSize);
+			// The size setting is parsed with the invariant number format, so its decimal
+			// separator must be a dot.
+			float nFontSize =(float)System.Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			System.Drawing.Font font = new System.Drawing.Font(strFontName,nFontSize,System.Drawing.FontStyle.Regular);
 			this.btnNewUser.Font = font;
 			this.btnForgotPassword.Font = font;
