@@ -381,12 +381,16 @@ namespace Lorneno.Client.WinUI
 						// actions. In Hybrid mode 1 is online, 2 is offline and 3 is remind.
 						if (objRetValue.ToString() == "1")
 						{
-							MainPanel frmLocalMainPanel = CreateMainPanel(0);
+							MainPanel frmLocalMainPanel = CreateMainPanel(this.objApplicationMode == ApplicationMode.OffLine ? 1 : 0);
 							frmLocalMainPanel.Show();
 							return;
 						}
 						else if(objRetValue.ToString() == "2")
 						{
+							if(this.objApplicationMode != ApplicationMode.Hybrid)
+							{
+								return;
+							}
 							MainPanel frmLocalMainPanel = CreateMainPanel(1);
 							frmLocalMainPanel.Show();
 							return;
