@@ -455,8 +455,8 @@ namespace Lorneno.Client.WinUI
 				niLorneno.DoubleClick += new System.EventHandler(niLorneno_DoubleClick);
 				this.niLorneno.ContextMenu = cmnuLornenoAgent;
 				this.niLorneno.Text = UserMessages.ARBUSAGENT_LOADING;
-                // This local hides the frmMainPanel field. GetMainPanel returns the field, not the
-                // form created here.
+                // This local hides the frmMainPanel field. The form created here is also stored in
+                // the field that GetMainPanel returns.
                 MainPanel frmMainPanel;
 				if( this.objApplicationMode == ApplicationMode.Enterprise)
 				{
@@ -746,15 +746,16 @@ namespace Lorneno.Client.WinUI
 				//
 				if(objScanFiles != null)
 				{
-					LornenoFile[] arrFiles = new LornenoFile[objScanFiles.Count];
+					LornenoFile[] arrFiles;
 
 					// The found files are copied under the lock, and the list manager is called
 					// outside it.
 					lock(objScanFiles.SyncRoot)
 					{
+						arrFiles = new LornenoFile[objScanFiles.Count];
 						objScanFiles.CopyTo(arrFiles, 0);
+						objScanFiles.Clear();
 					}
-					objScanFiles.Clear();
 					objScanFiles = null;
 
 					if(arrFiles.Length > 0)
@@ -767,6 +768,7 @@ namespace Lorneno.Client.WinUI
 					if (this.objApplicationMode ==  ApplicationMode.Enterprise ||
 						this.objApplicationMode ==  ApplicationMode.World)
 					{
+						ArchivalAgent.OnNotify -= new NotifyHandler(ArchivalAgent_OnNotify);
 						ArchivalAgent.OnNotify += new NotifyHandler(ArchivalAgent_OnNotify);
 						MainPanelHandler mainPanelHandler =
 							new MainPanelHandler(GetMainPanel);
