@@ -400,19 +400,20 @@ namespace Lorneno.Client.WinUI
                 objPR = new ParkingResolver();
                 try
                 {
-                    // If resolving fails, the command is finished but the method goes on and reads
-                    // the resolver's results.
+                    // If resolving fails, the command is finished and the method returns.
                     objPR.ResolveParkingList(Globals.arrSelectiveParkingFiles);
                 }
                 catch (InvalidLornenoFileException ex)
                 {
                     ExceptionPublisher.Publish(ex);
                     FinishCommand(cmd);
+                    return;
                 }
                 catch (ParkingResolverException ex)
                 {
                     ExceptionPublisher.Publish(ex);
                     FinishCommand(cmd);
+                    return;
                 }
 
                 // The resolver sorts the selection into invalid locations, folders to create,
