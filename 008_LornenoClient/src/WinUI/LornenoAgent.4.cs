@@ -337,10 +337,10 @@ namespace Lorneno.Client.WinUI
                             objSD.SummaryTitle = UserMessages.GLOBALS_RETRIEVAL_SUMMARY;
                             objSD.TotalFiles = objRetrievalMgr.GetTotalFiles();
                             objSD.SuccessfulFiles = objRetrievalMgr.GetRetrievedFiles();
-                            // Convert.ToInt32 throws OverflowException if the data totals exceed
-                            // int.MaxValue, which is about 2 GB when counted in bytes.
-                            objSD.TotalData = Convert.ToInt32(objRetrievalMgr.GetTotalData());
-                            objSD.SuccessfulData = Convert.ToInt32(objRetrievalMgr.GetRetrievedData());
+                            // Data totals above int.MaxValue, which is about 2 GB when counted in
+                            // bytes, are capped at int.MaxValue.
+                            objSD.TotalData = (int)Math.Min(Convert.ToInt64(objRetrievalMgr.GetTotalData()), (long)int.MaxValue);
+                            objSD.SuccessfulData = (int)Math.Min(Convert.ToInt64(objRetrievalMgr.GetRetrievedData()), (long)int.MaxValue);
                         }
                     }
 
