@@ -624,7 +624,11 @@ namespace Lorneno.Client.WinUI
 								Lorneno.Client.Base.LornenoFilesEx objAFs = new Lorneno.Client.Base.LornenoFilesEx();
 								objAFs.Add(objAF);
 								//Trigger syncronize on the Lorneno File
-								objSynchronizer.Synchronize(objAFs);
+								try{objSynchronizer.Synchronize(objAFs);}
+								catch(System.Exception X)
+								{
+									ExceptionPublisher.Publish(X);
+								}
 							}
 						}
 						objLornenoListMgr.UpdateLornenoFile(objAF);
@@ -689,7 +693,11 @@ namespace Lorneno.Client.WinUI
 										Lorneno.Client.Base.LornenoFilesEx objAFs = new Lorneno.Client.Base.LornenoFilesEx();
 										objAFs.Add(objAF);
 										//Trigger syncronize on the Lorneno File
-										objSynchronizer.Synchronize(objAFs);
+										try{objSynchronizer.Synchronize(objAFs);}
+										catch(System.Exception X)
+										{
+											ExceptionPublisher.Publish(X);
+										}
 									}
 								}
 								objLornenoListMgr.UpdateLornenoFile(objAF);
@@ -792,7 +800,7 @@ namespace Lorneno.Client.WinUI
 					{
 						//now that the watch location is the point of interest
 						//for the deleted file do not put the trailing slash
-						string watchLocationPath = string.Empty;
+						string watchLocationPath = objWLs[i].Path;
 						if(objWLs[i].Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 						{
 							// The trailing separator is trimmed so "C:\Docs\" matches the deleted
