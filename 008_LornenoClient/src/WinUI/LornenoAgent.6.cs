@@ -1100,16 +1100,18 @@ namespace Lorneno.Client.WinUI
         private void AddLornenoFile(string Path)
         {
             // Runs the handler on a thread-pool thread through delegate BeginInvoke. The field
-            // holds the most recent delegate, and the callback calls EndInvoke on it.
-            _dlgAddLornenoFile = new dlgAddLornenoFile(AddLornenoFileUIHandler);
-            _dlgAddLornenoFile.BeginInvoke(Path, new AsyncCallback(AddLornenoFileCallBack), null);
+            // holds the most recent delegate, and the callback calls EndInvoke on the delegate
+            // passed as the async state.
+            dlgAddLornenoFile dlg = new dlgAddLornenoFile(AddLornenoFileUIHandler);
+            _dlgAddLornenoFile = dlg;
+            dlg.BeginInvoke(Path, new AsyncCallback(AddLornenoFileCallBack), dlg);
         }
 
         private void AddLornenoFileCallBack(IAsyncResult ar)
         {
             // EndInvoke must run once for each BeginInvoke to release the async call. The handler
             // catches its own exceptions, so none surface here.
-            _dlgAddLornenoFile.EndInvoke(ar);
+            ((dlgAddLornenoFile)ar.AsyncState).EndInvoke(ar);
         }
 
 
