@@ -97,10 +97,10 @@ namespace Lorneno.Client.WinUI
 			NormalArbussingManager.OnProcessError -= new ProcessErrorHandler(this.NormalArbussingManager_OnProcessError);
 		}
 		private void NormalArbussingManager_OnProcessError(object sender, ProcessErrorEventArgs evtArg) {
-			// The cast with 'as' yields null for any other exception type, and reading
-			// ErrorMessage then throws.
+			// The cast with 'as' yields null for any other exception type, and that
+			// exception's own Message is shown then.
 			LornenoServerException ase = evtArg.Error as LornenoServerException;
-			System.Windows.Forms.MessageBox.Show(ase.ErrorMessage, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			System.Windows.Forms.MessageBox.Show(ase != null ? ase.ErrorMessage : evtArg.Error.Message, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		
 		private bool NormalArbussingManager_OnShowUpSellAlert(object sender, System.EventArgs e)
@@ -118,7 +118,7 @@ namespace Lorneno.Client.WinUI
 		}
 		private void DiffArbussingManager_OnProcessError(object sender, ProcessErrorEventArgs evtArg) {
 			LornenoServerException ase = evtArg.Error as LornenoServerException;
-			System.Windows.Forms.MessageBox.Show(ase.ErrorMessage, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			System.Windows.Forms.MessageBox.Show(ase != null ? ase.ErrorMessage : evtArg.Error.Message, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 		
 		private void ArbussingManager_OnLornenoProgress(LornenoFile objAF)
