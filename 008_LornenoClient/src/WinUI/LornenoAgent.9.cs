@@ -339,10 +339,10 @@ namespace Lorneno.Client.WinUI
                                         // A declined new version is saved as a Patch so only
                                         // component files are updated, and it is counted as
                                         // handled so the batch can still be activated.
-                                        SaveUpdateTypeAndFolder(manifest.Application.Location, UpdateType.Patch.ToString());
-                                        // Clearing the flag lets later patch manifests in the
-                                        // batch overwrite the recorded folder and type again.
-                                        blnMandatoryUpdate = false;
+                                        // A new version already recorded in this batch keeps its
+                                        // folder and type.
+                                        if (!blnMandatoryUpdate)
+                                            SaveUpdateTypeAndFolder(manifest.Application.Location, UpdateType.Patch.ToString());
                                         manifest.Apply = false;
                                         // select incomplete update type to update compenent files only
                                         // eq. updating backup manufest as "Patch"
@@ -820,15 +820,15 @@ namespace Lorneno.Client.WinUI
                 {
                     case "Children":
                         // Children adds the stored location that lies under the candidate; Parent
-                        // and Sibling add the candidate path itself, so a parent lookup returns
-                        // the candidate, not the watched parent.
+                        // adds the stored location that lies above it; Sibling adds the candidate
+                        // path itself.
                         if (objWL1.Path.StartsWith(sLocation))
                             objWatchLocations.Add(objWL1); break;
                     case "Parent":
-                        // The stored path is compared without being given a trailing separator, so
-                        // a stored path lacking one can prefix an unrelated sibling folder.
-                        if (sLocation.StartsWith(objWL1.Path))
-                            objWatchLocations.Add(sLocation); break;
+                        // The stored path is compared with a trailing separator, so it only
+                        // prefixes whole folder names.
+                        if (sLocation.StartsWith(objWL1.Path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? objWL1.Path : objWL1.Path + Path.DirectorySeparatorChar.ToString()))
+                            objWatchLocations.Add(objWL1); break;
                     case "Sibling":
                         if (sLocation == objWL1.Path)
                             objWatchLocations.Add(sLocation); break;
