@@ -2521,18 +2521,21 @@ namespace Lorneno.Client.WinUI
         #endregion
         private void LornenoWizard_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            DetachWebCallManagerEvents();
-            ServiceManager.OnLogin -= new ServiceManager.LoginStatusHandler(ServiceManager_OnLogin);
-            ServiceManager.OnLoginSuccess -= new ServiceManager.MemberHandler(ServiceManager_OnLoginSuccess);
             if (HasWizardCompleted == false && this.DialogResult != DialogResult.Abort)
             {
                 DialogResult objUResult = MessageBox.Show(Resources.UserMessages.ARBUSWIZARD_MSG_QUIT_WIZARD, Resources.UserMessages.MSG_MSGBOX_CAPTION,
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (objUResult == DialogResult.No)
-                    this.DialogResult = DialogResult.None;                
+                {
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
                 else
                     this.DialogResult = DialogResult.Abort; 
             }
+            DetachWebCallManagerEvents();
+            ServiceManager.OnLogin -= new ServiceManager.LoginStatusHandler(ServiceManager_OnLogin);
+            ServiceManager.OnLoginSuccess -= new ServiceManager.MemberHandler(ServiceManager_OnLoginSuccess);
 
         }
         
@@ -2755,6 +2758,11 @@ namespace Lorneno.Client.WinUI
         }
         private void NetCmdProcess_exited(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler(this.NetCmdProcess_exited), new object[] { sender, e });
+                return;
+            }
             try
             {
                 string PCTxt = System.IO.Path.Combine(Application.StartupPath, "pc.txt");
