@@ -63,8 +63,8 @@ namespace Lorneno.Client.WinUI
 			strFontFamily = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			strFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
 			// A missing size setting converts to 0, and a Font of size 0 throws. The value is
-			// parsed with the current culture.
-			fltFontSize= (float)System.Convert.ToDouble(strFontSize);
+			// parsed with the invariant culture.
+			fltFontSize= (float)System.Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
 			System.Drawing.Font objFont = new System.Drawing.Font(strFontFamily,fltFontSize, FontStyle.Regular);
             
@@ -455,7 +455,7 @@ namespace Lorneno.Client.WinUI
 						// The new location is the chosen folder plus the last name of the invalid
 						// location. Mapping "Docs" onto "E:\Backup" gives "E:\Backup\Docs\", with
 						// the separator added for folders only.
-						strNewPath = Path.Combine(strSelectedPath,strWatchLocationName);
+						strNewPath = Path.Combine(strSelectedPath,strWatchLocationName.Replace(Path.VolumeSeparatorChar.ToString(), string.Empty));
 						if(!strNewPath.EndsWith(Path.DirectorySeparatorChar.ToString()) &&  ! isfile)
 						{
 							strNewPath=strNewPath+Path.DirectorySeparatorChar.ToString();
