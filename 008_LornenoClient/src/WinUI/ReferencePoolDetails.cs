@@ -56,6 +56,11 @@ namespace Lorneno.Client.WinUI
 				{
 					components.Dispose();
 				}
+				Lorneno.Client.BusinessObjects.ReferencePoolManager.OnInsert -= new Lorneno.Client.Base.ReferencePoolItemHandler(this.ReferencePoolManager_OnInsert);
+				Lorneno.Client.BusinessObjects.ReferencePoolManager.OnDelete -= new Lorneno.Client.Base.ReferencePoolItemIDHandler(this.ReferencePoolManager_OnDelete);
+				Lorneno.Client.BusinessObjects.ReferencePoolManager.OnUpdate -= new Lorneno.Client.Base.ReferencePoolItemHandler(this.ReferencePoolManager_OnUpdate);
+				Lorneno.Client.BusinessObjects.ReferencePoolManager.OnChange -= new Lorneno.Client.BusinessObjects.ReferencePoolHandler(this.ReferencePoolManager_OnChange);
+				Lorneno.Client.BusinessObjects.ReferencePoolManager.OnRefItemInsertError -= new Lorneno.Client.Base.ReferencePoolItemHandler(this.ReferencePoolManager_OnRefItemInsertError);
 			}
 			base.Dispose(disposing);
 		}
