@@ -34,11 +34,11 @@ namespace Lorneno.Client.WinUI
 		private void SetCOntrolFont()
 		{
 			// If the size setting is missing, Convert turns null into 0, and the Font constructor
-			// rejects a size of 0. Parsing uses the current culture: where ',' is the decimal
-			// separator, "9.75" reads as 975.
+			// rejects a size of 0. Parsing uses the invariant culture, so '.' is always the decimal
+			// separator.
 			string fontName=System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string fontSize=System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float size=Convert.ToSingle(Convert.ToDouble(fontSize));
+			float size=Convert.ToSingle(Convert.ToDouble(fontSize, System.Globalization.CultureInfo.InvariantCulture));
 			// Replaces the Tahoma 9.75 set by the designer on both buttons.
 			Font fontNormal=new Font(fontName, size, FontStyle.Regular);
 			btnExtendedSpace.Font=fontNormal;
