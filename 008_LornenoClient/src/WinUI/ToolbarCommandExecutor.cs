@@ -32,7 +32,18 @@ namespace Lorneno.Client.WinUI
 		public override void InstanceRemoved(object item, Command cmd)
 		{
 			ToolBarButtonClickEventHandler handler = new ToolBarButtonClickEventHandler(toolbar_ButtonClick);
-			((ToolBarButton)item).Parent.ButtonClick -= handler;
+			// The handler is shared by all buttons on the toolbar, so it stays while others use it.
+			bool inUse = false;
+			foreach(ToolBarButton button in ((ToolBarButton)item).Parent.Buttons)
+			{
+				if((object)button != item && GetCommandForInstance(button) != null)
+				{
+					inUse = true;
+					break;
+				}
+			}
+			if(!inUse)
+				((ToolBarButton)item).Parent.ButtonClick -= handler;
 
 			base.InstanceRemoved (item, cmd);
 		}
