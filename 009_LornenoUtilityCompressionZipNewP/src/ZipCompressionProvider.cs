@@ -952,6 +952,24 @@ namespace Lorneno.Utility.Compression.ZipNewProvider
 				{
 					entryName = objZipEntry.Name;
 					entryDest = Path.Combine( strUnCompressPath, entryName );
+					if( !IsInsideFolder( strUnCompressPath, entryDest ) )
+					{
+						FileDeCompressionError(new ZipException(ZipHelper.ExceptionFormatter("Archive Decompression Error", "File Name is Invalid", entryName,"1038"),"1038"),entryName);
+						htBack.Add(entryName,null);
+						continue;
+					}
+					try
+					{
+						Directory.CreateDirectory( Path.GetDirectoryName( Path.GetFullPath( entryDest ) ) );
+					}
+					catch( Exception )
+					{
+						// CreateFile below reports the failure for this entry
+					}
+					if( entryName.EndsWith("/") || entryName.EndsWith("\\") )
+					{
+						continue;
+					}
 					objFileStreamForDest = CreateFile( entryDest );
 					if( objFileStreamForDest == null )
 					{
@@ -1596,6 +1614,8 @@ namespace Lorneno.Utility.Compression.ZipNewProvider
 										if (IsDiskFullException(ex))
 										{
 											FileDeCompressionErrorSync(new ZipException(ZipHelper.ExceptionFormatter("Archive Decompression Error",ex.Message, strKeyFileName,"1039"), ex, "1039"),strKeyFileName);
+											bContinue = true;
+											break;
 										}
 										else
 										{
@@ -1842,6 +1862,10 @@ namespace Lorneno.Utility.Compression.ZipNewProvider
 						dlgExceptionCallback.DynamicInvoke(args);
 					}
 				}
+				else
+				{
+					dlgExceptionCallback.DynamicInvoke(args);
+				}
 			}
 			catch( Exception e2)
 			{
@@ -1902,6 +1926,25 @@ namespace Lorneno.Utility.Compression.ZipNewProvider
 			ArchiveFileCompressionError(this,objArchiveFileError);
 		}
 
+
+		/// <summary>
+		///  Checks whether the given path lies inside the given folder
+		/// </summary>
+		/// <param name="strFolder">Folder which should contain the path</param>
+		/// <param name="strPath">Path to be checked</param>
+		/// <returns>returns true if the path is inside the folder else false</returns>
+		private bool IsInsideFolder(string strFolder, string strPath)
+		{
+			try
+			{
+				string strRoot = Path.GetFullPath(strFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+				return (Path.GetFullPath(strPath) + Path.DirectorySeparatorChar).StartsWith(strRoot, StringComparison.OrdinalIgnoreCase);
+			}
+			catch(Exception)
+			{
+				return false;
+			}
+		}
 
         /// <summary>
         ///  Checks whether the given IO exception ends because of Disk full
