@@ -221,13 +221,14 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         }// proc Save
 
         /// <summary>
-        ///  This returns the current element of a fresh enumerator over the contained ArchivalJob objects.
+        ///  This returns the first contained ArchivalJob object, or null when the collection is empty.
         /// </summary>
         public object Current
         {
             get 
             {
-                return this.InnerList.GetEnumerator().Current;
+                IEnumerator objEnumerator = this.InnerList.GetEnumerator();
+                return objEnumerator.MoveNext() ? objEnumerator.Current : null;
             }
         }// property Current
     }
