@@ -210,7 +210,7 @@ namespace Lorneno.Client.WinUI
         }
 
         /// <summary>
-        /// Font names and sizes come from app settings and are parsed with the current culture. A
+        /// Font names and sizes come from app settings and are parsed with the invariant culture. A
         /// missing size key gives 0, and creating a Font with size 0 throws, so the form cannot be
         /// built without these keys.
         /// </summary>
@@ -219,8 +219,8 @@ namespace Lorneno.Client.WinUI
             string strFontName = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string strHeadingFontSize = ConfigurationSettings.AppSettings["HeadingFontSize"];
             string strFontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            float fHeadingFontSize = (float)Convert.ToDouble(strHeadingFontSize);
-            float fFontSize = (float)Convert.ToDouble(strFontSize);
+            float fHeadingFontSize = (float)Convert.ToDouble(strHeadingFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            float fFontSize = (float)Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
             Font HeadingFont = new Font(strFontName, fHeadingFontSize, FontStyle.Bold);
             Font NormalFont = new Font(strFontName, fFontSize, FontStyle.Regular);

@@ -131,10 +131,10 @@ namespace Lorneno.Client.WinUI
 		private void SetControlFont()
 		{
 			// Font name and size come from the application settings, and the size is parsed with
-			// the current culture.
+			// the invariant culture.
 			string strFontName = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strFontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float flsize = (float)Convert.ToDouble(strFontSize);
+			float flsize = (float)Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			Font fVerdana = new Font(strFontName,flsize, FontStyle.Regular);
 			this.btnClose.Font = fVerdana;
 			this.btnClose.TextAlignment = Lorneno.Windows.Controls.TextAlign.VCenter_HCenter;

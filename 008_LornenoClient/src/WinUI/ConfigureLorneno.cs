@@ -81,10 +81,10 @@ namespace Lorneno.Client.WinUI
 			// is not checked here and leaves the choice of face to the Font constructor.
 			string strFontFamily = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strMainFontSize=ConfigurationSettings.AppSettings["DefaultApplicationFontSize"] ;
-			// The setting is parsed with the current culture, so a value like "8.25" depends on
-			// the machine's decimal separator; a missing setting yields 0, and a size of 0 or less
+			// The setting is parsed with the invariant culture, so a value like "8.25" reads the same
+			// on every machine; a missing setting yields 0, and a size of 0 or less
 			// makes the Font constructor throw, so the window fails to open.
-			float fFontSize=(float)Convert.ToDouble(strMainFontSize);	
+			float fFontSize=(float)Convert.ToDouble(strMainFontSize, System.Globalization.CultureInfo.InvariantCulture);	
 			// One Font instance is shared by all six buttons and is not added to components, so
 			// Dispose does not release it here.
 			Font FontDef = new Font(strFontFamily, fFontSize, FontStyle.Regular);

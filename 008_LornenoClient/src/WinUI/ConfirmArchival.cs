@@ -95,8 +95,8 @@ namespace Lorneno.Client.WinUI
 			string strControlFontName	=	ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strTitleFontSize		=	ConfigurationSettings.AppSettings["FormTitleFontSize"];
 			string strControlFontSize	=	ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			System.Single fltControlFontSize = (System.Single)Convert.ToDouble(strControlFontSize);
-			System.Single fltTitleFontSize	= (System.Single)Convert.ToDouble(strTitleFontSize);
+			System.Single fltControlFontSize = (System.Single)Convert.ToDouble(strControlFontSize, System.Globalization.CultureInfo.InvariantCulture);
+			System.Single fltTitleFontSize	= (System.Single)Convert.ToDouble(strTitleFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			//
 			// Retrieving the fonts from the configuration file.
 			//

@@ -56,10 +56,10 @@ namespace Lorneno.Client.WinUI
 			string strFormTitleFontSize  = ConfigurationSettings.AppSettings["FormTitleFontSize"];
 			string strAplicationFontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
 			// A missing setting converts to 0, and a font size of 0 makes the Font constructor
-			// throw. Parsing uses the current culture.
-			float fltAplicationFontSize = (float)Convert.ToDouble(strAplicationFontSize);
+			// throw. Parsing uses the invariant culture.
+			float fltAplicationFontSize = (float)Convert.ToDouble(strAplicationFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
-			float fltFormTitleFontSize = (float)Convert.ToDouble(strFormTitleFontSize);
+			float fltFormTitleFontSize = (float)Convert.ToDouble(strFormTitleFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			Font fntDefaultApplicationFont = new Font(strDefaultAplicationFont,fltAplicationFontSize,FontStyle.Regular);
 			Font fntFormTitleFont = new Font(strDefaultAplicationFont,fltFormTitleFontSize,FontStyle.Regular);
 			this.btnOverWrite.Font = fntDefaultApplicationFont;

@@ -167,7 +167,7 @@ namespace Lorneno.Client.WinUI
 
             // A missing or non-numeric size setting makes Convert throw here, while the form is
             // still being built.
-            float iFontSize = (float)Convert.ToDouble(sFontSize);
+            float iFontSize = (float)Convert.ToDouble(sFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
 		    Font font = new Font(sFont,iFontSize,FontStyle.Regular);
 		    this.btnDone.Font = font;

@@ -69,8 +69,8 @@ namespace Lorneno.Client.WinUI
             string strFontName = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string strFontTitleName = System.Configuration.ConfigurationSettings.AppSettings["FormTitleFontSize"];
             string strFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            float fFontSize = Convert.ToSingle(strFontSize);
-            float fFontSizeTitle = Convert.ToSingle(strFontTitleName);
+            float fFontSize = Convert.ToSingle(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            float fFontSizeTitle = Convert.ToSingle(strFontTitleName, System.Globalization.CultureInfo.InvariantCulture);
             Font currFont = new Font(strFontName, fFontSize, FontStyle.Regular);
             Font titleFont = new Font(strFontName, fFontSizeTitle, FontStyle.Bold);
             this.btnRetry.Font = currFont;

@@ -142,7 +142,7 @@ namespace Lorneno.Client.WinUI
             //For Heading Label
             string strFontName = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string strFontSize = System.Configuration.ConfigurationSettings.AppSettings["HeadingFontSize"];
-            float fltFontSize = (float)(Convert.ToDouble(strFontSize));
+            float fltFontSize = (float)(Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture));
             Font ctrlFont = new Font(strFontName, fltFontSize, FontStyle.Bold);
 
 
@@ -155,7 +155,7 @@ namespace Lorneno.Client.WinUI
 
             //For the Description Label
             strFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            fltFontSize = (float)(Convert.ToDouble(strFontSize));
+            fltFontSize = (float)(Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture));
             ctrlFont = new Font(strFontName, fltFontSize, FontStyle.Regular);
 
 

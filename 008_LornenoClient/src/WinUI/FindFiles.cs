@@ -196,7 +196,7 @@ namespace Lorneno.Client.WinUI
 		{
 			string strFontName = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strHeadingSize = System.Configuration.ConfigurationSettings.AppSettings["HeadingFontSize"];
-			float sizeHeadingFontSize = (float)Convert.ToDouble(strHeadingSize);
+			float sizeHeadingFontSize = (float)Convert.ToDouble(strHeadingSize, System.Globalization.CultureInfo.InvariantCulture);
 			Font fntHeading = new Font(strFontName , sizeHeadingFontSize, FontStyle.Bold);
 
 			this.lblHeader.Font = fntHeading;
@@ -204,7 +204,7 @@ namespace Lorneno.Client.WinUI
 			this.lblSize.Font = fntHeading;
 
 			string strDefaultSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float sizeDefaultAppFontSize = (float)Convert.ToDouble(strDefaultSize);
+			float sizeDefaultAppFontSize = (float)Convert.ToDouble(strDefaultSize, System.Globalization.CultureInfo.InvariantCulture);
 			Font fntRegular = new Font(strFontName, sizeDefaultAppFontSize, FontStyle.Regular);
 			this.btnSearch.Font = fntRegular;
 			this.btnCancel.Font = fntRegular;

@@ -426,8 +426,8 @@ namespace Lorneno.Client.WinUI
             string fontName = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string titleFontSize = ConfigurationSettings.AppSettings["FormTitleFontSize"];
             string controlFontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            Double dControlFontSize = Convert.ToDouble(controlFontSize);
-            Double dTitleFontSize = Convert.ToDouble(titleFontSize);
+            Double dControlFontSize = Convert.ToDouble(controlFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            Double dTitleFontSize = Convert.ToDouble(titleFontSize, System.Globalization.CultureInfo.InvariantCulture);
             System.Drawing.Font ControlFont = new System.Drawing.Font(fontName, (float)dControlFontSize, FontStyle.Regular);
             System.Drawing.Font TitleFont = new System.Drawing.Font(fontName, (float)dTitleFontSize, FontStyle.Bold);
             btnOK.Font = ControlFont;

@@ -169,8 +169,8 @@ namespace Lorneno.Client.WinUI
             string strFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
 
             // Both settings must be present and the size must parse as a number, or the
-            // constructor throws before the form is shown. Parsing uses the current culture.
-            float fFontSize = Convert.ToSingle(Convert.ToDouble(strFontSize));
+            // constructor throws before the form is shown. Parsing uses the invariant culture.
+            float fFontSize = Convert.ToSingle(Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture));
             System.Drawing.Font objFont = new System.Drawing.Font(strFontName, fFontSize, System.Drawing.FontStyle.Regular);
 
             // Only the close button takes the configured font; the rest of the form keeps the

@@ -58,11 +58,11 @@ namespace Lorneno.Client.WinUI
 
 		private void SetCOntrolFont()
 		{
-			// The size is parsed with the current culture, so its decimal separator must match
-			// that culture.
+			// The size is parsed with the invariant culture, so its decimal separator must be a
+			// dot.
 			string sFontFamily = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string sVal = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float fVal = (float)Convert.ToDouble(sVal);
+			float fVal = (float)Convert.ToDouble(sVal, System.Globalization.CultureInfo.InvariantCulture);
 			
 			Font LornenoControlFont = new Font(sFontFamily, fVal, FontStyle.Regular );
 

@@ -203,14 +203,14 @@ namespace Lorneno.Client.WinUI
 			string sHeadingFontSize= ConfigurationSettings.AppSettings["HeadingFontSize"];
 			string sFormTitleFontSize= ConfigurationSettings.AppSettings["FormTitleFontSize"];
 
-			float HeadingFontSize= (float)Convert.ToDouble(sHeadingFontSize);
-			float FormTitleFontSize= (float)Convert.ToDouble(sFormTitleFontSize);
+			float HeadingFontSize= (float)Convert.ToDouble(sHeadingFontSize, System.Globalization.CultureInfo.InvariantCulture);
+			float FormTitleFontSize= (float)Convert.ToDouble(sFormTitleFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
 			Font LabelFont = new Font(sFontName,HeadingFontSize ,FontStyle.Bold);
 			Font TitleFont = new Font(sFontName,FormTitleFontSize ,FontStyle.Bold);
 
 			string sDefaultApplicationFontSize= ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float DefaultApplicationFontSize= (float)Convert.ToDouble(sDefaultApplicationFontSize);
+			float DefaultApplicationFontSize= (float)Convert.ToDouble(sDefaultApplicationFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
 			Font ButtonFont = new Font(sFontName,DefaultApplicationFontSize ,FontStyle.Regular);
 

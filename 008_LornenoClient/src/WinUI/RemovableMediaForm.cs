@@ -80,7 +80,7 @@ namespace Lorneno.Client.WinUI
 			string strFontName = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strFontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
 			// A missing or non-numeric size setting makes the constructor throw here.
-			float fontSize = (float)(Convert.ToDouble(strFontSize));
+			float fontSize = (float)(Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture));
 			Font defaultFont = new Font(strFontName,fontSize,FontStyle.Regular);
 			btnOK.Font = defaultFont;
 			btnCancel.Font = defaultFont;

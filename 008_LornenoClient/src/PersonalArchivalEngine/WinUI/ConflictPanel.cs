@@ -230,7 +230,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		{
 			string strFontName = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float fontSize = (float)Convert.ToDouble(strFontSize);
+			float fontSize = (float)Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			System.Drawing.Font controlfont = new System.Drawing.Font(strFontName, fontSize, System.Drawing.FontStyle.Regular);
 
 

@@ -67,7 +67,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 			string strDefaultFontName = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strDefaultFontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
 			// Throws if the size setting is missing or not a number, which stops the constructor.
-			float fDefaultFontSize = Convert.ToSingle((Convert.ToDouble(strDefaultFontSize)));
+			float fDefaultFontSize = Convert.ToSingle((Convert.ToDouble(strDefaultFontSize, System.Globalization.CultureInfo.InvariantCulture)));
 
 			Font fnt = new Font(strDefaultFontName, fDefaultFontSize, FontStyle.Regular);
 			this.btnOK.Font = fnt;

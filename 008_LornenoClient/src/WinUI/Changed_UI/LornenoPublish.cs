@@ -136,7 +136,7 @@ using System.Windows;
         {
             string sFontName = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string sFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            float fnt = (float)Convert.ToDouble(sFontSize);
+            float fnt = (float)Convert.ToDouble(sFontSize, System.Globalization.CultureInfo.InvariantCulture);
             Font fntToBeApplied = new Font(sFontName, fnt, FontStyle.Regular);
             btnPublish.Font = fntToBeApplied;
             btnCancel.Font = fntToBeApplied;

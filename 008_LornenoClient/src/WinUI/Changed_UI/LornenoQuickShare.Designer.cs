@@ -145,7 +145,7 @@ namespace Lorneno.Client.WinUI.Changed_UI
 		{
 			string FontName=System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strFontSize=System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float fSize=(float)Convert.ToDouble(strFontSize);
+			float fSize=(float)Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			Font objFont=new Font(FontName, fSize,FontStyle.Regular);
 			this.btnShare.Font=objFont;
 			this.btnCancel.Font=objFont;

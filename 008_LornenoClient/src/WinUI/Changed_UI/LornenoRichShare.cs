@@ -1109,8 +1109,8 @@ namespace Lorneno.Client.WinUI.Changed_UI
         {
             string strFontFamily = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
             string strFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            // The font size comes from the application settings, parsed with the current culture.
-            float fSize = (float)Convert.ToDouble(strFontSize);
+            // The font size comes from the application settings, parsed with the invariant culture.
+            float fSize = (float)Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
             Font ctrlFont = new Font(strFontFamily, fSize, FontStyle.Regular);
 
             btnShare.Font = ctrlFont;

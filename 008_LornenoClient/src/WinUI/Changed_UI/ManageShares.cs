@@ -633,8 +633,8 @@ namespace Lorneno.Client.WinUI.Changed_UI
             //This gets the Heading font size from the Configuration file
             string strHeadingFontSize = System.Configuration.ConfigurationSettings.AppSettings["HeadingFontSize"];
             string strDefaultFontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-            double nHeadingFontSize = Convert.ToDouble(strHeadingFontSize);
-            float nDefaultFontSize = (float)Convert.ToDouble(strDefaultFontSize);
+            double nHeadingFontSize = Convert.ToDouble(strHeadingFontSize, System.Globalization.CultureInfo.InvariantCulture);
+            float nDefaultFontSize = (float)Convert.ToDouble(strDefaultFontSize, System.Globalization.CultureInfo.InvariantCulture);
             // The Font constructor throws ArgumentException for a size of 0 or less, so a missing
             // or zero DefaultApplicationFontSize stops the form in its constructor.
             System.Drawing.Font HeadingFont = new Font( strFont, nDefaultFontSize, FontStyle.Regular );

@@ -67,9 +67,9 @@ namespace Lorneno.Client.WinUI.Changed_UI
 		{
 			string fontFamily = ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string fontSize = ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			// The font size setting is read as a number in the current culture before being
+			// The font size setting is read as a number in the invariant culture before being
 			// narrowed to float.
-			float fsize = Convert.ToSingle(Convert.ToDouble(fontSize));
+			float fsize = Convert.ToSingle(Convert.ToDouble(fontSize, System.Globalization.CultureInfo.InvariantCulture));
 			Font font = new Font(fontFamily,fsize,FontStyle.Regular );
 
 			

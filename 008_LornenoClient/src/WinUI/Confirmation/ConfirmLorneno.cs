@@ -86,8 +86,8 @@ namespace Lorneno.Client.WinUI.Confirmation
 			string szDefaultFontSize	= 
 				System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
 
-			float fDefaultFontSize		= (float)Convert.ToDouble(szDefaultFontSize);
-			float fTitleFontSize		= (float)Convert.ToDouble( szTitleFontSize);
+			float fDefaultFontSize		= (float)Convert.ToDouble(szDefaultFontSize, System.Globalization.CultureInfo.InvariantCulture);
+			float fTitleFontSize		= (float)Convert.ToDouble(szTitleFontSize, System.Globalization.CultureInfo.InvariantCulture);
 
 			Font defaultFont			= new Font(szFontFamily, fDefaultFontSize, FontStyle.Regular);
 			Font titleFont				= new Font(szFontFamily, fTitleFontSize, FontStyle.Regular);

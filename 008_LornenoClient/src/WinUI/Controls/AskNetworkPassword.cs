@@ -350,7 +350,7 @@ namespace Lorneno.Client.WinUI.Controls
 			// If the key is missing, the settings lookup returns null for the family name.
 			string strFontFamily= ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string strFontSize= ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			float fFontSize=(float)Convert.ToDouble(strFontSize);
+			float fFontSize=(float)Convert.ToDouble(strFontSize, System.Globalization.CultureInfo.InvariantCulture);
 			System.Drawing.Font fonColorBtn=new System.Drawing.Font(strFontFamily,fFontSize,FontStyle.Regular);
 			btnOK.Font=fonColorBtn;
 			btnCancel.Font=fonColorBtn;

@@ -186,8 +186,8 @@ namespace Lorneno.Client.WinUI.PAE_Application
 		{
 			string fontType = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFont"];
 			string fontSize = System.Configuration.ConfigurationSettings.AppSettings["DefaultApplicationFontSize"];
-			// The configured size must be present and parse as a number in the current culture.
-			float size  = (float)Convert.ToDouble(fontSize);
+			// The configured size must be present and parse as a number in the invariant culture.
+			float size  = (float)Convert.ToDouble(fontSize, System.Globalization.CultureInfo.InvariantCulture);
 			Font font   = new Font(fontType, size, FontStyle.Regular);
 			btnOK.Font = font;
 			btnCancel.Font = font;
