@@ -30,7 +30,7 @@ namespace Lorneno.Tests.BusinessLayer.Local
             string folder = NewFolder();
             var list = LornenoListManager.CreateLornenoListManager();
             var manager = new WatchManager();
-            // Joined as the agent joins them (LornenoAgent.5.cs).
+            // Joined as the agent joins them (LornenoAgent.ListAndWatchers.cs).
             var sync = new object();
             manager.OnFileCreate += (s, e) =>
             {

@@ -89,7 +89,7 @@ namespace Lorneno.Tests.BusinessLayer.Local
                 Assert.Equal(7, pool.CurrentSize);
                 Assert.Equal("AAAA", File.ReadAllText(pool.GetItemPath("a")));
 
-                // The agent clears the pool of files deleted on the server (LornenoAgent.7.cs).
+                // The agent clears the pool of files deleted on the server (LornenoAgent.ManagerEvents.cs).
                 var reopened = ArbussingReferencePool.CreateArbussingReferencePool(folder, 10);
                 Assert.True(reopened.Contains("a") && reopened.Contains("c") && !reopened.Contains("b"));
                 reopened.DeleteItem("a");

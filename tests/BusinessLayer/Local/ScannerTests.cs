@@ -14,7 +14,7 @@ namespace Lorneno.Tests.BusinessLayer.Local
     [Collection("LornenoList")]
     public class ScannerTests
     {
-        // The attributes the agent lets a file carry (LornenoAgent.7.cs, InitScanner).
+        // The attributes the agent lets a file carry (LornenoAgent.ManagerEvents.cs, InitScanner).
         const FileAttributes Allowed = FileAttributes.ReadOnly | FileAttributes.Archive | FileAttributes.Device | FileAttributes.SparseFile | FileAttributes.ReparsePoint | FileAttributes.Compressed | FileAttributes.Offline | FileAttributes.NotContentIndexed | FileAttributes.Encrypted;
 
         static List<string> Scan(Location[] locations, string[] filters, Location[] excluded, out string outcome)
