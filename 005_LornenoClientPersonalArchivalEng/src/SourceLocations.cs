@@ -178,7 +178,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
                 {
                     // Paths are compared after normalization, so "C:/x" and "C:\x\" match for
                     // directories; Contains uses exact string comparison instead.
-                    if (MendYourWays(((SourceLocation)List[i]).Path) == MendYourWays(objSourceLocation.Path))
+                    if (NormalizePath(((SourceLocation)List[i]).Path) == NormalizePath(objSourceLocation.Path))
                     {
                         Index = i;
                         Result = true;
@@ -254,7 +254,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
         /// An existing file path is returned unchanged; any other path gets forward slashes
         /// converted and a trailing separator added, for example "C:/data" becomes "C:\data\".
         /// </summary>
-        private string MendYourWays(string Path)
+        private string NormalizePath(string Path)
         {
             if (System.IO.File.Exists(Path))
             {

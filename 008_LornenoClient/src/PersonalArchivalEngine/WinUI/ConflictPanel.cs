@@ -810,7 +810,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 
                         // The watch prefix is normalised the same way as the new folder, so the
                         // Replace call matches a prefix that ends in a separator.
-                        sWatchLocation = MendYourWays(sWatchLocation);
+                        sWatchLocation = NormalizePath(sWatchLocation);
                         if (bIsWatchTypeFile == true)
                         {
 
@@ -1258,7 +1258,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		/// extension, so folder paths compare and join the same way. For example, "C:/Docs" becomes
 		/// "C:\Docs\", while "C:/a.txt" becomes "C:\a.txt" with no separator added.
 		/// </summary>
-		protected string MendYourWays(string Path)
+		protected string NormalizePath(string Path)
 		{
 			Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.IO.Path.DirectorySeparatorChar.ToString());
 							
@@ -1322,7 +1322,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 			{
 				//If this file is directly under watch location or
 				//this file is directly under archival then set that path.
-				if(MendYourWays(objAF.ClientLocation) == MendYourWays(locations[index].Path))
+				if(NormalizePath(objAF.ClientLocation) == NormalizePath(locations[index].Path))
 				{
 					objAF.Reserved0 = locations[index].Path.Length.ToString() + ";" + locations[index].IncludeSubDirectories.ToString();
 					return;

@@ -381,7 +381,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                 for (int Counter = 0; Counter < objSourceLocations.Length; Counter++)
                 {
                     // Both sides are normalised first, so "C:/Data" and "C:\Data\" compare equal.
-                    if (MendYourWays(objArchivalFile.ClientLocation) == MendYourWays(objSourceLocations[Counter].Path))
+                    if (NormalizePath(objArchivalFile.ClientLocation) == NormalizePath(objSourceLocations[Counter].Path))
                     {
                         objArchivalFile.Reserved0 = objSourceLocations[Counter].Path.Length.ToString() + ";" + objSourceLocations[Counter].IncludeSubDirectories.ToString();
                         return;
@@ -661,7 +661,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                 if (System.IO.File.Exists(item))
                 {
                     System.IO.FileInfo fi = new System.IO.FileInfo(item);
-                    if (MendYourWays(fi.DirectoryName) == MendYourWays(sLocation))
+                    if (NormalizePath(fi.DirectoryName) == NormalizePath(sLocation))
                         wls.Add(item);
                     
                 }
@@ -675,7 +675,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                 if (System.IO.File.Exists(item))
                 {
                     System.IO.FileInfo fi = new System.IO.FileInfo(item);
-                    if (MendYourWays(fi.DirectoryName) == MendYourWays(sLocation))
+                    if (NormalizePath(fi.DirectoryName) == NormalizePath(sLocation))
                         return item;
                     
                 }
@@ -693,7 +693,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
                 {
                     string path = string.Empty;
                     path = item.Path;
-                    if (MendYourWays(fi.DirectoryName) == MendYourWays(path))
+                    if (NormalizePath(fi.DirectoryName) == NormalizePath(path))
                         return true;
                 }
             }
@@ -704,7 +704,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         /// Turns '/' into '\' and appends a trailing separator when the path has no extension. For
         /// example, "C:/Data" becomes "C:\Data\", while "C:\a.txt" stays unchanged.
         /// </summary>
-        protected static string MendYourWays(string Path)
+        protected static string NormalizePath(string Path)
         {
             Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.IO.Path.DirectorySeparatorChar.ToString());
             if (!System.IO.Path.HasExtension(Path))
