@@ -339,8 +339,8 @@ namespace Lorneno.Client.WinUI
                             objSD.SuccessfulFiles = objRetrievalMgr.GetRetrievedFiles();
                             // Data totals above int.MaxValue, which is about 2 GB when counted in
                             // bytes, are capped at int.MaxValue.
-                            objSD.TotalData = (int)Math.Min(Convert.ToInt64(objRetrievalMgr.GetTotalData()), (long)int.MaxValue);
-                            objSD.SuccessfulData = (int)Math.Min(Convert.ToInt64(objRetrievalMgr.GetRetrievedData()), (long)int.MaxValue);
+                            objSD.TotalData = (int)Math.Min(objRetrievalMgr.GetTotalData(), int.MaxValue);
+                            objSD.SuccessfulData = (int)Math.Min(objRetrievalMgr.GetRetrievedData(), int.MaxValue);
                         }
                     }
 

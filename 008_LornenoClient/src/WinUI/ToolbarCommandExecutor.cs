@@ -36,7 +36,7 @@ namespace Lorneno.Client.WinUI
 			bool inUse = false;
 			foreach(ToolBarButton button in ((ToolBarButton)item).Parent.Buttons)
 			{
-				if((object)button != item && GetCommandForInstance(button) != null)
+				if(button != item && GetCommandForInstance(button) != null)
 				{
 					inUse = true;
 					break;
