@@ -95,7 +95,6 @@ namespace Lorneno.Client.WinUI
 		private ResReader objResReader;
 		private object objSync = new object();
 		private object objSyncRoot = new object();
-		private dlgAddLornenoFile _dlgAddLornenoFile;
 		private dlgCreateFile _dlgCreateFile;
 		private bool bIsFirstTimeRun;
 		private bool bIsLoadingDone;

@@ -1099,11 +1099,9 @@ namespace Lorneno.Client.WinUI
 
         private void AddLornenoFile(string Path)
         {
-            // Runs the handler on a thread-pool thread through delegate BeginInvoke. The field
-            // holds the most recent delegate, and the callback calls EndInvoke on the delegate
-            // passed as the async state.
+            // Runs the handler on a thread-pool thread through delegate BeginInvoke, and the
+            // callback calls EndInvoke on the delegate passed as the async state.
             dlgAddLornenoFile dlg = new dlgAddLornenoFile(AddLornenoFileUIHandler);
-            _dlgAddLornenoFile = dlg;
             dlg.BeginInvoke(Path, new AsyncCallback(AddLornenoFileCallBack), dlg);
         }
 
