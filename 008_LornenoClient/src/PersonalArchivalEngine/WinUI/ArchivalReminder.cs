@@ -369,10 +369,10 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 				// This is called only when objArchivalJob exists. Any manager exceptions
 				// are swallowed, which leaves dtLastFullArchived at MinValue.
 				if (objArchivalJob != null)
+				{
 					dtLastFullArchived = mgr.GetLastFullArchivalTime(objArchivalJob.ArchivalJobID);
-
-				if (objArchivalJob != null)
 					strRecurrencePatternID = objArchivalJob.RecurrencePatternID;
+				}
 			
 				if((strRecurrencePatternID !=null) &&
 					(strRecurrencePatternID.Length > 0))
