@@ -160,22 +160,14 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		{
 			try
 			{
-				XmlTextWriter tw = new XmlTextWriter(path, Encoding.Unicode) ;
-				XmlSerializer xmls = new XmlSerializer(typeof(IncrementalRecurrencePatterns)) ;
-				xmls.Serialize(tw, this) ;
-				tw.Flush() ;
-				tw.Close() ;
+				WriteToPath(path) ;
 			}
 			catch (IOException exp)
 			{
 				// One more attempt is made; if it fails too, the first exception is rethrown.
 				try
 				{
-					XmlTextWriter tw = new XmlTextWriter(path, Encoding.Unicode) ;
-					XmlSerializer xmls = new XmlSerializer(typeof(IncrementalRecurrencePatterns)) ;
-					xmls.Serialize(tw, this) ;
-					tw.Flush() ;
-					tw.Close() ;
+					WriteToPath(path) ;
 					return ;
 				}
 				catch (IOException)
@@ -183,6 +175,15 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 				}
 				throw exp ;
 			}
+		}
+
+		private void WriteToPath(string path)
+		{
+			XmlTextWriter tw = new XmlTextWriter(path, Encoding.Unicode) ;
+			XmlSerializer xmls = new XmlSerializer(typeof(IncrementalRecurrencePatterns)) ;
+			xmls.Serialize(tw, this) ;
+			tw.Flush() ;
+			tw.Close() ;
 		}
 
 

@@ -187,11 +187,11 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		{
 			try
 			{
-				WriteFile(path) ;
+				WriteToPath(path) ;
 			}
 			catch (IOException)
 			{
-				WriteFile(path) ;
+				WriteToPath(path) ;
 			}
 			catch(System.Exception exp)
 			{
@@ -200,7 +200,7 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 
 		}
 
-		private void WriteFile(string path)
+		private void WriteToPath(string path)
 		{
 			XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
 			try

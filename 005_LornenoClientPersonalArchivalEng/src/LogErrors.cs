@@ -185,21 +185,13 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 		{
 			try
 			{
-				XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
-				XmlSerializer xmls = new XmlSerializer(typeof(LogErrors)) ;
-				xmls.Serialize(tw, this) ;
-				tw.Flush() ;
-				tw.Close() ;
+				WriteToPath(path) ;
 			}
 			catch (IOException ioexp)
 			{
 				try
 				{
-					XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
-					XmlSerializer xmls = new XmlSerializer(typeof(LogErrors)) ;
-					xmls.Serialize(tw, this) ;
-					tw.Flush() ;
-					tw.Close() ;
+					WriteToPath(path) ;
 					return ;
 				}
 				catch (IOException)
@@ -212,6 +204,15 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 				throw exp;
 			}
 
+		}
+
+		private void WriteToPath(string path)
+		{
+			XmlTextWriter tw = new XmlTextWriter(path,Encoding.Unicode) ;
+			XmlSerializer xmls = new XmlSerializer(typeof(LogErrors)) ;
+			xmls.Serialize(tw, this) ;
+			tw.Flush() ;
+			tw.Close() ;
 		}
 
 
