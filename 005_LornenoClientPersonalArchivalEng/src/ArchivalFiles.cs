@@ -386,12 +386,17 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 						if(objTempNewAF.FileState == ArchivalFileState.Archiving)
 							continue;
 
-						// Only the transitions below change the totals. Any other pair, for
-						// example Modified to Archived, leaves them as they were, and counts can
-						// drift from the real states.
+						// Only the transitions below change the totals. Any other pair leaves
+						// them as they were, and counts can drift from the real states.
 						if(objOldAF.FileState == ArchivalFileState.UnArchived && objTempNewAF.FileState == ArchivalFileState.Archived)
 						{
 							this._UnArchivedData -= objOldAF.FileSize;
+							this._ArchivedData += objTempNewAF.FileSize;
+							this._dtFileArchivedTime = objTempNewAF.LastArchived;
+						}
+						if(objOldAF.FileState == ArchivalFileState.Modified && objTempNewAF.FileState == ArchivalFileState.Archived)
+						{
+							this._ModifiedData -= objOldAF.FileSize;
 							this._ArchivedData += objTempNewAF.FileSize;
 							this._dtFileArchivedTime = objTempNewAF.LastArchived;
 						}
@@ -475,6 +480,12 @@ namespace Lorneno.Client.PersonalArchivalEngine.Base
 				if(objTempOldAF.FileState == ArchivalFileState.UnArchived && objTempNewAF.FileState == ArchivalFileState.Archived)
 				{
 					this._UnArchivedData -= objTempOldAF.FileSize;
+					this._ArchivedData += objTempNewAF.FileSize;
+					this._dtFileArchivedTime = objTempNewAF.LastArchived;
+				}
+				if(objTempOldAF.FileState == ArchivalFileState.Modified && objTempNewAF.FileState == ArchivalFileState.Archived)
+				{
+					this._ModifiedData -= objTempOldAF.FileSize;
 					this._ArchivedData += objTempNewAF.FileSize;
 					this._dtFileArchivedTime = objTempNewAF.LastArchived;
 				}

@@ -34,21 +34,25 @@ namespace Lorneno.Tests.PersonalArchivalEngine
 
             files["c"] = File("c", ArchivalFileState.Archived, 45);
             Assert.Equal(new long[] { 165, 145, 0, 20 }, sizes);
+            files["b"] = File("b", ArchivalFileState.Archived, 25);
+            Assert.Equal(new long[] { 170, 170, 0, 0 }, sizes);
 
             files.Remove(files["b"]);
             Assert.Equal(new long[] { 145, 145, 0, 0 }, sizes);
-            Assert.Equal(new[] { "add", "add", "add", "update", "delete" }, events);
+            Assert.Equal(new[] { "add", "add", "add", "update", "update", "delete" }, events);
             Assert.Equal(2, files.Count);
             Assert.Null(files["b"]);
 
             // A file still being archived in a bulk update leaves the rest of the batch counted.
             files.Add(File("d", ArchivalFileState.UnArchived, 10));
+            files.Add(File("e", ArchivalFileState.Modified, 5));
             sizes = null;
             var batch = new ArchivalFiles();
             batch.Add(File("a", ArchivalFileState.Archiving, 100));
             batch.Add(File("d", ArchivalFileState.Archived, 10));
+            batch.Add(File("e", ArchivalFileState.Archived, 5));
             files.Update(batch);
-            Assert.Equal(new long[] { 155, 155, 0, 0 }, sizes);
+            Assert.Equal(new long[] { 160, 160, 0, 0 }, sizes);
         }
     }
 }

@@ -1,7 +1,9 @@
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using Lorneno.Client.Base;
 using Lorneno.Client.PersonalArchivalEngine.WinUI;
+using PAEStateMatrix = Lorneno.Client.PersonalArchivalEngine.PersonalArchivalEngine_Base.ApplicationStateMatrix;
 using Lorneno.Client.Resources;
 using Lorneno.Client.WinUI;
 using Xunit;
@@ -57,6 +59,19 @@ namespace Lorneno.Tests.Screens
                 Driver.Answer<ReadOnlyConflictPanel>(f => Driver.Click(Driver.Get<Control>(f, button)));
                 panel.ShowDialog();
                 Assert.Equal(expected, panel.oResult);
+            }
+        }
+
+        [Fact]
+        public void TheStateMatrixDesignerEntersTheStateOfAStartButtonTheMatrixAllows()
+        {
+            using (var designer = new StatematrixDesigner())
+            {
+                designer.Show();
+                Driver.Click(Driver.Get<Control>(designer, "button1"));
+                Driver.Get<Panel>(designer, "panel1").Controls.OfType<CheckBox>().Single(c => c.Text == "Snoozing-Loading").Checked = true;
+                Driver.Click(Driver.Get<Control>(designer, "btnLoad"));
+                Assert.Equal(PAEApplicationState.Snoozing | PAEApplicationState.Loading, Driver.Get<PAEStateMatrix>(designer, "objASM").CurrentState);
             }
         }
     }

@@ -174,6 +174,12 @@ namespace Lorneno.Tests.Screens
                     start.ReleaseMutex();
                 }
                 Assert.True(Driver.WaitFor(() => watches.GetWatchers().Length == 0));
+                // With the watchers down, the agent lets go of its watch mutex.
+                using (var watch = new System.Threading.Mutex(false, "MBK_DRV_WATCH"))
+                {
+                    Assert.True(watch.WaitOne(5000));
+                    watch.ReleaseMutex();
+                }
                 end.ReleaseMutex();
             }
             Assert.True(Driver.WaitFor(() => watches.GetWatchers().Length == engaged));

@@ -142,6 +142,13 @@ namespace Lorneno.Tests.Screens
 
                 contacts.SelectedIndex = 0;
                 Assert.Equal(((LornenoShareMember)contacts.Items[0]).EmailID, Assert.Single(members.Items.Cast<ListViewItem>()).SubItems[1].Text);
+
+                // The share is sent for the validity picked: "15 Days" is 15 days on the server.
+                Driver.Get<ComboBox>(share, "cmbValidity").SelectedIndex = 5;
+                message = Driver.AnswerMessage();
+                Driver.Click(Driver.Get<Control>(share, "btnShare"));
+                Assert.True(Driver.WaitFor(() => message() != null));
+                Assert.Equal(15, session.Server.Storage.GetSharing(session.Server.MemberID).Shares.Single(s => s.Share.Name == "No one yet").Share.ValidityPeriod);
             }
         }
     }

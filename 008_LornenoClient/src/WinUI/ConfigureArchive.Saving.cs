@@ -427,6 +427,8 @@ namespace Lorneno.Client.WinUI
 				catch (ArchivalJobManagerException objQJMEx)
 				{
 					MessageBox.Show(UserMessages.CUSTOMIZESETTINGS_ERR_RECURRENCE_SAVE, UserMessages.GLOBALS_APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					// The job keeps the pattern it references, not one that was never stored.
+					objFullRecurrencePattern.FullRecurrencePatternID = _objDefaultArchivalJob.RecurrencePatternID;
 				}
 			}
 		}
@@ -907,11 +909,10 @@ namespace Lorneno.Client.WinUI
 
 			// Add a separatorChar at the end of the path so that Directory objects will work fine.
 			// CR#331: completeness check improved using HasExtension().
-			if (!System.IO.Path.HasExtension(Path))
+			if (System.IO.Directory.Exists(Path) || !System.IO.Path.HasExtension(Path))
 			{
-				// A path with no extension is taken to be a folder and gets one trailing
-				// separator. For example, "C:/Data" becomes "C:\Data\". A folder name that
-				// contains a dot is left without a separator.
+				// An existing folder or a path with no extension is taken to be a folder and gets
+				// one trailing separator. For example, "C:/Data" becomes "C:\Data\".
 				if(!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString() ) )
 				{
 					Path += System.IO.Path.DirectorySeparatorChar.ToString();

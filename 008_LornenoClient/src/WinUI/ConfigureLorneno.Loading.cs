@@ -694,12 +694,12 @@ namespace Lorneno.Client.WinUI
 		/// Alternate separators become the platform separator, and a path without an extension is
 		/// taken as a folder and given a trailing separator. For example, "C:/Docs" becomes
 		/// "C:\Docs\", and "C:/a/b.txt" becomes "C:\a\b.txt". A folder name containing a dot, such
-		/// as "v1.2", counts as having an extension and gets no trailing separator.
+		/// as "v1.2", gets a trailing separator only when the folder exists.
 		/// </summary>
 		private string MendYourWays(string Path)
 		{
 			Path	= Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(),System.IO.Path.DirectorySeparatorChar.ToString());
-			if(!(System.IO.Path.HasExtension(Path)))
+			if(System.IO.Directory.Exists(Path) || !(System.IO.Path.HasExtension(Path)))
 			{
 				if(!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 				{

@@ -811,22 +811,23 @@ namespace Lorneno.Client.WinUI
 						// from it, and Skip and Overwrite clear it.
 						objAF.Reserved3				= newWatchLoc;
 
+						bool bClash = false;
 						foreach (ListViewItem temp in lvwFileConflict.CheckedItems)
 						{
-							// The inner loop runs once per checked item, so this row's tag, action
-							// and location can be written several times. A clash with any other
-							// row's current location adds this file's name to the warning list,
-							// once per clashing row.
+							// A clash with any other row's current location adds this file's name
+							// to the warning list, once per clashing row, and leaves the row as it
+							// was.
 							if(newFullRetLoc == temp.SubItems[CLIENTLOCATION_FILECONFLICT_INDEX].Text && objAF.LornenoFileID != temp.SubItems[ARBUSFILEID_FILECONFLICT_INDEX].Text)
 							{
 								sDuplicateLocations += lvi.SubItems[NAME_FILECONFLICT_INDEX].Text + Environment.NewLine;
+								bClash = true;
 							}
-							else
-							{
-								lvi.Tag									= RetrievalOperation.SaveAs;
-								lvi.SubItems[ACTION_FILECONFLICT_INDEX].Text	= GetRetrievalOperationString(RetrievalOperation.SaveAs);
-								lvi.SubItems[CLIENTLOCATION_FILECONFLICT_INDEX].Text= newFullRetLoc;
-							}
+						}
+						if(!bClash)
+						{
+							lvi.Tag									= RetrievalOperation.SaveAs;
+							lvi.SubItems[ACTION_FILECONFLICT_INDEX].Text	= GetRetrievalOperationString(RetrievalOperation.SaveAs);
+							lvi.SubItems[CLIENTLOCATION_FILECONFLICT_INDEX].Text= newFullRetLoc;
 						}
 					}                  
 				}
@@ -1238,12 +1239,12 @@ namespace Lorneno.Client.WinUI
 		protected string MendYourWays(string Path)
 		{
 			// Both separators are mapped to one so that paths compare as plain strings. A trailing
-			// separator is added only when there is no extension, so "C:\dir" and "C:\dir\"
-			// compare equal, while a name with an extension is left as it is.
+			// separator is added to an existing folder or a name with no extension, so "C:\dir"
+			// and "C:\dir\" compare equal, while any other name with an extension is left as it is.
 			Path					= Path.Replace(""+System.IO.Path.AltDirectorySeparatorChar,""+System.IO.Path.DirectorySeparatorChar);
 		    
 
-			if(!(System.IO.Path.HasExtension(Path)))
+			if(System.IO.Directory.Exists(Path) || !(System.IO.Path.HasExtension(Path)))
 			{
 				if(!(Path.EndsWith(""+System.IO.Path.DirectorySeparatorChar)))
 				{

@@ -183,9 +183,9 @@ namespace Lorneno.Client.WinUI
 
                             string decryptText = RijndaelCryptoHelper.Decrypt(encryptedText, objCrySet);
 
-                            // ASCII is used both ways, so this round trip only keeps the decrypted
-                            // XML intact when every character is ASCII.
-                            byte[] decryptedByteArray = System.Text.Encoding.ASCII.GetBytes(decryptText);
+                            // The encrypted text is ASCII (Base64); the decrypted XML is UTF-8, as
+                            // the configuration writes it.
+                            byte[] decryptedByteArray = System.Text.Encoding.UTF8.GetBytes(decryptText);
 
                             memStream = new MemoryStream();
                             memStream.Write(decryptedByteArray, 0, Convert.ToInt32(decryptedByteArray.Length));
@@ -268,7 +268,10 @@ namespace Lorneno.Client.WinUI
                             objConfigurationManager.Save();
 
                         }
-                        catch { }
+                        catch (Exception exp)
+                        {
+                            ExceptionPublisher.Publish(exp);
+                        }
                     }
 
                 }
@@ -349,10 +352,8 @@ namespace Lorneno.Client.WinUI
 
                         publishServiceConnection.Name = "PublishingServiceAddress";
                         publishServiceConnection.ServiceAddress = publishingAddress;
-                        // The publishing entry goes at index 3. That is the spare last slot only
-                        // when exactly three connections were read. With fewer, the write is out
-                        // of range, the catch below swallows it and nothing is saved.
-                        newWebConnections[3] = publishServiceConnection;
+                        // The publishing entry goes in the spare last slot.
+                        newWebConnections[arrWebConnections.Length] = publishServiceConnection;
 
                         objConfigurationManager.SetWebConnectionConfiguration(newWebConnections);
 
@@ -370,15 +371,13 @@ namespace Lorneno.Client.WinUI
                             {
                                 arrFilterNames[i] = arrFiltersInfo[i].FiltersName;
                             }
-                            // Save runs only when at least one filter is configured. With no
-                            // filters, the changes made above are not written.
-                            objConfigurationManager.Save();
-
                         }
+                        objConfigurationManager.Save();
 
                     }
-                    catch
+                    catch (Exception exp)
                     {
+                        ExceptionPublisher.Publish(exp);
                     }
                 }
             }
@@ -615,9 +614,9 @@ namespace Lorneno.Client.WinUI
                 System.Threading.Mutex objMre_MBK_WATCH = null;
                 try
                 {
-                    // This mutex is created owned on every pass, and its handle stays open until
-                    // both watcher sets below have been deleted.
-                    objMre_MBK_WATCH = new Mutex(true, MBK_DRV_WATCH);
+                    // This mutex is created owned on every pass, and it is held until both watcher
+                    // sets below have been deleted.
+                    objMre_MBK_WATCH = new Mutex(true, MBK_DRV_WATCH, out bool watchOwned);
 
                     while (objMre_START == null)
                     {
@@ -681,6 +680,8 @@ namespace Lorneno.Client.WinUI
                         watchManager.DeleteAllWatchers();
                     }
 
+                    if (watchOwned)
+                        objMre_MBK_WATCH.ReleaseMutex();
                     objMre_MBK_WATCH.Close();
 
                     //Get named synchronization to wait for exit signal

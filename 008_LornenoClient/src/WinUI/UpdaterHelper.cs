@@ -80,9 +80,9 @@ namespace Lorneno.Client.WinUI
 		public string MendYourWays(string Path)
 		{
 			// For example, "C:/Updates/v2" becomes "C:\Updates\v2\". A last segment with a dot,
-			// such as "C:\app\v1.2", counts as having an extension and gets no trailing separator.
+			// such as "C:\app\v1.2", gets a trailing separator only when it is an existing folder.
 			Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(),System.IO.Path.DirectorySeparatorChar.ToString());
-			if ( ! System.IO.Path.HasExtension(Path)) 
+			if (System.IO.Directory.Exists(Path) || ! System.IO.Path.HasExtension(Path)) 
 				if(!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 					Path = Path + System.IO.Path.DirectorySeparatorChar.ToString();
 			return Path;

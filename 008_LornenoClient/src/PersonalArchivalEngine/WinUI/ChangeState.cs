@@ -73,6 +73,12 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         public StatematrixDesigner()
         {
             InitializeComponent();		
+            btnSnooze.Tag = PAEApplicationState.Snoozing;
+            btnLoad.Tag = PAEApplicationState.Loading;
+            btnLorneno.Tag = PAEApplicationState.Archiving;
+            btnRetrieve.Tag = PAEApplicationState.RestoringArchivedFiles;
+            btnSync.Tag = PAEApplicationState.RetrievingArchivedList;
+            btnScan.Tag = PAEApplicationState.Scanning;
         }
 
         /// <summary>

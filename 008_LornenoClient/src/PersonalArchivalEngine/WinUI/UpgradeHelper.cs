@@ -701,13 +701,13 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
         }
 
         /// <summary>
-        /// Turns '/' into '\' and appends a trailing separator when the path has no extension. For
-        /// example, "C:/Data" becomes "C:\Data\", while "C:\a.txt" stays unchanged.
+        /// Turns '/' into '\' and appends a trailing separator to an existing folder or a path with
+        /// no extension. For example, "C:/Data" becomes "C:\Data\", while "C:\a.txt" stays unchanged.
         /// </summary>
         protected static string NormalizePath(string Path)
         {
             Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.IO.Path.DirectorySeparatorChar.ToString());
-            if (!System.IO.Path.HasExtension(Path))
+            if (System.IO.Directory.Exists(Path) || !System.IO.Path.HasExtension(Path))
                 if (!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     Path += System.IO.Path.DirectorySeparatorChar.ToString();
             return Path;

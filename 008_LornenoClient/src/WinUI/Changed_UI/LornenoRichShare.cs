@@ -2601,13 +2601,13 @@ namespace Lorneno.Client.WinUI.Changed_UI
                     iValidity = 7;
                     break;
                 case 4:
-                    iValidity = 14;
+                    iValidity = 10;
                     break;
                 case 5:
-                    iValidity = 30;
+                    iValidity = 15;
                     break;
                 case 6:
-                    iValidity = 60;
+                    iValidity = 30;
                     break;
                 case 7:
                     iValidity = -1;
