@@ -807,10 +807,6 @@ namespace Lorneno.Client.WinUI
 						// Replace throws.
 						newFullRetLoc				= newFullRetLoc.Replace(oldWatchLoc, newWatchLoc); 
 				
-						// Reserved3 marks the file as redirected. Done then rebuilds Reserved0
-						// from it, and Skip and Overwrite clear it.
-						objAF.Reserved3				= newWatchLoc;
-
 						bool bClash = false;
 						foreach (ListViewItem temp in lvwFileConflict.CheckedItems)
 						{
@@ -825,6 +821,9 @@ namespace Lorneno.Client.WinUI
 						}
 						if(!bClash)
 						{
+							// Reserved3 marks the file as redirected. Done then rebuilds Reserved0
+							// from it, and Skip and Overwrite clear it.
+							objAF.Reserved3				= newWatchLoc;
 							lvi.Tag									= RetrievalOperation.SaveAs;
 							lvi.SubItems[ACTION_FILECONFLICT_INDEX].Text	= GetRetrievalOperationString(RetrievalOperation.SaveAs);
 							lvi.SubItems[CLIENTLOCATION_FILECONFLICT_INDEX].Text= newFullRetLoc;
