@@ -909,7 +909,7 @@ namespace Lorneno.Client.WinUI
 
 			// Add a separatorChar at the end of the path so that Directory objects will work fine.
 			// CR#331: completeness check improved using HasExtension().
-			if (System.IO.Directory.Exists(Path) || !System.IO.Path.HasExtension(Path))
+			if (!System.IO.Path.HasExtension(Path) || System.IO.Directory.Exists(Path))
 			{
 				// An existing folder or a path with no extension is taken to be a folder and gets
 				// one trailing separator. For example, "C:/Data" becomes "C:\Data\".

@@ -699,7 +699,7 @@ namespace Lorneno.Client.WinUI
 		private string MendYourWays(string Path)
 		{
 			Path	= Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(),System.IO.Path.DirectorySeparatorChar.ToString());
-			if(System.IO.Directory.Exists(Path) || !(System.IO.Path.HasExtension(Path)))
+			if(!(System.IO.Path.HasExtension(Path)) || System.IO.Directory.Exists(Path))
 			{
 				if(!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 				{

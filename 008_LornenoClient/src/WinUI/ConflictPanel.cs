@@ -1243,7 +1243,7 @@ namespace Lorneno.Client.WinUI
 			Path					= Path.Replace(""+System.IO.Path.AltDirectorySeparatorChar,""+System.IO.Path.DirectorySeparatorChar);
 		    
 
-			if(System.IO.Directory.Exists(Path) || !(System.IO.Path.HasExtension(Path)))
+			if(!(System.IO.Path.HasExtension(Path)) || System.IO.Directory.Exists(Path))
 			{
 				if(!(Path.EndsWith(""+System.IO.Path.DirectorySeparatorChar)))
 				{

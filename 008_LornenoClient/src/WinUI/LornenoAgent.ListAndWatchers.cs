@@ -773,7 +773,7 @@ namespace Lorneno.Client.WinUI
 			//first convert if any forward slash to back slash
 			Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString() , System.IO.Path.DirectorySeparatorChar.ToString());
 			//now check is a folder and add a slash at the end if not added
-			if(System.IO.Directory.Exists(Path) || System.IO.Path.HasExtension(Path) == false)
+			if(System.IO.Path.HasExtension(Path) == false || System.IO.Directory.Exists(Path))
 			{
 				// An existing folder or a path with no extension gets a trailing separator. For
 				// example, "C:/Data" becomes "C:\Data\", while "C:/a.txt" only has its slash

@@ -614,8 +614,8 @@ namespace Lorneno.Client.WinUI
                 System.Threading.Mutex objMre_MBK_WATCH = null;
                 try
                 {
-                    // This mutex is created owned on every pass, and it is held until both watcher
-                    // sets below have been deleted.
+                    // Each pass creates this mutex owned, unless another process holds it open, and
+                    // holds it until both watcher sets below have been deleted.
                     objMre_MBK_WATCH = new Mutex(true, MBK_DRV_WATCH, out bool watchOwned);
 
                     while (objMre_START == null)

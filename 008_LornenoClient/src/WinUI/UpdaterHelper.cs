@@ -82,7 +82,7 @@ namespace Lorneno.Client.WinUI
 			// For example, "C:/Updates/v2" becomes "C:\Updates\v2\". A last segment with a dot,
 			// such as "C:\app\v1.2", gets a trailing separator only when it is an existing folder.
 			Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(),System.IO.Path.DirectorySeparatorChar.ToString());
-			if (System.IO.Directory.Exists(Path) || ! System.IO.Path.HasExtension(Path)) 
+			if (! System.IO.Path.HasExtension(Path) || System.IO.Directory.Exists(Path)) 
 				if(!Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
 					Path = Path + System.IO.Path.DirectorySeparatorChar.ToString();
 			return Path;

@@ -1255,14 +1255,14 @@ namespace Lorneno.Client.PersonalArchivalEngine.WinUI
 		}
 		/// <summary>
 		/// Turns forward slashes into backslashes and adds a trailing separator to existing folders
-		/// and paths with no extension, so folder paths compare and join the same way. For example, "C:/Docs" becomes
-		/// "C:\Docs\", while "C:/a.txt" becomes "C:\a.txt" with no separator added.
+		/// and paths with no extension, so folder paths compare and join the same way. For example,
+		/// "C:/Docs" becomes "C:\Docs\", while "C:/a.txt" becomes "C:\a.txt" with no separator added.
 		/// </summary>
 		protected string NormalizePath(string Path)
 		{
 			Path = Path.Replace(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.IO.Path.DirectorySeparatorChar.ToString());
 							
-			if (System.IO.Directory.Exists(Path) || System.IO.Path.HasExtension(Path) == false)
+			if (System.IO.Path.HasExtension(Path) == false || System.IO.Directory.Exists(Path))
 			{
 				if (Path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) == false)
 				{
